@@ -1,0 +1,687 @@
+using Labguard3Driver;
+using Labguard3Driver.Lg3CommunicationObjects;
+using Labguard3Driver.Lg3CommunicationObjects.LabguardCommands;
+using Labguard3Driver.Model.CommandsProcessing.Entity;
+using SyraNix.LabguardAccessPoint.Exception;
+using PeldeLin.Binary;
+using PeldeLin.Common.Binary;
+using PeldeLin.Common.Protocol.SW2P;
+using PeldeLin.Common.Protocol.SW2P.Payloads.Alarms;
+using PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Labguard;
+using PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard;
+using PeldeLin.Common.Protocol.SW2P.Payloads.Measures;
+using PeldeLin.Protocol.Common.LabguardPayloads;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Labguard3Driver.Lg3CommunicationObjects.CustomTypes;
+
+namespace SyraNix.LabguardAccessPoint
+{
+    class LabguardCommandsReceiver : ICommandsReceiver
+    {
+		#region Attributes
+
+		readonly Dictionary<uint, uint> transmitterByReceiver;
+        readonly CustomLogger log;
+		readonly CommandCache commandeCache;
+		readonly ChannelCache channelCache;
+		readonly AlarmCache alarmCache;
+
+		#endregion
+
+
+		#region Events
+
+		public event EventHandler<Message> OnMessageToSend;
+
+		#endregion
+
+
+		internal LabguardCommandsReceiver(CustomLogger customLogger, CommandCache commandCache, ChannelCache channelCache, AlarmCache alarmCache)
+        {
+            this.log = customLogger;
+            this.commandeCache = commandCache;
+            this.channelCache = channelCache;
+            this.alarmCache = alarmCache;
+
+            transmitterByReceiver = new Dictionary<uint, uint>();
+        }
+
+
+        /// <summary>
+        /// Gérer le réseau (récepteurs et émetteurs)
+        /// </summary>
+        /// <param name="networkNotificationEntity"></param>
+        public void OnNetworkNotification(NetworkNotificationEntity networkNotificationEntity)
+        {
+            if (networkNotificationEntity.IsReceiver)
+            {
+                if (networkNotificationEntity.Transmitters != null)
+				{
+					foreach (var transmitter in networkNotificationEntity.Transmitters)
+					{
+						transmitterByReceiver[transmitter.SerialNumber] = networkNotificationEntity.ReceiverSerialNumber;
+					}
+				}
+            }
+        }
+
+
+        /// <summary>
+        /// Envoyer les événements reçus des émetteurs
+        /// </summary>
+        /// <param name="commands">Event command d'alarme / measure ou status</param>
+        /// <returns></returns>
+        public bool OnEventsReceived(List<ICommand> commands)
+        {
+            try
+            {
+				commands.ForEach(command =>
+				{
+					log.Info(string.Format("\n\n\t Event [{0}] reçue de [{1}]", command.GetType().Name, command.SerialNumber));
+
+					switch (command)
+					{
+						case EventVersion eventVersion:
+							{
+								List<BinLbgProbeIdentity> lstProbes = new List<BinLbgProbeIdentity>();
+								foreach (Labguard3Driver.Lg3CommunicationObjects.CustomTypes.ProbeIdentity p in eventVersion.ProbeIdentities)
+								{
+									lstProbes.Add(new BinLbgProbeIdentity(p.Channel, p.ProductCode, p.SerialNumber));
+								}
+								LabguardEventVersion infoVersion = new LabguardEventVersion(
+									GetReceivedSerial(eventVersion.SerialNumber),
+									eventVersion.SerialNumber,
+									(ushort)eventVersion.Infos.ProductCode,
+									eventVersion.Firmware.Major,
+									eventVersion.Firmware.Minor,
+									eventVersion.Firmware.Build,
+									lstProbes
+								);
+								var msgInfoVersion = Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.VERSION, null, infoVersion);
+								this.OnMessageToSend?.Invoke(this, msgInfoVersion);
+								log.Debug("---- EventVersion:");
+								log.Debug(" Serial number : " + eventVersion.SerialNumber);
+								log.Debug(" Number of connected probes : " + eventVersion.NumberOfConnectedProbes);
+								eventVersion.ProbeIdentities.ForEach(p =>
+								{
+									log.Debug(string.Format("  Channel {0} : {1}", p.Channel, p.SerialNumber));
+								});
+							}
+							break;
+						case EventTransmitterConfiguration eventTransmitterConfiguration:
+							{
+								log.Debug("---- Event Transmitter Configuration:");
+								log.Debug(" Serial number: " + eventTransmitterConfiguration.SerialNumber);
+								var infoTransmitterConfiguration = new LabguardEventTransmitterConfiguration(
+									GetReceivedSerial(eventTransmitterConfiguration.SerialNumber),
+									eventTransmitterConfiguration.SerialNumber,
+									eventTransmitterConfiguration.Configuration);
+								this.OnMessageToSend?.Invoke(this,
+									Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.TRANSMITTER_CONFIGURATION, null, infoTransmitterConfiguration)
+								);
+							}
+							break;
+						case EventMeasurement eventMeasurement:
+							{
+								log.Debug("---- Event measurements:");
+								log.Debug(" Serial number : " + eventMeasurement.SerialNumber + " Serial Probe : " + eventMeasurement.SerialNumberOfProbe);
+								List<LabguardAlarm> lstAlarm = new List<LabguardAlarm>();
+								foreach (Measurement measure in eventMeasurement.Measurements)
+								{
+									log.Debug(string.Format("{0} - {1} ", measure.Value.ToFloat().ToString(), measure.Date));
+									LabguardAlarm alarm = alarmCache.GetAlarm(eventMeasurement.SerialNumber, eventMeasurement.SerialNumberOfProbe, measure.Date);
+									if (alarm != null)
+									{
+										alarm.Measure = new BinLbgMeasure(measure.Date, measure.Value.ToFloat());
+										lstAlarm.Add(alarm);
+									}
+								}
+								//on envoi le Measure
+								var payloadsMeasurements = MessageBuilderUtils.MeasurementsGrouper(eventMeasurement, GetReceivedSerial(eventMeasurement.SerialNumber));
+
+								foreach (LabguardAlarm s in lstAlarm)
+								{
+									log.Debug("Alarm Frame Sended > " + s.SerialTransmitter.Value + " > Probe : " + s.SerialOfProbe.Value + " > " + s.AlarmType.Value + " > " + s.Measure.Lbg3Float.FloatValue);
+									var byteAlarm = Message.ForDefaultVersion(EnumType.ALARM, (byte)EnumSubTypeAlarm.LABGUARD, null, s);
+									this.OnMessageToSend?.Invoke(this, byteAlarm);
+								}
+								foreach (LabguardMeasure s in payloadsMeasurements)
+								{
+									var messageMeasurement = Message.ForDefaultVersion(EnumType.MEASURE, (byte)EnumSubTypeMeasure.LABGUARD, null, s);
+									this.OnMessageToSend?.Invoke(this, messageMeasurement);
+								}
+							}
+							break;
+						case EventAlarms eventAlarm:
+							{
+								log.Debug("Nb d'alarm > " + eventAlarm.Alarms.Count);
+								foreach (Alarm alarm in eventAlarm.Alarms)
+								{
+									log.Debug(" > " + alarm.ToString() + " > Probe : " + eventAlarm.SerialNumberOfProbe);
+									if (((int)alarm.Origin <= 0xff) && alarm.Status)
+									{
+										var m = new BinLbgMeasure(alarm.Date, new BinLbg3Float(alarm.Value));
+										var a = new LabguardAlarm(
+											GetReceivedSerial(eventAlarm.SerialNumber),
+											eventAlarm.SerialNumber,
+											eventAlarm.SerialNumberOfProbe,
+											alarm.Date,
+											alarm.Origin,
+											m);
+										alarmCache.AddAlarm(a);
+									}
+								}
+							}
+							break;
+						case EventStatus eventStatus:
+							{
+								List<BinLbgStatus> statusToSend = new List<BinLbgStatus>();
+								log.Debug("TransmitterState : " + eventStatus.TransmitterStatus.TransmitterState);
+								eventStatus.ProbeStatus?.ForEach(status =>
+								{
+									BinLbgMeasure measure = new BinLbgMeasure(status.LastMeasurement.Date, status.LastMeasurement.Value.ToFloat());
+									var statu = new BinLbgStatus(status.SerialNumber, status.Channel, (byte)status.AlarmStatus, measure);
+									statusToSend.Add(statu);
+									log.Debug("[" + status.Channel + "] " + status.SerialNumber + " - " + measure.Lbg3Float.FloatValue);
+								});
+								if (eventStatus.ProbeStatus != null && eventStatus.ProbeStatus.Count > 0)
+								{
+									LabguardEventStatus s = new LabguardEventStatus(
+										GetReceivedSerial(eventStatus.SerialNumber),
+										eventStatus.SerialNumber,
+										(byte)eventStatus.ProbeStatus.Count,
+										statusToSend
+									);
+									var bytes = Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.STATUS, null, s);
+									this.OnMessageToSend?.Invoke(this, bytes);
+								}
+							}
+							break;
+						case EventTransmitterEvents eventTransmitterEvents:
+							{
+								log.Debug("---- Event Transmitter Event:");
+								log.Debug(" Serial number: " + eventTransmitterEvents.SerialNumber);
+								var payloadsTransmitterEvents = MessageBuilderUtils.TransmitterEventsGrouper(eventTransmitterEvents, GetReceivedSerial(eventTransmitterEvents.SerialNumber));
+
+								foreach (Lg3Event e in eventTransmitterEvents.Events)
+								{
+									log.Debug(" Type: " + e.EventType);
+									log.Debug(" Détail: " + e.Detail);
+									log.Debug(" Date: " + e.Date.ToString());
+								}
+								foreach (var byteArray in payloadsTransmitterEvents)
+								{
+									var byteTransmitterEvent = Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.TRANSMITTER_EVENT, null, byteArray);
+									this.OnMessageToSend?.Invoke(this, byteTransmitterEvent);
+								}
+							}
+							break;
+						case EventProbeConfiguration eventProbeConfiguration:
+							{
+								log.Debug("---- Event ProbeConfiguration :");
+								log.Debug(" Serial number: " + eventProbeConfiguration.SerialNumber);
+								var infoProbeConfiguration = new LabguardEventProbeConfig(
+									GetReceivedSerial(eventProbeConfiguration.SerialNumber),
+									eventProbeConfiguration.SerialNumber,
+									eventProbeConfiguration.FactoryParameters.SerialNumber,
+									eventProbeConfiguration.Configuration);
+								this.OnMessageToSend?.Invoke(this,
+									Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.PROBE_CONFIGURATION, null, infoProbeConfiguration)
+								);
+							}
+							break;
+						case EventProbeEvents eventProbeEvents:
+							{
+								log.Debug("---- Event Probe Event:");
+								log.Debug(" Serial number: " + eventProbeEvents.SerialNumber);
+								log.Debug(" Serial Probe: " + eventProbeEvents.SerialNumberOfProbe);
+								foreach (Lg3Event e in eventProbeEvents.Events)
+								{
+									log.Debug(" Date: " + e.Date.ToString());
+									log.Debug(" Détail: " + e.Detail);
+									log.Debug(" Type: " + e.EventType);
+								}
+
+								var payloadProbeEvents = MessageBuilderUtils.ProbeEventsGrouper(eventProbeEvents, GetReceivedSerial(eventProbeEvents.SerialNumber));
+
+								foreach (var byteArray in payloadProbeEvents)
+								{
+									var byteProbeEvent = Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.PROBE_EVENT, null, byteArray);
+									this.OnMessageToSend?.Invoke(this, byteProbeEvent);
+								}
+							}
+							break;
+						case EventCertificate eventCertificate:
+							{
+								log.Debug("EventCertificate > " + eventCertificate.SerialNumber + " > " + eventCertificate.ProbeSerialNumber);
+								var infoCertificate = new LabguardEventCertificate(
+									GetReceivedSerial(eventCertificate.SerialNumber),
+									eventCertificate.SerialNumber,
+									eventCertificate.ProbeSerialNumber,
+									eventCertificate.Certificate,
+									eventCertificate.Date
+								);
+								OnMessageToSend?.Invoke(this,
+									Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.CERTIFICATE, null, infoCertificate)
+								);
+							}
+							break;
+						case EventCertificate2 eventCertificate2:
+							{
+								log.Debug("EventCertificate2 > " + eventCertificate2.SerialNumber + " > " + eventCertificate2.ProbeSerialNumber);
+								var infoCertificate = new LabguardEventCertificate2(
+									GetReceivedSerial(eventCertificate2.SerialNumber),
+									eventCertificate2.SerialNumber,
+									eventCertificate2.ProbeSerialNumber,
+									eventCertificate2.Adjustage,
+									eventCertificate2.Calibration,
+									eventCertificate2.CertificateValidity,
+									eventCertificate2.CorrectionActivation.Activation
+								);
+								OnMessageToSend?.Invoke(this,
+									Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.CERTIFICATE2, null, infoCertificate)
+								);
+							}
+							break;
+						case TriggerEvent _:
+							break;
+						case ModeManual modeManual:
+							{
+								log.Error("ModeManual Event result not managed : " + command.Type.ToString());
+							}
+							break;
+						default:
+							{
+								log.Error("Event not managed : " + command.Type.ToString());
+							}
+							break;
+					}
+				});
+
+            }
+            catch (System.Exception ex)
+            {
+                log.Error("Exception in OnEventsReceived : " + ex.Message);
+                log.Error(ex.StackTrace);
+            }
+
+            return true;
+        }
+
+
+		/// <summary>
+		/// Envoyer les réponses aux commandes qui ont des correlations Id
+		/// </summary>
+		/// <param name="commands"></param>
+		public void OnAnswersReceived(List<ICommand> commands)
+        {
+			try
+			{
+				//on traite chaque commande reçues
+				commands.ForEach(command =>
+				{
+					log.Info(string.Format("\n\n\t Answer [{0}] from [{1}]", command.GetType().Name, command.SerialNumber));
+					ICommandId support = command as ICommandId;
+					if (support != null)
+						log.Info(string.Format("\t CommandId : {0}", support.CommandId));
+
+					//in a switch case on teste les trames qui nous interesse
+					switch (command)
+					{
+						case GetVersion getVersion:
+							{
+								if (getVersion.Infos != null && getVersion.Infos.ProductCode != 0x1400)
+								{
+									log.Debug("GetVersion > " + getVersion.SerialNumber);
+									var getVersionResp = new GetVersionResp(GetReceivedSerial(getVersion.SerialNumber), getVersion.SerialNumber, getVersion);
+									this.OnMessageToSend?.Invoke(this,
+										Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_INFO_RESP, null, getVersionResp));
+								}
+							}
+                            break;
+						case GetTransmitterStatus getTransmitterStatus:
+                            {
+                                short? cmnId = commandeCache.GetCommandId(getTransmitterStatus.SerialNumber, EnumSubTypeCommand.GET_TRANSMITTER_STATUS);
+                                if (cmnId != null)
+                                {
+                                    List<BinLbgStatus> statusToSend = new List<BinLbgStatus>();
+                                    log.Debug("getTransmitterStatus : " + getTransmitterStatus.TransmitterStatus.TransmitterState);
+                                    getTransmitterStatus.ProbeStatus?.ForEach(status =>
+                                    {
+                                        BinLbgMeasure measure = new BinLbgMeasure(status.LastMeasurement.Date, status.LastMeasurement.Value.ToFloat());
+                                        var statu = new BinLbgStatus(
+                                            status.SerialNumber,
+                                            status.Channel,
+                                            (byte)status.AlarmStatus,
+                                            measure);
+                                        statusToSend.Add(statu);
+                                    });
+                                    if (getTransmitterStatus.ProbeStatus != null && getTransmitterStatus.ProbeStatus.Count > 0)
+                                    {
+                                        LabguardEventStatus infoStatus = new LabguardEventStatus(
+                                            GetReceivedSerial(getTransmitterStatus.SerialNumber),
+                                            getTransmitterStatus.SerialNumber,
+                                            (byte)getTransmitterStatus.ProbeStatus.Count,
+											statusToSend
+										);
+                                        var sendTransmitterStatus = new GetTransmitterStatusResp((short)cmnId, infoStatus);
+                                        var bytes = Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_TRANSMITTER_STATUS_RESP, null, sendTransmitterStatus);
+                                        OnMessageToSend?.Invoke(this, bytes);
+                                    }
+                                }
+                            }
+                            break;
+                        case SetClock setClock:
+                            {
+                                log.Error("SetClock result not managed : " + command.Type.ToString());
+                                if (command is ICommandId)
+                                {
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD,
+                                                                  (byte)EnumSubTypeCommand.STATE,
+                                                                  null,
+                                                                  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+                                }
+                            }
+                            break;
+                        case TriggerEvent triggerEvent:
+                            {
+                                log.Debug("Answer TriggerEvent : [" + triggerEvent.EventType.ToString() + "]  " + triggerEvent.StatusCommand.ToString());
+                                short? cmnId = commandeCache.GetCommandId(triggerEvent.SerialNumber, EnumSubTypeCommand.TRIGGER_EVENT);
+                                if (cmnId != null)
+                                {
+                                    log.Debug("Cmd : " + cmnId + " => " + triggerEvent.StatusCommand.ToString());
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD,
+                                                                  (byte)EnumSubTypeCommand.STATE,
+                                                                  null,
+                                                                  new StateCommandLabguard((short)cmnId, triggerEvent.StatusCommand)));
+                                }
+                                else
+                                {
+                                    log.Error("TriggerEvent : commandId not found for " + triggerEvent.SerialNumber);
+                                }
+                            }
+                            break;
+                        case ModeManual modeMaunal:
+                            {
+                                log.Debug("ModeManual > " + modeMaunal.SerialNumber + " > " + modeMaunal.StatusCommand);
+                                if (modeMaunal.StatusCommand == StatusCommand.OK)
+                                {
+                                    var answerModeManual = new GetManualMeasurementResp((short)modeMaunal.CommandId, GetReceivedSerial(modeMaunal.SerialNumber), modeMaunal.SerialNumber, modeMaunal.OutputCorrected);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.CALLWINDOW_MEASUREMENT_RESP, null, answerModeManual));
+                                }
+                                else
+                                {
+                                    var answerModeManual = new StateCommandLabguard((short)modeMaunal.CommandId, modeMaunal.StatusCommand);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerModeManual));
+                                }
+                            }
+                            break;
+                        case GetCertificate2 getCertificate2:
+                            {
+                                log.Debug("GetCertificate2 > " + getCertificate2.SerialNumber + " > " + getCertificate2.StatusCommand);
+                                if (getCertificate2.StatusCommand == StatusCommand.OK)
+                                {
+                                    var answerCertificate2 = new GetCertificate2Resp((short)getCertificate2.CommandId, GetReceivedSerial(getCertificate2.SerialNumber), getCertificate2.SerialNumber, 1010,
+                                        getCertificate2.OutputAdjustage, getCertificate2.OutputCalibration, getCertificate2.OutputCertificateValidity, getCertificate2.OutputCorrectionActivation.Activation);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_CERTIFICATE_2_RESP, null, answerCertificate2));
+                                }
+                                else
+                                {
+                                    var answerModeManual = new StateCommandLabguard((short)getCertificate2.CommandId, getCertificate2.StatusCommand);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerModeManual));
+                                }
+                            }
+                            break;
+                        case GetCertificate getCertificate:
+                            {
+                                if (command is ICommandId)
+                                {
+                                    log.Debug("GetCertificate > " + getCertificate.SerialNumber + " > " + getCertificate.StatusCommand);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD,
+                                                            (byte)EnumSubTypeCommand.STATE,
+                                                            null,
+                                                            new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+                                }
+                            }
+                            break;
+                        case GetTransmitterConfig getTransmitterConfig:
+                            {
+                                log.Debug("GetTransmitterConfig > " + getTransmitterConfig.SerialNumber + " > " + getTransmitterConfig.StatusCommand);
+                                if (getTransmitterConfig.StatusCommand == StatusCommand.OK)
+                                {
+                                    var answerGetTransmitterConfig = new GetTransmitterConfigResp((short)getTransmitterConfig.CommandId, GetReceivedSerial(getTransmitterConfig.SerialNumber), getTransmitterConfig.SerialNumber, getTransmitterConfig.Configuration);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_TRANSMITTER_CONFIG_RESP, null, answerGetTransmitterConfig));
+                                }
+                                else
+                                {
+                                    var answerGetTransmitterConfig = new StateCommandLabguard((short)getTransmitterConfig.CommandId, getTransmitterConfig.StatusCommand);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetTransmitterConfig));
+                                }
+                            }
+                            break;
+						case GetProbeConfiguration getProbeConfiguration:
+							{
+								log.Debug("GetProbeConfiguration > " + getProbeConfiguration.SerialNumber + " > " + getProbeConfiguration.StatusCommand);
+								if (getProbeConfiguration.StatusCommand == StatusCommand.OK)
+								{
+									var answerGetProbeConfiguration = new GetProbeConfigurationResp((short)getProbeConfiguration.CommandId, GetReceivedSerial(getProbeConfiguration.SerialNumber), getProbeConfiguration.SerialNumber, getProbeConfiguration.OutputFactoryParams.SerialNumber, getProbeConfiguration.OutputConfiguration);
+									OnMessageToSend?.Invoke(this,
+										Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_PROBE_CONFIGURATION_RESP, null, answerGetProbeConfiguration));
+								}
+								else
+								{
+									var answerGetProbeConfiguration = new StateCommandLabguard((short)getProbeConfiguration.CommandId, getProbeConfiguration.StatusCommand);
+									OnMessageToSend?.Invoke(this,
+										Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetProbeConfiguration));
+								}
+							}
+							break;
+						case GetReceiverConfig getReceiverConfig:
+                            {
+                                log.Debug("GetReceiverConfig > " + getReceiverConfig.SerialNumber + " > " + getReceiverConfig.StatusCommand);
+                                if (getReceiverConfig.StatusCommand == StatusCommand.OK)
+                                {
+                                    var answerGetReceiverConfig = new GetReceiverConfigResp((short)getReceiverConfig.CommandId, GetReceivedSerial(getReceiverConfig.SerialNumber), getReceiverConfig.SerialNumber, getReceiverConfig.Configuration);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_RECEIVER_CONFIG_RESP, null, answerGetReceiverConfig));
+                                }
+                                else
+                                {
+                                    var answerGetReceiverConfig = new StateCommandLabguard((short)getReceiverConfig.CommandId, getReceiverConfig.StatusCommand);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetReceiverConfig));
+                                }
+                            }
+                            break;
+                        case GetProbeEvents getProbeEvents:
+                            {
+                                log.Error("GetProbeEvents result not managed : " + command.Type.ToString());
+								if (command is ICommandId)
+								{
+									OnMessageToSend?.Invoke(this,
+										Message.ForDefaultVersion(EnumType.LG3_CMD,
+															  (byte)EnumSubTypeCommand.STATE,
+															  null,
+															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+								}
+                            }
+                            break;
+                        case GetProbeManufacturingStatus getProbeManufacturingStatus:
+                            {
+                                log.Error("GetProbeManufacturingStatus result not managed : " + command.Type.ToString());
+								if (command is ICommandId)
+								{
+									OnMessageToSend?.Invoke(this,
+										Message.ForDefaultVersion(EnumType.LG3_CMD,
+															  (byte)EnumSubTypeCommand.STATE,
+															  null,
+															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+								}
+                            }
+                            break;
+                        case GetProductManufacturingStatus getProductManufacturingStatus:
+                            {
+                                log.Error("GetProductManufacturingStatus result not managed : " + command.Type.ToString());
+								if (command is ICommandId)
+								{
+									OnMessageToSend?.Invoke(this,
+										Message.ForDefaultVersion(EnumType.LG3_CMD,
+															  (byte)EnumSubTypeCommand.STATE,
+															  null,
+															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+								}
+                            }
+                            break;
+                        case GetTransmitterEvent getTransmitterEvent:
+                            {
+                                log.Error("GetTransmitterEvent result not managed : " + command.Type.ToString());
+                            }
+                            break;
+                        case SetReceiverConfig setReceiverConfig:
+                            {
+                                log.Debug("SetReceiverConfig > " + setReceiverConfig.SerialNumber + " > " + setReceiverConfig.StatusCommand);
+                                var answerSetReceiverConfig = new StateCommandLabguard((short)setReceiverConfig.CommandId, setReceiverConfig.StatusCommand);
+                                OnMessageToSend?.Invoke(this,
+                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetReceiverConfig));
+                            }
+                            break;
+                        case SetTransmitterConfig setTransmitterConfig:
+                            {
+                                log.Debug("SetTransmitterConfig > " + setTransmitterConfig.SerialNumber + " > " + setTransmitterConfig.StatusCommand);
+                                var answerSetTransmitterConfig = new StateCommandLabguard((short)setTransmitterConfig.CommandId, setTransmitterConfig.StatusCommand);
+                                OnMessageToSend?.Invoke(this,
+                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetTransmitterConfig));
+                            }
+                            break;
+                        case SetProbeConfiguration setProbeConfiguration:
+                            {
+                                log.Debug("SetProbeConfiguration > " + setProbeConfiguration.SerialNumber + " > " + setProbeConfiguration.StatusCommand);
+                                var answerSetProbeConfiguration = new StateCommandLabguard((short)setProbeConfiguration.CommandId, setProbeConfiguration.StatusCommand);
+                                OnMessageToSend?.Invoke(this,
+                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetProbeConfiguration));
+                            }
+                            break;
+                        case SetCalibrationCertificate setCalibrationCertificate:
+                            {
+                                log.Debug("SetCalibrationCertificate > " + setCalibrationCertificate.SerialNumber + " > " + setCalibrationCertificate.StatusCommand);
+                                var answerSetCalibrationCertificate = new StateCommandLabguard((short)setCalibrationCertificate.CommandId, setCalibrationCertificate.StatusCommand);
+                                OnMessageToSend?.Invoke(this,
+                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetCalibrationCertificate));
+                            }
+                            break;
+                        case SetAdjustageCertificate setAdjustageCertificate:
+                            {
+                                log.Debug("SetAdjustageCertificate > " + setAdjustageCertificate.SerialNumber + " > " + setAdjustageCertificate.StatusCommand);
+                                var answerSetAdjustageCertificate = new StateCommandLabguard((short)setAdjustageCertificate.CommandId, setAdjustageCertificate.StatusCommand);
+                                OnMessageToSend?.Invoke(this,
+                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetAdjustageCertificate));
+                            }
+                            break;
+                        case SetProbeRelay setProbeRelay:
+                            {
+                                log.Debug("SetProbeRelay > " + setProbeRelay.SerialNumber + " > " + setProbeRelay.StatusCommand);
+                                if (setProbeRelay.StatusCommand == StatusCommand.OK)
+                                {
+                                    var answerSetProbeRelay = new SetProbeRelayResp(GetReceivedSerial(setProbeRelay.SerialNumber), setProbeRelay.SerialNumber, setProbeRelay);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.SET_PROBE_RELAY_RESP, null, answerSetProbeRelay));
+                                }
+                                else
+                                {
+                                    var answerSetProbeRelay = new StateCommandLabguard((short)setProbeRelay.CommandId, setProbeRelay.StatusCommand);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetProbeRelay));
+                                }
+                            }
+                            break;
+                        case RequestFindReceiver requestFindReceiver:
+                            {
+                                log.Debug("RequestFindReceiver > " + requestFindReceiver.SerialNumber + " > " + requestFindReceiver.StatusCommand);
+                                var answerRequestFindReceiver = new StateCommandLabguard((short)requestFindReceiver.CommandId, requestFindReceiver.StatusCommand);
+                                OnMessageToSend?.Invoke(this,
+                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerRequestFindReceiver));
+                            }
+                            break;
+                        case ResetLogs resetLogs:
+                            {
+                                log.Debug("ResetLogs > " + resetLogs.SerialNumber + " > " + resetLogs.StatusCommand);
+                                var answerResetLogs = new StateCommandLabguard((short)resetLogs.CommandId, resetLogs.StatusCommand);
+                                OnMessageToSend?.Invoke(this,
+                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerResetLogs));
+                            }
+                            break;
+                        case GetProbeMeasurements getProbeMeasurements:
+                            {
+                                log.Debug("GetProbeMeasurements > " + getProbeMeasurements.SerialNumber + " > " + getProbeMeasurements.StatusCommand);
+                                byte? channel = channelCache.GetChannel(getProbeMeasurements.SerialNumber, (short)getProbeMeasurements.CommandId);
+                                if (getProbeMeasurements.StatusCommand == StatusCommand.OK && channel.HasValue)
+                                {
+                                    log.Debug(" Serial number : " + getProbeMeasurements.SerialNumber + " Channel : " + channel);
+                                    foreach (Measurement measurement in getProbeMeasurements.Measurements)
+                                    {
+                                        log.Debug(string.Format("{0} - {1} ", measurement.Value.ToFloat().ToString(), measurement.Date));
+                                    }
+                                    var payloadsMeasurements = MessageBuilderUtils.MeasurementsGrouper(getProbeMeasurements, GetReceivedSerial(getProbeMeasurements.SerialNumber), (byte)channel);
+                                    //on envoi le Measure
+                                    foreach (var byteMeasure in payloadsMeasurements)
+                                    {
+                                        var messageMeasurement = Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_PROBE_MEASUREMENTS_RESP, null, byteMeasure);
+                                        OnMessageToSend?.Invoke(this, messageMeasurement);
+                                    }
+                                    var answerGetProbeMeasurements = new StateCommandLabguard((short)getProbeMeasurements.CommandId, getProbeMeasurements.StatusCommand);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetProbeMeasurements));
+
+                                }
+                                else
+                                {
+                                    var answerGetProbeMeasurements = new StateCommandLabguard((short)getProbeMeasurements.CommandId, getProbeMeasurements.StatusCommand);
+                                    OnMessageToSend?.Invoke(this,
+                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetProbeMeasurements));
+                                }
+                            }
+                            break;
+                        default:
+                            {
+                                log.Error("Command result not managed : " + command.Type.ToString());
+								if (command is ICommandId support1)
+									OnMessageToSend?.Invoke(this,
+										Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, new StateCommandLabguard((short)support1.CommandId, StatusCommand.REQ_COMMAND)));
+							}
+							break;
+					}
+				});
+
+            }
+            catch (System.Exception ex)
+            {
+                log.Error("Exception in OnAnswersReceived : " + ex.Message);
+                log.Error(ex.StackTrace);
+            }
+           
+        }
+
+
+		/// <summary>
+		/// Destination des command d'emetteurs qui on changé de récepteur
+		/// </summary>
+		/// <param name="serialNumber"></param>
+		/// <returns></returns>
+		private uint GetReceivedSerial(uint serialNumber)
+        {
+            uint value;
+            return transmitterByReceiver.TryGetValue(serialNumber, out value) ? value : 0;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace PeldeLin.Labguard.Installer
+{
+    class Test
+    {
+
+
+
+        public void ReinsertPourBD()
+        {
+
+           
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System.Text;
+
+using PeldeLin.Common.Utils;
+
+namespace PeldeLin.Binary
+{
+    public class BinLbgLabel : IBinReadableWritable
+    {
+        private System.Text.Encoding cp1252 = System.Text.Encoding.GetEncoding(1252);
+
+        private const int LENGTH = 10;
+
+        public string LabelString { get; set; }
+
+        public BinLbgLabel()
+        {
+            LabelString = string.Empty;
+        }
+
+        public BinLbgLabel(string serial)
+        {
+            LabelString = serial;
+        }
+
+        public void FromBin(byte[] data, ref int offset)
+        {
+            int length = LENGTH;
+            while (length > 0 && data[offset + length - 1] == '\0')
+            {
+                --length;
+            }
+            if (length == 0)
+            {
+                LabelString = string.Empty;
+            }
+            else
+            {
+                LabelString = cp1252.GetString(data, offset, length);
+            }
+            
+            offset += LENGTH;
+        }
+
+        public int GetSize()
+        {
+            return LENGTH;
+        }
+
+        public void ToBin(byte[] data, ref int offset)
+        {
+            byte[] serialBytes = cp1252.GetBytes(LabelString);
+            if (serialBytes.Length >= LENGTH)
+            {
+                ByteUtils.memcpy(data, offset, serialBytes, 0, LENGTH);
+            }
+            else
+            {
+                ByteUtils.memcpy(data, offset, serialBytes, 0, serialBytes.Length);
+                byte[] bytes = new byte[LENGTH - serialBytes.Length];
+                ByteUtils.memcpy(data, offset + serialBytes.Length, bytes, 0, bytes.Length);
+            }
+
+            offset += LENGTH;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace PeldeLin.Common.Models
+{
+	[Serializable]
+	public class Dates
+	{
+		public DateTime StartDate { get; set; }
+		public DateTime EndDate { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace PeldeLin.Common.Models
+{
+	public class IdAndCount
+	{
+		public int Id { get; set; }
+		public int Count { get; set; }
+	}
+}

@@ -1,0 +1,11 @@
+using PeldeLin.Common.Attributes;
+
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumCustomerSubscription : byte
+    {
+        Initial = 1,
+        Serenity = 2,
+        Advanced = 3,
+    }
+}

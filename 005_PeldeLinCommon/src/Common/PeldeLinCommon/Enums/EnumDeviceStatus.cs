@@ -1,0 +1,13 @@
+using PeldeLin.Common.Attributes;
+
+namespace PeldeLin.Common.Enums
+{
+    [NotI18n]
+    public enum EnumDeviceStatus : byte
+    {
+        Working = 0,
+        Maintenance = 100,
+        Archived = 200,
+        WaitInstallation = 255
+    }
+}

@@ -1,0 +1,11 @@
+using PeldeLin.Common.Attributes;
+
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumDistributorExportType : byte
+    {
+        DefaultGateway = 1,
+        EquipmentPark = 2,
+        GeneralInformation = 3
+    }
+}

@@ -1,0 +1,12 @@
+using PeldeLin.Common.Attributes;
+
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumDocumentSignatureStatus : byte
+    {
+        NoSignature = 0,
+        Signed = 1,
+
+        NeedSignature = 2
+    }
+}

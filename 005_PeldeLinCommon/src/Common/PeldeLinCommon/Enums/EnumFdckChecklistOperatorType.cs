@@ -1,0 +1,11 @@
+using PeldeLin.Common.Attributes;
+
+namespace PeldeLin.Common.Enums 
+{
+    public enum EnumFdckChecklistOperatorType : byte
+    {
+        All = 0,
+        SpecificUser = 1,
+        SpecificGroup = 2
+    }
+}

@@ -1,0 +1,10 @@
+using PeldeLin.Common.Attributes;
+
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumFdckExpirationType : byte
+    {
+        BestBefore = 0,
+        UseBy = 1
+    }
+}

@@ -1,0 +1,11 @@
+using  PeldeLin.Common.Attributes;
+
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumFdckTargetType : byte
+    {
+        Product = 0,
+        Category = 1,
+        Enclosure = 2
+    }
+}

@@ -1,0 +1,11 @@
+using PeldeLin.Common.Attributes;
+
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumLoRaSpyAlarmMode : byte
+    {
+        NoAlarmManagement = 0,
+        Immediate = 1,
+        Maintained = 2
+    }
+}

@@ -1,0 +1,28 @@
+using PeldeLin.Binary;
+using PeldeLin.Common.Enums;
+
+namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
+{
+    public class ResetMeasurementTable : AbstractNanoSpyCommand
+    {       
+        public BinByte WaitingTime { get; set; }
+        public BinByte Free { get; set; }
+
+        public ResetMeasurementTable(byte[] bytes)
+        {
+            WaitingTime = new BinByte(0);
+            Free = new BinByte(0);
+            Register(WaitingTime, Free);
+            Read(bytes);
+        }
+
+        public ResetMeasurementTable(short commandId, string modem, string relay, string serial)
+             : base(commandId, EnumNanoSpyCommand.RESET_MEASUREMENT_TABLE, modem, relay, serial)
+        {
+            WaitingTime = new BinByte(0);
+            Free = new BinByte(0);
+            Register(WaitingTime, Free);
+        }
+
+    }
+ }

@@ -1,0 +1,11 @@
+using System;
+
+namespace PeldeLin.Common.Models.ObjeniousApi
+{
+    public class Attribute
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        public string Unit { get; set; }
+    }
+}

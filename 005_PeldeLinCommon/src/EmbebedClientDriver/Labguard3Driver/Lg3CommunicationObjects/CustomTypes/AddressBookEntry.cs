@@ -1,0 +1,14 @@
+using System;
+using Labguard3Driver.Lg3CommunicationObjects.CustomTypes.AdjustageTypes;
+
+namespace Labguard3Driver.Lg3CommunicationObjects.CustomTypes
+{
+    public class AddressBookEntry: ICustomType
+    {
+        public uint SerialNumber { get; set; }
+
+        public ushort RadioAddress { get; set; }
+
+        public AddressBookEntryType Type { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Labguard3Driver.Lg3CommunicationObjects.CustomTypes
+{
+    public class CalibrationReadOnly : BaseCertificateReadOnly
+    {
+    }
+}

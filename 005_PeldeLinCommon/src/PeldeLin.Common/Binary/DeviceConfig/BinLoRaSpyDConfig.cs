@@ -1,0 +1,33 @@
+using PeldeLin.Common.Enums;
+using PeldeLin.Common.Models;
+using PeldeLin.Common.Protocol.LoRa.Payloads;
+using PeldeLin.Common.Interfaces;
+
+namespace PeldeLin.Common.Binary.DeviceConfig
+{
+    public class BinLoRaSpyDConfig : LoRaSpySetConfigDigital, IBinLoRaSpyConfig
+    {
+        public BinLoRaSpyDConfig(byte[] data)
+            : base(data) { }
+
+        public BinLoRaSpyDConfig(EnumLoRaSpyNetworkType networkType) : 
+            base(
+                new TimeByte(5, TimeByte.EnumTimeByteUnit.Minute, false),
+                new TimeByte(15, TimeByte.EnumTimeByteUnit.Minute, false),
+                2, 
+			    EnumLoRaSpyConfig.Sending | EnumLoRaSpyConfig.AlarmPeriodic | EnumLoRaSpyConfig.AlarmHighActive | EnumLoRaSpyConfig.AlarmLowActive,
+                networkType,
+                EnumLoRaSpyAlarmMode.No, 
+                EnumLoRaSpyAlarmMode.No,
+                -20000, 
+                30000, 
+                0, 
+                10000, 
+                new TimeByte(0), 
+                new TimeByte(0), 
+                EnumLoRaSpyUnit.Celsius, 
+                false, true, 0, 0, 0
+                )
+        {}
+    }
+}

@@ -1,0 +1,14 @@
+namespace PeldeLin.Binary
+{
+    public interface IBinReadable
+    {
+        void FromBin(byte[] data, ref int offset);
+
+        int GetSize();
+    }
+
+    public interface IBinWritable
+    {
+        void ToBin(byte[] data, ref int offset);
+    }
+}

@@ -1,0 +1,20 @@
+namespace PeldeLin.Common.Enums
+{
+    /// <summary>
+    /// This structure is generated automatically, so do not modify. Update PeldeLin_Scriptor_CodeAndDbWithXsltEngine folder instead.
+    /// </summary>
+    public enum EnumAlarmThresholdStatus : byte
+    {
+        New = 0,
+
+        Renew = 1,
+
+        TakenInCharge = 100,
+
+        Snoozed = 150,
+
+        AckInProgress = 200,
+
+        Acked = 255,
+    }
+}

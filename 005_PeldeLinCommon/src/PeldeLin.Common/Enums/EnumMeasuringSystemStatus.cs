@@ -1,0 +1,11 @@
+namespace PeldeLin.Common.Enums
+{
+    [NotI18n]
+    public enum EnumMeasuringSystemStatus : byte
+    {
+        Working = 0,
+        Maintenance = 100,
+        Archived = 200,
+        WaitInstallation = 0xFF
+    }
+}

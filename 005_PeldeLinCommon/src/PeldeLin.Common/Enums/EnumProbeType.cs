@@ -1,0 +1,51 @@
+namespace PeldeLin.Common.Enums
+{
+    [NotI18n]
+    public enum EnumProbeType : short
+    {
+        Unknown = 0,
+        ProbePTC_interne = 2,
+        ProbePTC_externe = 3,
+        ProbePT100_externe = 4,
+        ProbePT1000_externe = 5,
+        Probe0_1volts = 6,
+        Probe0_20mA = 7,
+        Probe4_20mA = 8,
+        ProbeTC = 9,
+        ProbeNumT = 18,
+        ProbeNumTHwhite = 19,
+        ProbeNumTHambiant = 21,
+        ProbeNumTHMetal = 23,
+        ProbeNumT_low = 25,
+        ProbeTOR = 41,
+        ProbeComptage = 42,
+        ProbeFrequence = 43,
+        DigitalSensorEvolution_T = 50,
+        DigitalSensorEvolution_T_low = 51,
+        DigitalSensorEvolution_TH = 52,
+        ProbeModBus = 53,
+        U_PT100_800 = 55,
+        DigitalSensorEvolution_T_X2 = 60,
+        DigitalSensorEvolution_T_low_X2 = 61,
+        DigitalSensorEvolution_TH_X2 = 62,
+
+        Labguard3Temperature_LC = 100,
+        Labguard3Humidity_LC = 101,
+        Labguard3DifferentialPressure = 102,
+        Labguard3DryContactOut = 103,
+        Labguard3Pt100_3wires = 104,
+        Labguard3Voltage = 105,
+        Labguard3Current = 106,
+        Labguard3ThermoCoupleK = 107,
+        Labguard3SpiPt100_3wires = 108,
+        Labguard3DryContactIn = 109,
+        Labguard3SpiPt100_4wires = 110,
+        Labguard3HumidityTemperature_LC = 111,
+        Labguard3MobiguardTemperature = 112,
+        Labguard3MobiguardHumidity = 113,
+        Labguard3VaisalaTemperature = 114,
+        Labguard3VaisalaHumidity = 115,
+        Labguard3ThermoCoupleT = 116,
+        Labguard3Pt100_MC = 117
+    }
+}

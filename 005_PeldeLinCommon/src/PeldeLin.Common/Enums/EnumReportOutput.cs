@@ -1,0 +1,8 @@
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumReportOutput : byte
+    {
+        Documents = 0,
+        Email = 1
+    }
+}

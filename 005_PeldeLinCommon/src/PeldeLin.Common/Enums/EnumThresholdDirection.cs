@@ -1,0 +1,10 @@
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumThresholdDirection : byte
+    {
+        High = 0,
+        Low = 1,
+        Mkt = 2,
+        Opening = 255
+    }
+}

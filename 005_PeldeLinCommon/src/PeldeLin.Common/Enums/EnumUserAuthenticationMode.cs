@@ -1,0 +1,9 @@
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumUserAuthenticationMode : byte
+    {
+        Internal = 0,
+        LDAP = 1,
+        SSO = 2
+    }
+}

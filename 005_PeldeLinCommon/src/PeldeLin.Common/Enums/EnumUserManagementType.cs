@@ -1,0 +1,9 @@
+namespace PeldeLin.Common.Enums
+{
+    public enum EnumUserManagementType : byte
+    {
+        SyraNix = 1,
+        SSO = 2,
+        LDAP = 10
+    }
+}

@@ -1,0 +1,7 @@
+namespace PeldeLin.Common.Models.LabguardImport
+{
+    public interface IIdTableLabguard
+    {
+        int IdTableLabguard { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace PeldeLin.Common.Protocol.LoRa.AckGatewayJson
+{
+    public class NoCommand {
+        public byte Code => 0xc0;
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using PeldeLin.Binary;
+using PeldeLin.Common.Enums;
+
+namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.ModemNanoSpy
+{
+    public class ModemNanoSpyPacketSoftRecorder : AbstractCommand
+    {
+        public BinInt16 NbPackage { get; set; }
+        public BinByteArray Value { get; set; }
+
+        public ModemNanoSpyPacketSoftRecorder(Byte[] payload)
+        {
+            NbPackage = new BinInt16();
+
+            Register(NbPackage, Value);
+            Read(payload);
+        }
+
+        public ModemNanoSpyPacketSoftRecorder(short cmdId, short nbPackage, byte[] data)
+            : base(cmdId)
+        {            
+            NbPackage = new BinInt16(nbPackage);
+            Value = new BinByteArray(data);
+
+            Register(NbPackage, Value);
+        }        
+    }
+}

@@ -1,0 +1,6 @@
+namespace PeldeLin.Common.Utils
+{
+    class StartingTypeUtils
+    {
+    }
+}

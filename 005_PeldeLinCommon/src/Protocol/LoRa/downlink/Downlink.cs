@@ -1,0 +1,19 @@
+using System;
+using PeldeLin.Common.Utils;
+
+namespace PeldeLin.Common.Protocol.LoRa {
+    public class Downlink {
+        public Downlink(DateTime expiration, byte[] payload) {
+            Expiration = expiration;
+            Cleartext = ByteUtils.byteArrayToString(payload);
+            Confirmed = false;
+            Protocol_data = new LoRaProtocolData() { Port = 2 };
+        }
+
+        public DateTime Expiration { get; set; }
+        public String Cleartext { get; set; }
+        public bool Confirmed { get; set; }
+        public LoRaProtocolData Protocol_data { get; set; }
+    }
+    
+}

@@ -1,0 +1,23 @@
+using PeldeLin.Binary;
+using PeldeLin.Common.Protocol.LoRa;
+
+namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Lora
+{
+    public class RespReadGaugingTable : AbstractBin
+    {
+        public BinEnumByte<EnumLoRaMessageType> MessageType { get; set; }
+        public BinByteArray Table { get; set; }
+
+
+        public RespReadGaugingTable(byte[] payloadBytes)
+        {
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.LoRaReadFlash);
+            Table = new BinByteArray(48);
+
+
+            Register(MessageType, Table);
+
+            Read(payloadBytes);
+        }
+    }
+}

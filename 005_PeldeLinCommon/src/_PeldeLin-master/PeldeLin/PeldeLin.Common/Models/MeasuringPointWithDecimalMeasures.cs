@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace PeldeLin.Common.Models
+{
+    public class MeasuringPointWithDecimalMeasures : IdAndName
+    {
+        public List<MeasureDecimal> Measures { get; set; }
+    }
+}

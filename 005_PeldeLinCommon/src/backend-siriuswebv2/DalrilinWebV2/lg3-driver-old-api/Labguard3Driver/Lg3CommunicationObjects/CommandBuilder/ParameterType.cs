@@ -1,0 +1,32 @@
+namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
+{
+    public enum ParameterType
+    {
+        Undefined,
+        Byte,
+        Uint16,
+        Uint32,
+        StatusCommand,
+        CommandId,
+        DateTime,
+        Bool,
+        Lg3Float,
+        Lg3ExtendedFloat,
+        Planning,
+        String,
+        UncertaintyMethod,
+        Reserved,
+        CyclePhase,
+        ProductCode,
+        StringList,
+        ReceiverConfigurationFlags,
+        ReceiverAlarmFlags,
+        ReceiverMode,
+        TransmitterMode,
+        SpontaneousAlarmsFlag,
+        Measurement,
+        CertificateProducer,
+        AddressBookEntryType,
+        LogType,
+    }
+}

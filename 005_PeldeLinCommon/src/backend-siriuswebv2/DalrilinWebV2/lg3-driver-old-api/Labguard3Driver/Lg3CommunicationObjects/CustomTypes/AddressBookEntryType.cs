@@ -1,0 +1,9 @@
+namespace Labguard3Driver.Lg3CommunicationObjects.CustomTypes
+{
+    public enum AddressBookEntryType
+    {
+        None,
+        Receiver,
+        RemoteDisplay,
+    }
+}

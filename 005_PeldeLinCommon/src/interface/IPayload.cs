@@ -1,0 +1,9 @@
+namespace PeldeLin.Common.Interface
+{
+    public interface IPayload
+    {
+        void Read(byte[] bytes);
+        byte[] GetBytes();
+    }
+
+}

@@ -75,7 +75,7 @@ namespace PeldeLin.Binary
 
         public static BinLbgProgram Default
         {
-            get { return new BinLbgProgram(0, true, Labguard3Driver.Lg3CommunicationObjects.CustomTypes.CyclePhase.Off, 0.0f, 0, 300, 3, 100.0f, 9, 100.0f, -100.0f, 9, -100.0f, 0.0f); }
+            get { return new BinLbgProgram(0, true, Labguard3Driver.Lg3CommunicationObjects.CustomTypes.CyclePhase.NONE, 0.0f, 0, 300, 3, 100.0f, 9, 100.0f, -100.0f, 9, -100.0f, 0.0f); }
         }
 
         public BinLbgProgram()
@@ -203,7 +203,7 @@ namespace PeldeLin.Binary
 
         public BinLbg3Float SetValue { get; set; }
 
-        public static BinLbgProgramOld Default = new BinLbgProgramOld(true, Labguard3Driver.Lg3CommunicationObjects.CustomTypes.CyclePhase.Off, 0.0f, 0, 300, 3, 100.0f, 9, 100.0f, -100.0f, 9, -100.0f, 0.0f);
+        public static BinLbgProgramOld Default = new BinLbgProgramOld(true, Labguard3Driver.Lg3CommunicationObjects.CustomTypes.CyclePhase.NONE, 0.0f, 0, 300, 3, 100.0f, 9, 100.0f, -100.0f, 9, -100.0f, 0.0f);
 
         public BinLbgProgramOld()
         {

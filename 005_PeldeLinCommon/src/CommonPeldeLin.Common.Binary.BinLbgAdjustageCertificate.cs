@@ -45,7 +45,7 @@ namespace PeldeLin.Common.Binary
             this.Error = new BinLbg3Float(error);
             this.Uncertainty = new BinLbg3Float(uncertainty);
             this.Number = new BinLbgDesignation(certifNumber);
-            this.Producer = new BinEnumByte<CertificateProducer>(CertificateProducer.LOCALUSER);
+            this.Producer = new BinEnumByte<CertificateProducer>(CertificateProducer.Manual);
             this.Coefficient2 = new BinLbg3ExtendedFloat(coeffX2);
             this.Coefficient1 = new BinLbg3ExtendedFloat(coeffX1);
             this.Coefficient0 = new BinLbg3ExtendedFloat(coeffX0);

@@ -35,7 +35,7 @@ namespace PeldeLin.Common.Binary
             this.Date = new BinDateTime(date);
             this.Error = new BinLbg3Float(error);
             this.Number = new BinLbgDesignation(certifNumber);
-            this.Producer = new BinEnumByte<CertificateProducer>(CertificateProducer.LOCALUSER);
+            this.Producer = new BinEnumByte<CertificateProducer>(CertificateProducer.Manual);
             this.Uncertainty = new BinLbg3Float(uncertainty);
             this.RegisterAll();
         }

@@ -124,7 +124,7 @@ namespace PeldeLin.Binary
         {
             get
             {
-                if (Type.Value == (byte)EnumEventType.UserDefined)
+                if (Type.Value == (byte)EnumEventType.User)
                 {
                     return System.Text.Encoding.UTF8.GetString(Comment.Bytes);
                 }

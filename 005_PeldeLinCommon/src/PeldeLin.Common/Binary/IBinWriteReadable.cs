@@ -11,4 +11,8 @@ namespace PeldeLin.Binary
     {
         void ToBin(byte[] data, ref int offset);
     }
+
+    public interface IBinReadableWritable : IBinReadable, IBinWritable
+    {
+    }
 }

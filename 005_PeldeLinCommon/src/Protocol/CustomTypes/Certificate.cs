@@ -467,7 +467,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CustomTypes
     public class CertificateValidityReadOnly : ICustomType
     {
         [XmlAttribute("date")]
-        public DateTime Date { get; set; } = CTimeConverter.ConvertCTime(time: 0);
+        public DateTime Date { get; set; } = CTimeConverter.ConvertCTime(timet: 0);
     }
 
     public class CorrectionActivation : ICustomType
@@ -479,7 +479,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CustomTypes
     public class CorrectionActivationReadOnly : ICustomType
     {
         [XmlAttribute("date")]
-        public DateTime Date { get; set; } = CTimeConverter.ConvertCTime(time: 0);
+        public DateTime Date { get; set; } = CTimeConverter.ConvertCTime(timet: 0);
     }
 
     public class EthernetConfiguration : ICustomType

@@ -9,7 +9,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CustomTypes
         [NonSerialized]
         public const int Size = 56;
 
-        private DateTime date = CTimeConverter.ConvertCTime(time: 0);
+        private DateTime date = CTimeConverter.ConvertCTime(timet: 0);
 
         public DateTime Date
         {

@@ -1,5 +1,3 @@
-using PeldeLin.Common.Attributes;
-using PeldeLin.Common.Helpers;
 
 namespace PeldeLin.Common.Enums
 {

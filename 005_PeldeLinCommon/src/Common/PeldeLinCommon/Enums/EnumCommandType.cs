@@ -1,4 +1,3 @@
-using PeldeLin.Common.Attributes;
 
 namespace PeldeLin.Common.Enums
 {

@@ -1,4 +1,3 @@
-using PeldeLin.Common.Attributes;
 using System;
 
 namespace PeldeLin.Common.Enums

@@ -1,6 +1,3 @@
-using PeldeLin.Common.Attributes;
-using PeldeLin.Common.Helpers;
-using PeldeLin.Common.LabguardCrypto;
 
 namespace PeldeLin.Common.Enums
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Labguard3Driver.Lg3CommunicationObjects.Interfaces;
 using Labguard3Driver.Lg3CommunicationObjects.CustomTypes;
 
 namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands

@@ -111,7 +111,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                  0,
                  float.NaN,
                  float.NaN,
-                 UncertaintyMethod.STANDARD,
+                 Labguard3Driver.Lg3CommunicationObjects.CustomTypes.UncertaintyMethod.STANDARD,
                  float.NaN,
                  0,
                  float.NaN,

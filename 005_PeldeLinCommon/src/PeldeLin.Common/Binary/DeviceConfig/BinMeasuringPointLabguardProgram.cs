@@ -1,5 +1,4 @@
 using PeldeLin.Binary;
-using PeldeLin.Common.Binary.Configuration;
 using PeldeLin.Common.Interfaces;
 using System;
 

@@ -264,21 +264,21 @@ namespace PeldeLin.Common.Protocol.SW2P
         /// <param name="clientId"></param>
         /// <param name="payload"></param>
         /// <returns></returns>
-        public static Message CommandGatewayLoRa(byte subType, ClientIdData clientId, byte[] payload) { return ForDefaultVersion(EnumType.GATEWAYLORA_DIV, subType, clientId, payload); }
-        public static Message CommandGatewayLoRa(byte subType, ClientIdData clientId, IBinObject payload) { return ForDefaultVersion(EnumType.GATEWAYLORA_DIV, subType, clientId, payload); }
+        public static Message CommandGatewayLoRa(byte subType, ClientIdData clientId, byte[] payload) { return ForDefaultVersion(EnumType.CommandGatewayLoRa, subType, clientId, payload); }
+        public static Message CommandGatewayLoRa(byte subType, ClientIdData clientId, IBinObject payload) { return ForDefaultVersion(EnumType.CommandGatewayLoRa, subType, clientId, payload); }
         
         /// <summary> Crée un message {Command}/{SubType} à partir d'un payload </summary>
-        public static Message CommandToDevice(byte subType, ClientIdData clientId, byte[] payload) { return ForDefaultVersion(EnumType.COMMANDTODEVICE, subType, clientId, payload); }
-        public static Message CommandToDevice(byte subType, ClientIdData clientId, IBinObject payload) { return ForDefaultVersion(EnumType.COMMANDTODEVICE, subType, clientId, payload); }
+        public static Message CommandToDevice(byte subType, ClientIdData clientId, byte[] payload) { return ForDefaultVersion(EnumType.Command, subType, clientId, payload); }
+        public static Message CommandToDevice(byte subType, ClientIdData clientId, IBinObject payload) { return ForDefaultVersion(EnumType.Command, subType, clientId, payload); }
         
         /// <summary> Crée un message à partir de la version par défaut </summary>
         public static Message ForDefaultVersion(EnumType type, byte subType, ClientIdData clientId, IBinObject payload)
         {
-            return new Message(type, EnumVersion.DEFAULT, subType, clientId, payload, 0);
+            return new Message(type, EnumVersion.Default, subType, clientId, payload, 0);
         }
         public static Message ForDefaultVersion(EnumType type, byte subType, ClientIdData clientId, byte[] payload)
         {
-            return new Message(type, EnumVersion.DEFAULT, subType, clientId, payload, 0);
+            return new Message(type, EnumVersion.Default, subType, clientId, payload, 0);
         }
 
         /// <summary> Crée un message à partir d'une version spécifique </summary>
@@ -301,7 +301,7 @@ namespace PeldeLin.Common.Protocol.SW2P
         {
             switch (message.Header.Version)
             {
-                case EnumVersion.DEFAULT:
+                case EnumVersion.Default:
                 case EnumVersion.V3:
                 case EnumVersion.V4:
                     return message;
@@ -316,7 +316,7 @@ namespace PeldeLin.Common.Protocol.SW2P
                     else
                     {
                         Payloads.GroupedMessage groupedMessage = new Payloads.GroupedMessage(message);
-                        return new Message(EnumType.TYPE_GROUPED_MESSAGE, message.Header.Version, (byte)group, message.Header.ClientIdData, groupedMessage, message.CustomerId);
+                        return new Message(EnumType.GroupedMessages, message.Header.Version, (byte)group, message.Header.ClientIdData, groupedMessage, message.CustomerId);
                     }
                 default:
                     return message;
@@ -369,7 +369,7 @@ namespace PeldeLin.Common.Protocol.SW2P
         /// <returns></returns>
         public static Message Connection(ClientIdData clientIdDataFromMe, IBinObject connectionPayload)
         {
-            return new Message(EnumType.CON, EnumVersion.DEFAULT, EnumSubTypeCon.Connection, clientIdDataFromMe, connectionPayload, 0);
+            return new Message(EnumType.Connection, EnumVersion.Default, (byte)EnumSubTypeConnection.NewConnection, clientIdDataFromMe, connectionPayload, 0);
         }
 
         /// <summary>
@@ -383,7 +383,7 @@ namespace PeldeLin.Common.Protocol.SW2P
             uint now = TimestampUtils.GetCurrentTimestamp();
             byte[] nowBin = ByteUtils.UInt32ToBigBuffer(now);
 
-            return new Message(EnumType.CON, EnumVersion.DEFAULT, EnumSubTypeCon.ConnectionAck, clientIdTo, nowBin, 0);
+            return new Message(EnumType.Connection, EnumVersion.Default, (byte)EnumSubTypeConnection.Ack, clientIdTo, nowBin, 0);
         }
 
         /// <summary>
@@ -394,17 +394,17 @@ namespace PeldeLin.Common.Protocol.SW2P
         /// <returns></returns>
         public static Message Subscription(ClientIdData clientIdDataFromMe, IBinObject subscriptionPayload)
         {
-            return new Message(EnumType.SUB, EnumVersion.DEFAULT, EnumSubTypeSub.Subscribe, clientIdDataFromMe, subscriptionPayload, 0);
+            return new Message(EnumType.Subscription, EnumVersion.Default, (byte)EnumSubTypeSubscription.NewSubscription, clientIdDataFromMe, subscriptionPayload, 0);
         }
 
         public static Message StopSubscription()
         {
-            return new Message(EnumType.SUB, EnumVersion.DEFAULT, EnumSubTypeSub.StopSubscription, null, new byte[1], 0);
+            return new Message(EnumType.Subscription, EnumVersion.Default, (byte)EnumSubTypeSubscription.StopAll, null, new byte[1], 0);
         }
 
         public static Message ActivateSubscription()
         {
-            return new Message(EnumType.SUB, EnumVersion.DEFAULT, EnumSubTypeSub.ActivateSubscription, null, new byte[1], 0);
+            return new Message(EnumType.Subscription, EnumVersion.Default, (byte)EnumSubTypeSubscription.ActivateAll, null, new byte[1], 0);
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace PeldeLin.Common.Protocol.SW2P
         /// <returns></returns>
         public static Message SubscriptionAck(Message message)
         {
-            return new Message(EnumType.SUB, EnumVersion.DEFAULT, EnumSubTypeSub.SubscriptionAck, new ClientIdData(false, message.Header.ClientIdData.IsAscii, message.Header.ClientIdData.Id), new byte[1], 0);
+            return new Message(EnumType.Subscription, EnumVersion.Default, (byte)EnumSubTypeSubscription.Ack, new ClientIdData(false, message.Header.ClientIdData.IsAscii, message.Header.ClientIdData.Id), new byte[1], 0);
         }
 
         /// <summary>
@@ -424,7 +424,7 @@ namespace PeldeLin.Common.Protocol.SW2P
         /// <returns></returns>
         public static Message Ping(ClientIdData clientIdDataFromMe)
         {
-            return new Message(EnumType.CON, EnumVersion.DEFAULT, EnumSubTypeCon.Ping, clientIdDataFromMe, new byte[0], 0);
+            return new Message(EnumType.Connection, EnumVersion.Default, (byte)EnumSubTypeConnection.Ping, clientIdDataFromMe, new byte[0], 0);
         }
 
         /// <summary>
@@ -435,7 +435,7 @@ namespace PeldeLin.Common.Protocol.SW2P
         /// <returns></returns>
         public static Message Ack(byte subType, ClientIdData clientIdTo)
         {
-            return new Message(EnumType.ACK, EnumVersion.DEFAULT, subType, clientIdTo, new byte[] { 1 }, 0);
+            return new Message(EnumType.Ack, EnumVersion.Default, subType, clientIdTo, new byte[] { 1 }, 0);
         }
     }
 

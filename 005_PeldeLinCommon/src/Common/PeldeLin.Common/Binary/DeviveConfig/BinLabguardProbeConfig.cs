@@ -93,7 +93,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                                              new BinLbgProgram(
                                                  0,
                                                  false,
-                                                 CyclePhase.ASSAY,
+                                                 CyclePhase.NONE,
                                                  0.00f,
                                                  0,
                                                  300,
@@ -108,7 +108,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                                              new BinLbgProgram(
                                                  1,
                                                  false,
-                                                 CyclePhase.ASSAY,
+                                                 CyclePhase.NONE,
                                                  0.00f,
                                                  0,
                                                  300,
@@ -123,7 +123,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                                              new BinLbgProgram(
                                                  2,
                                                  false,
-                                                 CyclePhase.ASSAY,
+                                                 CyclePhase.NONE,
                                                  0.00f,
                                                  0,
                                                  300,
@@ -136,7 +136,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                                                  18.00f,
                                                  23.00f)
                                          };
-            this.Init(0xff, float.NaN, float.NaN, float.NaN, float.NaN, 0, float.NaN, float.NaN, UncertaintyMethod.STANDARD, float.NaN, 0, float.NaN, 2, string.Empty, 0, true, "DEFAULT", "°C", null, fakeLbgProgramList);
+            this.Init(0xff, float.NaN, float.NaN, float.NaN, float.NaN, 0, float.NaN, float.NaN, Labguard3Driver.Lg3CommunicationObjects.CustomTypes.UncertaintyMethod.STANDARD, float.NaN, 0, float.NaN, 2, string.Empty, 0, true, "DEFAULT", "°C", null, fakeLbgProgramList);
             this.RegisterAll();
         }
 

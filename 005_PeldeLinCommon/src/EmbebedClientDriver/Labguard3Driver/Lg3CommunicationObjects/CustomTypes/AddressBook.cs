@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Labguard3Driver.Lg3CommunicationObjects.CustomTypes.AdjustageTypes;
 
 namespace Labguard3Driver.Lg3CommunicationObjects.CustomTypes
 {

@@ -1,4 +1,3 @@
-using Labguard3Driver.Lg3CommunicationObjects.Interfaces;
 
 namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
 {

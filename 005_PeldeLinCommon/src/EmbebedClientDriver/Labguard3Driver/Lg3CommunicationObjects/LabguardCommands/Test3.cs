@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Labguard3Driver.Lg3CommunicationObjects.CustomTypes;
-using Labguard3Driver.Lg3CommunicationObjects.Interfaces;
 
 namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
 {

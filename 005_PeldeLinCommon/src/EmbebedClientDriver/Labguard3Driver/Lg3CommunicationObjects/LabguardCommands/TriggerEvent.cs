@@ -1,7 +1,7 @@
 using System;
 using System.Text;
+using Labguard3Driver.Lg3CommunicationObjects.CustomTypes;
 using Labguard3Driver.Lg3CommunicationObjects.Misc;
-using Labguard3Driver.Lg3CommunicationObjects.Interfaces;
 
 namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
 {
@@ -20,7 +20,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
 
         public uint SerialNumberOfProduct { get; set; }
 
-        public Misc.Lg3CommandType EventType { get; set; }
+        public Lg3CommandType EventType { get; set; }
             = Lg3CommandType.EventVersion;
 
         public override byte[] GetBytesFromInput()

@@ -443,7 +443,7 @@ namespace PeldeLin.Common.Services
             }
         }
 
-        static Message BuildMessage(EnumLoRaMessageType messageType, ClientIdData clientId, Binary.IBinObject sw2pPayload, EnumLoRaSpyOperator ope)
+        static Message BuildMessage(EnumLoRaMessageType messageType, ClientIdData clientId, PeldeLin.Binary.IBinObject sw2pPayload, EnumLoRaSpyOperator ope)
         {
             Message sw2Message = null;
             byte subType;

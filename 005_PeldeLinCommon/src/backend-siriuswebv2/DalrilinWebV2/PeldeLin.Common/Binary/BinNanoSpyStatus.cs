@@ -1,5 +1,4 @@
 using PeldeLin.Common.Enums;
-using PeldeLin.Common.Extensions;
 using PeldeLin.Common.Utils;
 using System;
 

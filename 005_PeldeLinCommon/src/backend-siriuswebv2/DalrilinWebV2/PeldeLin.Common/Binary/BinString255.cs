@@ -1,7 +1,6 @@
 using PeldeLin.Common.Utils;
 using System;
 using System.Text;
-using PeldeLin.Common.Extensions;
 
 namespace PeldeLin.Binary
 {

@@ -1,6 +1,5 @@
 using Labguard3Driver.Lg3CommunicationObjects.CustomTypes;
 using PeldeLin.Common.Binary.DeviceConfig;
-using PeldeLin.Common.Binary.EventCertificate;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard;
 
 namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Labguard

@@ -1,5 +1,4 @@
 using Labguard3Driver.Lg3CommunicationObjects.CustomTypes;
-using PeldeLin.Common.Binary.EventCertificate;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard;
 using System;
 

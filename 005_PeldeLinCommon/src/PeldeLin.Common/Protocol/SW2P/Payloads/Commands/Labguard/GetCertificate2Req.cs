@@ -1,6 +1,5 @@
 using PeldeLin.Binary;
 using PeldeLin.Common.Binary;
-using Labguard3Driver.Lg3CommunicationObjects.TransmitterToPc;
 
 namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.Labguard
 {

@@ -41,14 +41,14 @@ namespace PeldeLin.Common.Utils
 
                     // Traitement des secondes => format timespan
                     case EnumAuditTrailField.MeasuringPoint_DataloggingPeriodSec:
-                    case EnumAuditTrailField.MeasuringPoint_OfflineConfig_TempoSecondes:
+                    case EnumAuditTrailField.MeasuringPoint_NanoSpyConfig_TempoSecondes:
                     case EnumAuditTrailField.MeasuringPoint_DataloggingPeriodAlarmSec:
                         val = (new TimeSpan(0, 0, Convert.ToInt32(value)).ToString());
                         break;
 
                     // Traitement des minutes => format timespan
-                    case EnumAuditTrailField.MeasuringPoint_OfflineConfig_TempoHighMinutes:
-                    case EnumAuditTrailField.MeasuringPoint_OfflineConfig_TempoLowMinutes:
+                    case EnumAuditTrailField.MeasuringPoint_NanoSpyConfig_TempoHighMinutes:
+                    case EnumAuditTrailField.MeasuringPoint_NanoSpyConfig_TempoLowMinutes:
                         val = new TimeSpan(0, Convert.ToInt32(value), 0).ToString();
                         break;
 
@@ -79,7 +79,7 @@ namespace PeldeLin.Common.Utils
                             sbThreshold.Append(" ").Append(tValue).Append(" (");
                             sbThreshold.Append(new TimeSpan(0, 0, Convert.ToInt32(tTempo)).ToString());
                             sbThreshold.Append(" )");
-                            if (type != EnumThresholdType.Value)
+                            if (type != EnumThresholdType.Continuous)
                             {
                                 sbThreshold.Append(" ; ").Append(I18n.Get("threshold.timespan"));
                                 sbThreshold.Append(" : ").Append(new TimeSpan(0,
@@ -94,8 +94,8 @@ namespace PeldeLin.Common.Utils
                         }
                         break;
 
-                    case EnumAuditTrailField.MeasuringPoint_OfflineConfig_ThresholdHighV1:
-                    case EnumAuditTrailField.MeasuringPoint_OfflineConfig_ThresholdLowV1:
+                    case EnumAuditTrailField.MeasuringPoint_NanoSpyConfig_ThresholdHigh:
+                    case EnumAuditTrailField.MeasuringPoint_NanoSpyConfig_ThresholdLow:
                     case EnumAuditTrailField.MeasuringPoint_OfflineConfig_ThresholdHighV2:
                     case EnumAuditTrailField.MeasuringPoint_OfflineConfig_ThresholdLowV2:
                         val = value;

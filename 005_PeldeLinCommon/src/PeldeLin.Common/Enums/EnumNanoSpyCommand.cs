@@ -39,6 +39,8 @@ namespace PeldeLin.Common.Enums
         DEGRADED_MODE_OUT = 0xF4,
         READ_CURRENT_DF_PAGE = 0xF5,
         READ_MEASURES_FROM_PAGE = 0xF6,
-        SET_FULL_CONFIG_V2 = 0xB1
+        SET_FULL_CONFIG_V2 = 0xB1,
+        /// <summary>Mode de la sonde : standard / nomade (code non donné par les sources : 0xA5, libre dans la série 0xA_)</summary>
+        NANOSPY_SET_CONFIG_MODE = 0xA5
     }
 }

@@ -215,8 +215,8 @@ namespace PeldeLin.Common.Utils
             svg.AppendChild(line);
 
             // Axis X: min and max date
-           DateTime timeStart = DateUtils.DateFromUtc(new DateTime(minTicks), timeZoneId);
-           DateTime timeEnd = DateUtils.DateFromUtc(new DateTime(maxTicks), timeZoneId);
+           DateTime timeStart = TimeZoneUtils.FromUtc(timeZoneId, new DateTime(minTicks));
+           DateTime timeEnd = TimeZoneUtils.FromUtc(timeZoneId, new DateTime(maxTicks));
             XmlElement textX = xmlDoc.CreateElement("text");
             textX.SetAttribute("x", axisYWidth.ToString());
             textX.SetAttribute("y", (hGraph - 6).ToString());

@@ -94,7 +94,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
             ScaleMultiplierForCounting = nanoSpyConfig.ScaleMultiplierForCounting;
             ToRCoefFilter = nanoSpyConfig.ToRCoefFilter;
 
-            if (((byte)ProbeType.Value) == (byte)EnumNanoSpyProbeType.U_PT100_BP)
+            if (((byte)ProbeType.Value) == (byte)EnumNanoSpyProbeType.U_PT100)
             {
                 Resolution = new BinByte(2);
             }
@@ -119,7 +119,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
 
         private void Init(uint measuringPeriodSec, uint dataloggingPeriodSec, short thresholdHigh, short thresholdLow, byte thresholdHighTempoMinutes, byte thresholdLowTempoMinutes, byte thresholdHighV2TempoMinutes, byte thresholdLowV2TempoMinutes, EnumNanoSpyAlarmMode alarmMode, bool buttonAvailable, ushort offlineModeTempoSec, EnumNanoSpyProbeType probeType, short highScale, short lowScale, byte countingCoef, byte torCoef, byte resolution, EnumNanoWorkingType workingType)
         {
-            if (((byte)probeType) == (byte)EnumNanoSpyProbeType.U_PT100_BP)
+            if (((byte)probeType) == (byte)EnumNanoSpyProbeType.U_PT100)
             {
                 resolution = 2;
 

@@ -405,7 +405,11 @@ namespace PeldeLin.Common.Enums
         FDCK_Reason=15207,
         FDCKPreferences_InactiveFDCKControlType=15208,
         FDCK_ChecklistName=15209,
-        MeasuringSystem_Periodicity=15210
+        MeasuringSystem_Periodicity=15210,
+
+        //Seuils de la voie 2 (hors ligne)
+        MeasuringPoint_OfflineConfig_ThresholdHighV2=15211,
+        MeasuringPoint_OfflineConfig_ThresholdLowV2=15212
 
     }
 }

@@ -55,7 +55,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
             EnumLoRaSpyAlarmMode alarmModeV2, short thresholdLowIntV1, short thresholdHighIntV1, 
             TimeByte tempoThresholdLow, TimeByte tempoThresholdHigh, bool isButtonActive, byte configNumber)
         {           
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.SetConfigTemp);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.SetFullConfig);
             MeasuringPeriod = new BinTimeByte(measuringPeriod);
             RecordingPeriod = new BinTimeByte(recordingPeriod);
             TransmissionPeriod = new BinTimeByte(transmissionPeriod);

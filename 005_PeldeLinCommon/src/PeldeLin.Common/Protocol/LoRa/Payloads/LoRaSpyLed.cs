@@ -15,7 +15,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
         }
         public LoRaSpyLed(byte led)
         {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.SpyLed);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.Led);
             Led = new BinByte(led);
             Register(MessageType, Led);
         }

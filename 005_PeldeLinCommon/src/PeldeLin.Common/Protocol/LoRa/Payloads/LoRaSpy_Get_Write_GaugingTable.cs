@@ -7,7 +7,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
         public BinByte Channel { get; set; }
 
         public LoRaTempReadGaugingTable() {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.ReadHeightVolumeTable);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.ReadGaugingTable);
             Channel = new BinByte(1);
             Register(new IBinReadableWritable[] { MessageType, Channel });
         }
@@ -26,14 +26,14 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
         public BinByteArray Table { get; set; }
 
         public LoRaSpyWriteGaugingTable(byte channel) {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.WriteHeightVolumeTable);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.WriteGaugingTable);
             Channel = new BinByte(channel);
             Table = new BinByteArray(6 * 8);
             Register(new IBinReadableWritable[] { MessageType, Channel, Table });
         }
 
         public LoRaSpyWriteGaugingTable(byte channel, byte[] table) {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.WriteHeightVolumeTable);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.WriteGaugingTable);
             Channel = new BinByte(channel);
             Table = new BinByteArray(table, 6 * 8);
             Register(new IBinReadableWritable[] { MessageType, Channel, Table });

@@ -59,7 +59,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
             bool isOpeningActive, EnumLoRaSpyOpeningSensibility openingSensibility, short openingTempoSec, bool isButtonActive, bool isValueOnScreen,
             byte configNumber, byte Adr, byte SfMax) {
             return new LoRaSpySetConfigTx(measuringPeriod, transmissionPeriod, redondance, config,
-            networkType, alarmModeV1, EnumLoRaSpyAlarmMode.Inactive, integrationLevel,
+            networkType, alarmModeV1, EnumLoRaSpyAlarmMode.NoAlarmManagement, integrationLevel,
             thresholdLowInt, thresholdHighInt,
             isOpeningActive, openingSensibility, openingTempoSec, tempoThresholdLow, tempoThresholdHigh, unit,
             isButtonActive, isValueOnScreen, configNumber, Adr, SfMax);
@@ -70,9 +70,9 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
             short thresholdLowInt, short thresholdHighInt, TimeByte tempoThresholdLow, TimeByte tempoThresholdHigh, EnumLoRaSpyUnit unit,
             bool isButtonActive, bool isValueOnScreen, byte configNumber, byte adr, byte sfMax) {
             return new LoRaSpySetConfigTx(measuringPeriod, transmissionPeriod, redondance, config,
-            networkType, alarmModeV1, EnumLoRaSpyAlarmMode.Inactive, integrationLevel,
+            networkType, alarmModeV1, EnumLoRaSpyAlarmMode.NoAlarmManagement, integrationLevel,
             thresholdLowInt, thresholdHighInt,
-            false, EnumLoRaSpyOpeningSensibility.None, 0, tempoThresholdLow, tempoThresholdHigh, unit,
+            false, EnumLoRaSpyOpeningSensibility.NotUsed, 0, tempoThresholdLow, tempoThresholdHigh, unit,
             isButtonActive, isValueOnScreen, configNumber, adr, sfMax);
         }
 
@@ -85,7 +85,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
             bool isButtonActive, bool isValueOnScreen,
             byte configNumber, byte adr, byte sfMax) {
 
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.SetConfig);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.SetFullConfig);
 
             MeasuringPeriod = new BinTimeByte(measuringPeriod);
             TransmissionPeriod = new BinTimeByte(transmissionPeriod);

@@ -8,7 +8,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
         public BinInt32 TimestampDifference { get; set; }
 
         public LoRaSpySetTimestampDiff(int timestampDiff) {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.SetTimeStampDiff);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.SetTimestampDifference);
             RSSIModem = new BinByte(0);
             TimestampDifference = new BinInt32(timestampDiff);
             Register(new IBinReadableWritable[] { MessageType, RSSIModem, TimestampDifference });

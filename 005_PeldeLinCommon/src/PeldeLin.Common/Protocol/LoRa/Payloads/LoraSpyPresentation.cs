@@ -118,9 +118,9 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads
         }
 
         public byte GetBatteryLevel(short deviceType) {
-            if (deviceType == (short)DeviceType.Temp_LoRa
-                || deviceType == (short)DeviceType.TempExt_LoRa
-                || deviceType == (short)DeviceType.Temperature2_LoRa) {
+            if (deviceType == (short)EnumDeviceType.LoRaSpy_Temp
+                || deviceType == (short)EnumDeviceType.LoRaSpy_TempES
+                || deviceType == (short)EnumDeviceType.LoRaSpy_TempPlus) {
                 return Convert.ToByte(BatteryLevel.Value.ToString("X"));
             }
             return BatteryLevel.Value;

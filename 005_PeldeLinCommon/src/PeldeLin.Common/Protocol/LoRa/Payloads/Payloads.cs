@@ -110,7 +110,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads {
         }
         public byte[] GetBytes() {
             int size = MessageType.GetSize() + TimeStamp.GetSize() + ChannelInfo.GetSize() + TempoThreshold.GetSize() + ValueAlarm.GetSize() + ValueCrossing.GetSize();
-            if (ChannelInfo.AlarmV1 != EnumLoRaSpyThresholdCrossing.None && ChannelInfo.AlarmV2 != EnumLoRaSpyThresholdCrossing.None) {
+            if (ChannelInfo.AlarmV1 != EnumLoRaSpyAlarmType.NoAlarm && ChannelInfo.AlarmV2 != EnumLoRaSpyAlarmType.NoAlarm) {
                 size += TempoThreshold2.GetSize() + ValueAlarm2.GetSize() + ValueCrossing2.GetSize();
             }
             byte[] data = new byte[size];
@@ -121,7 +121,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads {
             TempoThreshold.ToBin(data, ref pos);
             ValueAlarm.ToBin(data, ref pos);
             ValueCrossing.ToBin(data, ref pos);
-            if (ChannelInfo.AlarmV1 != EnumLoRaSpyThresholdCrossing.None && ChannelInfo.AlarmV2 != EnumLoRaSpyThresholdCrossing.None) {
+            if (ChannelInfo.AlarmV1 != EnumLoRaSpyAlarmType.NoAlarm && ChannelInfo.AlarmV2 != EnumLoRaSpyAlarmType.NoAlarm) {
                 TempoThreshold2.ToBin(data, ref pos);
                 ValueAlarm2.ToBin(data, ref pos);
                 ValueCrossing2.ToBin(data, ref pos);
@@ -344,7 +344,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads {
             set;
         }
         public LoRaSpyReadMeasureFromTo(DateTime timestampFrom, DateTime timestampTo) {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType._ReadMeasuresFromTo);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.ReadMeasureFromTo);
             NbChannel = new BinByte(1);
             DateFrom = new BinTimestamp(timestampFrom);
             DateTo = new BinTimestamp(timestampTo);
@@ -382,7 +382,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads {
             set;
         }
         public LoRaSpyRadioPause(DateTime timestamp) {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType._RadioPause);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.RadioPause);
             Date = new BinTimestamp(timestamp);
             Free = new BinByte();
             Register(MessageType, Date, Free);
@@ -516,7 +516,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads {
             MessageType = new BinEnumByte<EnumLoRaMessageType>();
             MeasuringPeriod = new BinTimeByte();
             TransmissionPeriod = new BinTimeByte();
-            ProbeType = new BinEnumByte<EnumLoRaSpyProbeType>(EnumLoRaSpyProbeType.None);
+            ProbeType = new BinEnumByte<EnumLoRaSpyProbeType>(EnumLoRaSpyProbeType.NO_PROBE);
             Redondance = new BinLoRaSpyRedondance();
             Config = new BinEnumByte<EnumLoRaSpyConfig>();
             OfflineModeTempoForLan = new BinTimeByte(new TimeByte(0));
@@ -547,7 +547,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads {
             byte redondance, EnumLoRaSpyConfig config,
             EnumLoRaSpyNetworkType networkType, EnumLoRaSpyAlarmMode alarmMode, bool isButtonActive,
             bool isValueOnScreen, byte configNumber, byte adr, byte sfMax) {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType._SetConfigU);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.SetFullConfig);
             MeasuringPeriod = new BinTimeByte(measuringPeriod);
             TransmissionPeriod = new BinTimeByte(transmissionPeriod);
             ProbeType = new BinEnumByte<EnumLoRaSpyProbeType>(probeType);
@@ -556,7 +556,7 @@ namespace PeldeLin.Common.Protocol.LoRa.Payloads {
             OfflineModeTempoForLan = new BinTimeByte(new TimeByte(0));
             IsExploitationMode = new BinBoolean(true);
             NetworkType = new BinEnumByte<EnumLoRaSpyNetworkType>(networkType);
-            AlarmMode = new BinLoRaSpyAlarmMode(alarmMode, EnumLoRaSpyAlarmMode.OnOff);
+            AlarmMode = new BinLoRaSpyAlarmMode(alarmMode, EnumLoRaSpyAlarmMode.Immediate);
             NbMeasuresMemory = new BinInt16(10000);
             IsButtonActive = new BinBoolean(isButtonActive);
             IsValueOnScreen = new BinBoolean(isValueOnScreen);

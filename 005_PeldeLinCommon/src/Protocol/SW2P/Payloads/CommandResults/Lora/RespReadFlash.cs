@@ -13,7 +13,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Lora
 
         public RespReadFlash(byte[] payloadBytes)
         {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.LoRaReadFlash);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.ReadFlash);
             Adress = new BinInt32();
             NbOctets = new BinInt16();
             Data = new BinByteArray(payloadBytes.Length - MessageType.GetSize() - Adress.GetSize() - NbOctets.GetSize());

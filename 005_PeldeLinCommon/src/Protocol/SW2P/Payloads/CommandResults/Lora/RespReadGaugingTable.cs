@@ -11,7 +11,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Lora
 
         public RespReadGaugingTable(byte[] payloadBytes)
         {
-            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.LoRaReadFlash);
+            MessageType = new BinEnumByte<EnumLoRaMessageType>(EnumLoRaMessageType.ReadFlash);
             Table = new BinByteArray(48);
 
 

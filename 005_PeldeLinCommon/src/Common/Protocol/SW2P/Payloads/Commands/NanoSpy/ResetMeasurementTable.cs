@@ -17,7 +17,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public ResetMeasurementTable(short commandId, string modem, string relay, string serial)
-             : base(commandId, EnumNanoSpyCommand.RESET_MEASUREMENT_TABLE, modem, relay, serial)
+             : base(commandId, EnumNanoSpyCommand.DELETE_MEASURES, modem, relay, serial)
         {
             WaitingTime = new BinByte(0);
             Free = new BinByte(0);

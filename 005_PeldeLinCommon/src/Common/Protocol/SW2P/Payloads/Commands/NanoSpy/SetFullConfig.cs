@@ -99,7 +99,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
             EnumNanoSpyAlarmMode alarmMode,
             bool buttonAvailable,
             ushort offlineModeTempoSec)
-             : base(commandId, EnumNanoSpyCommand.NANOSPY_SET_FULL_CONFIG, modem, relay, serial)
+             : base(commandId, EnumNanoSpyCommand.SET_FULL_CONFIG, modem, relay, serial)
         {
             MeasuringPeriodSec = new BinUInt32(measuringPeriodSec);
             DataloggingPeriodSec = new BinUInt32(dataloggingPeriodSec);

@@ -19,7 +19,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public SetMeasuringPeriod(short commandId, string modem, string relay, string serial, uint measuringPeriodSec)
-             : base(commandId, EnumNanoSpyCommand.SET_MEASURING_PERIOD, modem, relay, serial)
+             : base(commandId, EnumNanoSpyCommand.SET_MEASURING_AND_TRANSMISSION_PERIOD, modem, relay, serial)
         {
             MeasuringPeriodSec = new BinUInt32(measuringPeriodSec);
             WaitingTime = new BinByte(0);

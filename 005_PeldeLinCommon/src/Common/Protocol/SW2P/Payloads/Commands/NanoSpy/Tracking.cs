@@ -15,7 +15,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public Tracking(short commandId, string modem, string relay, string serial, byte duration)
-             : base(commandId, EnumNanoSpyCommand.NANOSPY_TRACKING, modem, relay, serial)
+             : base(commandId, EnumNanoSpyCommand.TRACKING_RADIO_MODE, modem, relay, serial)
         {
             Duration = new BinByte(duration);
             Register(Duration);

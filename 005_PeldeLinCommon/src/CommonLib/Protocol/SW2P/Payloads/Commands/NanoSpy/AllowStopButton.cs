@@ -29,7 +29,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
 
         public AllowStopButton(short commandId, string modem, string relay, string serial,
             bool btnActive)
-            : base(commandId, EnumNanoSpyCommand.ALLOW_STOP_BUTTON, modem, relay, serial)
+            : base(commandId, EnumNanoSpyCommand.ALLOW_STOP_BUTTON_ACTION, modem, relay, serial)
         {
             Free = new BinByte() { Value = 0x00 };
             ButtonActive = new BinBoolean(btnActive);

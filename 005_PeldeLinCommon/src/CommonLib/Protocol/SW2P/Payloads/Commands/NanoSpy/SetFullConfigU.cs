@@ -183,7 +183,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
             byte toRCoefFilter, 
             byte resolution, 
             EnumNanoWorkingType workingType) 
-            : base(commandId, EnumNanoSpyCommand.SET_FULLCONFIG_U, modem, relay, serial)
+            : base(commandId, EnumNanoSpyCommand.SET_FULL_CONFIG_U, modem, relay, serial)
         {
             MeasuringPeriodSec = new BinUInt32(measuringPeriodSec);
             DataloggingPeriodSec = new BinUInt32(dataloggingPeriodSec);

@@ -123,7 +123,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
             bool buttonAvailable,
             ushort offlineModeTempoSec,
             EnumNanoWorkingType workingType)
-            : base(commandId, EnumNanoSpyCommand.SET_FULLCONFIG_V2, modem, relay, serial)
+            : base(commandId, EnumNanoSpyCommand.SET_FULL_CONFIG_V2, modem, relay, serial)
         {
             MeasuringPeriodSec = new BinUInt32(measuringPeriodSec);
             DataloggingPeriodSec = new BinUInt32(dataloggingPeriodSec);

@@ -49,7 +49,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
             byte mode,
             string probeSerial,
             byte probeType) 
-            : base(commandId, EnumNanoSpyCommand.WRITE_PROBEDATA, modem, relay, serial)
+            : base(commandId, EnumNanoSpyCommand.WRITE_PROBE_DATA, modem, relay, serial)
         {
             WaitingTime = new BinByte() { Value = 0x00 };
             Mode = new BinByte(mode);

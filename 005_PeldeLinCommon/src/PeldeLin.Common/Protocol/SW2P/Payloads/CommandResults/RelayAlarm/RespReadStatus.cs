@@ -25,7 +25,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.RelayAlarm {
             Read(payloadBytes);
         }
 
-        public RespReadStatus(short commandId, string modem, string relay) : base(commandId, EnumRelayAlarmCommand.ReadStatus, modem, relay) {
+        public RespReadStatus(short commandId, string modem, string relay) : base(commandId, EnumRelayAlarmCommand.State, modem, relay) {
             State = new BinRelayAlarmStatus();
             BatteryLevel = new BinByte();
             FimrwareHi = new BinByte();

@@ -13,7 +13,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.RelayAlarm {
             Read(payloadBytes);
         }
 
-        public RespWithResult(short commandId, string modem, string relay) : base(commandId, EnumRelayAlarmCommand.ResultResponse, modem, relay) {
+        public RespWithResult(short commandId, string modem, string relay) : base(commandId, EnumRelayAlarmCommand.State, modem, relay) {
             Result = new BinByte();
             Register(Result);
         }

@@ -42,7 +42,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public NanoSpyAckAlarmFastMonitoring(short commandId, string modem, string relay, string serial, UInt16 alarmId) :
-            base(commandId, EnumNanoSpyCommand.AckAlarmFastMonitoring, modem, relay, serial)
+            base(commandId, EnumNanoSpyCommand.ACK_ALARM_FM, modem, relay, serial)
         {
             AlarmId = new BinUInt16(alarmId);
             Ack = new BinByte(1);

@@ -15,7 +15,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public ReadCurrentDataFlashPage(short commandId, string modem, string relay, string serial) :
-            base(commandId, EnumNanoSpyCommand.ReadCurrentDataFlashPage, modem, relay, serial)
+            base(commandId, EnumNanoSpyCommand.READ_CURRENT_DF_PAGE, modem, relay, serial)
         {
             Free = new BinByte((byte)0x00);
             Register(Free);

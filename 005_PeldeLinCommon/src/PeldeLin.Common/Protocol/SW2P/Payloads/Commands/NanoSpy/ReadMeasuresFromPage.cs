@@ -18,7 +18,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public ReadMeasuresFromPage(short commandId, string modem, string relay, string serial, UInt16 pageNumber) :
-            base(commandId, EnumNanoSpyCommand.ReadMeasuresFromPage, modem, relay, serial)
+            base(commandId, EnumNanoSpyCommand.READ_MEASURES_FROM_PAGE, modem, relay, serial)
         {
             PageNumber = new BinUInt16(pageNumber);
             Free = new BinByte((byte)0x00);

@@ -22,7 +22,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public ReadMeasuresFromToWithDegradedModeOut(short commandId, string modem, string relay, string serial, DateTime utcStartDate, DateTime utcEndDate) :
-            base(commandId, EnumNanoSpyCommand.ReadMeasuresFromToWithDegradedModeOut, modem, relay, serial)
+            base(commandId, EnumNanoSpyCommand.READ_MEASURES_FROM_TO_WITH_DEGRADED_MODE_OUT, modem, relay, serial)
         {
             WaitingTime = new BinByte((byte)0);
             StartTimestamp = new BinTimestamp(utcStartDate);

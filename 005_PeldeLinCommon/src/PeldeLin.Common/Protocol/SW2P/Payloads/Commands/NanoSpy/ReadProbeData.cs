@@ -21,7 +21,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public ReadProbeData(short commandId, string modem, string relay, string serial, byte mode) : 
-            base(commandId, EnumNanoSpyCommand.ReadProbeData, modem, relay, serial)
+            base(commandId, EnumNanoSpyCommand.READ_PROBE_DATA, modem, relay, serial)
         {
             WaitingTime = new BinByte((byte)0);
             Mode = new BinByte(mode);

@@ -44,7 +44,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         /// Constructeur d'objet
         /// </summary>
         public BridgeAddRemoveNano(short commandId, string modem, string relay, string bridge, byte addOrRemove, string nano)
-                : base(commandId, EnumRelayAlarmCommand.CMD_ADD_OR_REMOVE_NANO, modem, relay)
+                : base(commandId, EnumRelayAlarmCommand.AddRemoveSpyBridge, modem, relay)
         {
             BridgeSerial = new BinNanoSpySerial(bridge);
             AddOrRemove = new BinByte(addOrRemove);

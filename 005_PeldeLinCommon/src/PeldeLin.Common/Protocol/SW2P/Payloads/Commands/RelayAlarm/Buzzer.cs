@@ -28,7 +28,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         /// <summary>
         /// Constructeur d'objet
         /// </summary>
-        public Buzzer(short commandId, string modem, string relay, EnumModemNanoSpyBuzzerState buzzState) : base(commandId, EnumRelayAlarmCommand.CMD_RELAY_NANOSPY_PING, modem, relay)
+        public Buzzer(short commandId, string modem, string relay, EnumModemNanoSpyBuzzerState buzzState) : base(commandId, EnumRelayAlarmCommand.Buzzer, modem, relay)
         {
             State = new BinByte((byte)buzzState);
             WaitingTime = new BinUInt16(0);

@@ -28,7 +28,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         /// <summary>
         /// Constructeur d'objet
         /// </summary>
-        public DryContact(short commandId, string modem, string relay, EnumModemNanoSpyDryContactState dryState) : base(commandId, EnumRelayAlarmCommand.CMD_RELAY_NANOSPY_DRY_CONTACT, modem, relay)
+        public DryContact(short commandId, string modem, string relay, EnumModemNanoSpyDryContactState dryState) : base(commandId, EnumRelayAlarmCommand.DryContact, modem, relay)
         {
             State = new BinByte((byte)dryState);
             WaitingTime = new BinUInt16(0);

@@ -25,7 +25,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         /// <summary>
         /// Constructeur d'objet
         /// </summary>
-        public ReadEepromMemory(short commandId, string modem, string relay, uint address, ushort nbBytes) : base(commandId, EnumRelayAlarmCommand.CMD_EEPROM_READ, modem, relay)
+        public ReadEepromMemory(short commandId, string modem, string relay, uint address, ushort nbBytes) : base(commandId, EnumRelayAlarmCommand.ReadEeprom, modem, relay)
         {
             Address = new BinUInt32(address);
             NbBytes = new BinUInt16(nbBytes);

@@ -28,7 +28,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         /// <summary>
         /// Constructeur d'objet
         /// </summary>
-        public WriteEepromMemory(short commandId, string modem, string relay, uint address, byte[] bytes) : base(commandId, EnumRelayAlarmCommand.CMD_EEPROM_WRITE, modem, relay)
+        public WriteEepromMemory(short commandId, string modem, string relay, uint address, byte[] bytes) : base(commandId, EnumRelayAlarmCommand.WriteEeprom, modem, relay)
         {
             Address = new BinUInt32(address);
             NbBytes = new BinUInt16(Convert.ToUInt16(bytes.Length));

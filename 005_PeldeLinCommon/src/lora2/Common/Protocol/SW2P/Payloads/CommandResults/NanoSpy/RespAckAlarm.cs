@@ -39,7 +39,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.NanoSpy
             Read(payloadBytes);
         }
 
-        public RespAckAlarm(short commandId, string modem, string relay, string serial) : base(commandId, EnumNanoSpyCommand.NANO_RSP_ACK_ALARM, modem, relay, serial)
+        public RespAckAlarm(short commandId, string modem, string relay, string serial) : base(commandId, EnumNanoSpyCommand.ACK_ALARM_FM, modem, relay, serial)
         {
             AlarmId = new BinUInt16();
             Result = new BinByte();

@@ -45,7 +45,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.NanoSpy
             Read(payloadBytes);
         }
 
-        public RespReadCurrentCFPage(short commandId, string modem, string relay, string serial) : base(commandId, EnumNanoSpyCommand.NANO_RSP_READ_CF_PAGE, modem, relay, serial)
+        public RespReadCurrentCFPage(short commandId, string modem, string relay, string serial) : base(commandId, EnumNanoSpyCommand.READ_CURRENT_DF_PAGE, modem, relay, serial)
         {
             Page = new BinUInt16();
             Free = new BinByte();

@@ -55,7 +55,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.NanoSpy
             Read(payloadBytes);
         }
 
-        public RespReadStatus(short commandId, string modem, string relay, string serial) : base(commandId, EnumNanoSpyCommand.NANO_RSP_READ_STATUS, modem, relay, serial)
+        public RespReadStatus(short commandId, string modem, string relay, string serial) : base(commandId, EnumNanoSpyCommand.READ_STATUS, modem, relay, serial)
         {
             Status = new BinNanoSpyStatus();
             Free = new BinByte();

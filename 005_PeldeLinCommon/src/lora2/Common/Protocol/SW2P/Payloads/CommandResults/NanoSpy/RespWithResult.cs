@@ -34,7 +34,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.NanoSpy
             Read(payloadBytes);
         }
 
-        public RespWithResult(short commandId, string modem, string relay, string serial) : base(commandId, EnumNanoSpyCommand.NANO_RSP_READ_STATUS, modem, relay, serial)
+        public RespWithResult(short commandId, string modem, string relay, string serial) : base(commandId, EnumNanoSpyCommand.READ_STATUS, modem, relay, serial)
         {
             Result = new BinByte();
 

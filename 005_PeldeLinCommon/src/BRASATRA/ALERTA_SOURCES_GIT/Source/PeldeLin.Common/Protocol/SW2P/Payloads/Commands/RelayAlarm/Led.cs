@@ -19,7 +19,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         }
 
         public Led(short commandId, string modem, string relay, EnumModemNanoSpyLedColor led)
-            : base(commandId, EnumRelayAlarmCommand.Led, modem, relay)
+            : base(commandId, EnumRelayAlarmCommand.LED, modem, relay)
         {
             LedValue = new BinByte((byte)led);
             WaitingTime = new BinUInt16(0);

@@ -18,7 +18,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         }
 
         public ReadFlashMemory(short commandId, string modem, string relay, UInt32 address, ushort nbBytes)
-            : base(commandId, EnumRelayAlarmCommand.EIOT_ReadFlash, modem, relay)
+            : base(commandId, EnumRelayAlarmCommand.ReadFlash, modem, relay)
         {                     
             Address = new BinUInt32(address);
             NbBytes = new BinUInt16(nbBytes);            

@@ -15,7 +15,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         }
 
         public ReadState(short commandId, string modem, string relay)
-            : base(commandId, EnumRelayAlarmCommand.RelayAlarm_ReadState, modem, relay)
+            : base(commandId, EnumRelayAlarmCommand.State, modem, relay)
         {                     
             Free = new BinByte((byte)0);
             Register(Free);

@@ -15,7 +15,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         }
 
         public Reset(short commandId, string modem, string relay)
-            : base(commandId, EnumRelayAlarmCommand.EIOT_Reset, modem, relay)
+            : base(commandId, EnumRelayAlarmCommand.RESET, modem, relay)
         {                     
             Free = new BinByte((byte)0);
             Register(Free);

@@ -20,7 +20,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
         }
 
         public WriteFlashMemory(short commandId, string modem, string relay, UInt32 address, byte[] bytes)
-            : base(commandId, EnumRelayAlarmCommand.EIOT_WriteFlash, modem, relay)
+            : base(commandId, EnumRelayAlarmCommand.WriteFlash, modem, relay)
         {
             Address = new BinUInt32(address);
             NbBytes = new BinUInt16(Convert.ToUInt16(bytes.Length));            

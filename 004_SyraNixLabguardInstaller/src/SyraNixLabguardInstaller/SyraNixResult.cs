@@ -9,6 +9,8 @@ namespace PeldeLin.Labguard.Installer
         public T ResultObject { get; set; }
 
         public SyraNixResult() { }
+        public SyraNixResult(bool isOk) : this(isOk, null, default(T)) { }
+        public SyraNixResult(bool isOk, IEnumerable<string> messages) : this(isOk, messages, default(T)) { }
         public SyraNixResult(bool isOk, IEnumerable<string> messages, T resultObject)
         {
             IsOk = isOk;

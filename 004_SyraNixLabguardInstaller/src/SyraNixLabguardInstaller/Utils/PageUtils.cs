@@ -23,7 +23,7 @@ namespace PeldeLin.Labguard.Installer
             };
         }
 
-        public static TextBox NewTextBox(string text = null)
+        public static TextBox NewTextBox(string defaultValue = null)
         {
             return new TextBox
             {
@@ -32,14 +32,14 @@ namespace PeldeLin.Labguard.Installer
                 MinWidth = 400,
                 Margin = new Thickness(40, 8, 0, 8),
                 TextWrapping = TextWrapping.Wrap,
-                Text = text,
+                Text = defaultValue,
                 FontSize = 14,
                 Foreground = new SolidColorBrush(Color.FromRgb(68, 95, 113)),
                 Padding = new Thickness(8, 8, 8, 8)
             };
         }
 
-        public static PasswordBox NewPasswordBox(string pwd = null)
+        public static PasswordBox NewPasswordBox(string defaultValue = null)
         {
             return new PasswordBox
             {
@@ -47,7 +47,7 @@ namespace PeldeLin.Labguard.Installer
                 VerticalAlignment = VerticalAlignment.Top,
                 MinWidth = 400,
                 Margin = new Thickness(40, 8, 0, 8),
-                Password = pwd,
+                Password = defaultValue,
                 FontSize = 14,
                 Foreground = new SolidColorBrush(Color.FromRgb(68, 95, 113)),
                 Padding = new Thickness(8, 8, 8, 8)

@@ -105,91 +105,91 @@ namespace PeldeLin.Labguard.Installer
                     if (deviceDB.type.Value < 28000 || deviceDB.type.Value > 28150)
                         continue;
                     var deviceType = (EnumLabguardDeviceType)deviceDB.type.Value;
-                    var productCode = ProductCode.Product_Code_0x1400;
+                    var productCode = ProductCode.UNKNOWN;
                     var productCodeDB = productCodes.FirstOrDefault(pc => pc.device_identifier == deviceDB.serial_number);
                     if (productCodeDB != null)
                         productCode = (ProductCode)productCodeDB.product_code;
                     else
                         switch (deviceType)
                         {
-                            case EnumLabguardDeviceType.USB:
-                            case EnumLabguardDeviceType.RS485:
-                            case EnumLabguardDeviceType.GPRS:
-                            case EnumLabguardDeviceType.GSM:
-                                productCode = ProductCode.Product_Code_0x1401;
+                            case EnumLabguardDeviceType.ReceiverLabguard3_IP:
+                            case EnumLabguardDeviceType.ReceiverLabguard3_868MHz_IP:
+                            case EnumLabguardDeviceType.ReceiverLabguard3_RS232:
+                            case EnumLabguardDeviceType.ReceiverLabguard3_868MHz_RS232:
+                                productCode = ProductCode.RECEIVER;
                                 break;
-                            case EnumLabguardDeviceType.ModBus_RTU:
-                            case EnumLabguardDeviceType.ModBus_RTU_TCP_master:
-                                productCode = ProductCode.Product_Code_0x1410;
+                            case EnumLabguardDeviceType.TransmitterLabguard3Radio_868MHz_4:
+                            case EnumLabguardDeviceType.TransmitterLabguard3Radio_RS232:
+                                productCode = ProductCode.TRANSMITTER_RADIO;
                                 break;
-                            case EnumLabguardDeviceType.LAN:
-                            case EnumLabguardDeviceType.ModBus_ASCII:
-                                productCode = ProductCode.Product_Code_0x1412;
+                            case EnumLabguardDeviceType.TransmitterLabguard3Mobiguard_868MHz:
+                            case EnumLabguardDeviceType.TransmitterLabguard3Mobiguard_RS232:
+                                productCode = ProductCode.TOMGUARD_TEMPERATURE;
                                 break;
-                            case EnumLabguardDeviceType.AC_Input:
-                            case EnumLabguardDeviceType.DC_Input:
-                                productCode = ProductCode.Product_Code_0x1413;
+                            case EnumLabguardDeviceType.TransmitterLabguard3Mobiguard_Humidity_868MHz:
+                            case EnumLabguardDeviceType.TransmitterLabguard3Mobiguard_Humidity_RS232:
+                                productCode = ProductCode.TOMGUARD_TEMPERATURE_HUMIDITY;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_3VO_WWAN:
-                            case EnumLabguardDeviceType.Transmitter_3VO_WWAN_T:
-                                productCode = ProductCode.Product_Code_0x1411;
+                            case EnumLabguardDeviceType.TransmitterLabguard3Ethernet_4:
+                            case EnumLabguardDeviceType.TransmitterLabguard3Ethernet_RS232:
+                                productCode = ProductCode.TRANSMITTER_ETHERNET;
                                 break;
-                            case EnumLabguardDeviceType.QIAXCEL:
-                                productCode = ProductCode.Product_Code_0x1414;
+                            case EnumLabguardDeviceType.TransmitterLabguard3Petri:
+                                productCode = ProductCode.TRANSMITTER_PETRI;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_868:
-                                productCode = ProductCode.Product_Code_0x1465;
+                            case EnumLabguardDeviceType.SensorLabguard3Temperature_LC:
+                                productCode = ProductCode.TEMPERATURE_LC;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_433:
-                                productCode = ProductCode.Product_Code_0x1467;
+                            case EnumLabguardDeviceType.SensorLabguard3DifferentialPressure:
+                                productCode = ProductCode.DIFF_PRESSURE;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_868_TH:
-                                productCode = ProductCode.Product_Code_0x1468;
+                            case EnumLabguardDeviceType.SensorLabguard3DryContactOut:
+                                productCode = ProductCode.DRY_CONTACT_OUT;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_915_TH:
-                                productCode = ProductCode.Product_Code_0x1469;
+                            case EnumLabguardDeviceType.SensorLabguard3Pt100_3wires:
+                                productCode = ProductCode.PT100_3WIRES;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_433_TH:
-                                productCode = ProductCode.Product_Code_0x146A;
+                            case EnumLabguardDeviceType.SensorLabguard3Voltage:
+                                productCode = ProductCode.VOLTAGE;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_868_THP:
-                                productCode = ProductCode.Product_Code_0x146B;
+                            case EnumLabguardDeviceType.SensorLabguard3Current:
+                                productCode = ProductCode.CURRENT;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_915_THP:
-                                productCode = ProductCode.Product_Code_0x146C;
+                            case EnumLabguardDeviceType.SensorLabguard3ThermoCoupleK:
+                                productCode = ProductCode.THERMOCOUPLE_K;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_433_THP:
-                                productCode = ProductCode.Product_Code_0x146F;
+                            case EnumLabguardDeviceType.SensorLabguard3SpiPt100_3wires:
+                                productCode = ProductCode.SPI_PT100_3WIRES;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_868_S:
-                                productCode = ProductCode.Product_Code_0x146E;
+                            case EnumLabguardDeviceType.SensorLabguard3DryContactIn:
+                                productCode = ProductCode.DRY_CONTACT_IN;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_915_S:
-                                productCode = ProductCode.Product_Code_0x146D;
+                            case EnumLabguardDeviceType.SensorLabguard3SpiPt100_4wires:
+                                productCode = ProductCode.SPI_PT100_4WIRES;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_915:
-                                productCode = ProductCode.Product_Code_0x1466;
+                            case EnumLabguardDeviceType.SensorLabguard3Humidity_LC:
+                                productCode = ProductCode.HUMIDITY_LC;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_433_S:
-                                productCode = ProductCode.Product_Code_0x1470;
+                            case EnumLabguardDeviceType.SensorLabguard3HumidityTemperature_LC:
+                                productCode = ProductCode.HUMIDITY_TEMP_LC;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_868_Lowpower:
-                                productCode = ProductCode.Product_Code_0x1465;
+                            case EnumLabguardDeviceType.SensorLabguard3MobiguardTemperature:
+                                productCode = ProductCode.TEMPERATURE_LC;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_915_Lowpower:
-                                productCode = ProductCode.Product_Code_0x1466;
+                            case EnumLabguardDeviceType.SensorLabguard3MobiguardHumidity:
+                                productCode = ProductCode.HUMIDITY_LC;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_868_WWAN:
-                                productCode = ProductCode.Product_Code_0x1472;
+                            case EnumLabguardDeviceType.SensorLabguard3VaisalaTemperature:
+                                productCode = ProductCode.VAISA_TEMP;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_915_WWAN:
-                                productCode = ProductCode.Product_Code_0x1471;
+                            case EnumLabguardDeviceType.SensorLabguard3VaisalaHumidity:
+                                productCode = ProductCode.VAISA_HUMIDITY;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_868_MC_LORAWAN:
-                                productCode = ProductCode.Product_Code_0x1473;
+                            case EnumLabguardDeviceType.SensorLabguard3ThermoCoupleT:
+                                productCode = ProductCode.THERMOCOUPLE_T;
                                 break;
-                            case EnumLabguardDeviceType.Transmitter_915_MC_LORAWAN:
-                                productCode = ProductCode.Product_Code_0x1474;
+                            case EnumLabguardDeviceType.SensorLabguard3Pt100_MC:
+                                productCode = ProductCode.PT100_MC;
                                 break;
                         }
                     if (deviceDB.id_sensor != null)
@@ -262,7 +262,7 @@ namespace PeldeLin.Labguard.Installer
                     };
                     if (deviceDB.id_transmitter != null)
                     {
-                        if (deviceType != EnumLabguardDeviceType.Transmitter_3VO_WWAN && deviceType != EnumLabguardDeviceType.Transmitter_3VO_WWAN_T)
+                        if (deviceType != EnumLabguardDeviceType.TransmitterLabguard3Ethernet_4 && deviceType != EnumLabguardDeviceType.TransmitterLabguard3Ethernet_RS232)
                         {
                             var connexion = childConnexions.FirstOrDefault(c => c.id_device_child == deviceDB.id_device);
                             if (connexion != null)
@@ -281,8 +281,8 @@ namespace PeldeLin.Labguard.Installer
                     {
                         switch (deviceType)
                         {
-                            case EnumLabguardDeviceType.USB:
-                            case EnumLabguardDeviceType.GPRS:
+                            case EnumLabguardDeviceType.ReceiverLabguard3_IP:
+                            case EnumLabguardDeviceType.ReceiverLabguard3_RS232:
                                 continue;
                         }
                         jsonDevices.Add(device);
@@ -405,22 +405,22 @@ namespace PeldeLin.Labguard.Installer
                             switch (acqChainDB.id_unit)
                             {
                                 case 0:
-                                    measuringPoint.Unit = EnumUnit.COperation;
+                                    measuringPoint.Unit = EnumUnit.TemperatureCelsius;
                                     break;
                                 case 1:
-                                    measuringPoint.Unit = EnumUnit.Rh;
+                                    measuringPoint.Unit = EnumUnit.HumidityPercent;
                                     break;
                                 case 3:
-                                    measuringPoint.Unit = EnumUnit.V;
+                                    measuringPoint.Unit = EnumUnit.TensionMv;
                                     break;
                                 case 4:
-                                    measuringPoint.Unit = EnumUnit.Hz;
+                                    measuringPoint.Unit = EnumUnit.AmperagemA;
                                     break;
                                 case 8001:
-                                    measuringPoint.Unit = EnumUnit.FAOperation;
+                                    measuringPoint.Unit = EnumUnit.TemperatureFahrenheit;
                                     break;
                                 default:
-                                    measuringPoint.Unit = EnumUnit.UNKNOWN;
+                                    measuringPoint.Unit = EnumUnit.Empty;
                                     break;
                             }
                             int? measuringSystemId = null;
@@ -684,7 +684,7 @@ namespace PeldeLin.Labguard.Installer
                         Value = channelDB.high_alarm_tempo.Value,
                         IsHigh = true,
                         IsCritical = true,
-                        TempoSecondes = channelDB.low_tempo == null ? 0 : Convert.ToInt32(channelDB.low_tempo.Value.TotalSeconds)
+                        TempoSecondes = channelDB.high_tempo == null ? 0 : Convert.ToInt32(channelDB.high_tempo.Value.TotalSeconds)
                     };
                     if (previous_tHighAvecTempo != null && previous_tHighAvecTempo.Equals(threshold))
                         previous_tHighAvecTempo.StartDate = threshold.StartDate;
@@ -790,23 +790,23 @@ namespace PeldeLin.Labguard.Installer
                 var eventsDB = context.alerts.AsNoTracking().Where(a => a.key_channel == keyChannel && a.id_alert_type <= 32 && a.date_begin >= dateLimit).ToList();
                 foreach (var eventDB in eventsDB)
                 {
-                    EnumEventType syraNixType = EnumEventType.UNKNOWN;
+                    EnumEventType syraNixType = EnumEventType.Unknown;
                     switch (eventDB.id_alert_type)
                     {
                         case 4:
-                            syraNixType = EnumEventType.ALERT_HIGH;
+                            syraNixType = EnumEventType.ThresholdAlarmHigh;
                             break;
                         case 8:
-                            syraNixType = EnumEventType.ALERT_LOW;
+                            syraNixType = EnumEventType.ThresholdAlarmLow;
                             break;
                         case 16:
-                            syraNixType = EnumEventType.ALERT_HIGH;
+                            syraNixType = EnumEventType.ThresholdAlarmHigh;
                             break;
                         case 32:
-                            syraNixType = EnumEventType.ALERT_HIGH;
+                            syraNixType = EnumEventType.ThresholdAlarmHigh;
                             break;
                     }
-                    if (syraNixType == EnumEventType.UNKNOWN) continue;
+                    if (syraNixType == EnumEventType.Unknown) continue;
                     events.Add(new Event()
                     {
                         Date = eventDB.date_begin,
@@ -816,7 +816,7 @@ namespace PeldeLin.Labguard.Installer
                         events.Add(new Event()
                         {
                             Date = eventDB.date_acknowledge.Value,
-                            Type = EnumEventType.ACQUITTED
+                            Type = EnumEventType.Ack
                         });
                 }
             }
@@ -846,21 +846,21 @@ namespace PeldeLin.Labguard.Installer
                     Alerts = GetUserAlertNumber(userDB)
                 };
                 Logger.Debug("\t" + userDB.login);
-                switch ((EnumUserStatus)userDB.id_access_level)
+                switch ((EnumUserStatus)userDB.id_user_status)
                 {
-                    case EnumUserStatus.enabled:
+                    case EnumUserStatus.USER_STATUS_ACTIVE:
                         userJson.IsDeleted = false;
                         break;
-                    case EnumUserStatus.disabled:
-                    case EnumUserStatus.deleted:
-                    case EnumUserStatus.robot:
+                    case EnumUserStatus.USER_STATUS_SUSPENDED:
+                    case EnumUserStatus.USER_STATUS_CLOSED:
+                    case EnumUserStatus.USER_STATUS_ROBOT:
                         userJson.IsDeleted = true;
                         break;
                 }
                 if (userDB.id_access_level == 0 || userDB.id_access_level == 1)
                 {
                     //Admin central ou local
-                    userJson.Profile = PeldeLin.Common.Models.LabguardImport.User.EnumProfile.Administration;
+                    userJson.Profile = PeldeLin.Common.Models.LabguardImport.User.EnumProfile.Admin;
                     userJson.HasAllBatches = true;
                 }
                 else
@@ -870,15 +870,15 @@ namespace PeldeLin.Labguard.Installer
                     if (userAssignments.Any(a => a.id_role == 0))
                     {
                         //Admin sélectionné
-                        userJson.Profile = PeldeLin.Common.Models.LabguardImport.User.EnumProfile.Administration;
+                        userJson.Profile = PeldeLin.Common.Models.LabguardImport.User.EnumProfile.Admin;
                         userJson.HasAllBatches = true;
                     }
                     else
                     {
                         if (userAssignments.Any(a => a.key_user == userDB.key_user && a.id_role == 1))
-                            userJson.Profile = PeldeLin.Common.Models.LabguardImport.User.EnumProfile.Supervisor;
+                            userJson.Profile = PeldeLin.Common.Models.LabguardImport.User.EnumProfile.BatchManager;
                         else
-                            userJson.Profile = PeldeLin.Common.Models.LabguardImport.User.EnumProfile.StandardUser;
+                            userJson.Profile = PeldeLin.Common.Models.LabguardImport.User.EnumProfile.SimpleUser;
                         userJson.BatchSyraNixIds = new List<int>();
                         foreach (var id in userAssignments)
                         {
@@ -919,23 +919,23 @@ namespace PeldeLin.Labguard.Installer
                         {
                             switch ((EnumUserMedia)int.Parse(child.GetAttribute("id")))
                             {
-                                case EnumUserMedia.tel1:
-                                    tel1 = new AlertNumber(child.InnerText, EnumAlertNumberType.SYRANIX_WEB);
+                                case EnumUserMedia.PhonePro:
+                                    tel1 = new AlertNumber(child.InnerText, EnumAlertNumberType.Call);
                                     break;
-                                case EnumUserMedia.tel2:
-                                    tel2 = new AlertNumber(child.InnerText, EnumAlertNumberType.SYRANIX_WEB);
+                                case EnumUserMedia.PhonePerso:
+                                    tel2 = new AlertNumber(child.InnerText, EnumAlertNumberType.Call);
                                     break;
-                                case EnumUserMedia.mail1:
-                                    mail1 = new AlertNumber(child.InnerText, EnumAlertNumberType.SYRANIX_APP);
+                                case EnumUserMedia.EmailPro:
+                                    mail1 = new AlertNumber(child.InnerText, EnumAlertNumberType.Email);
                                     break;
-                                case EnumUserMedia.mail2:
-                                    mail2 = new AlertNumber(child.InnerText, EnumAlertNumberType.SYRANIX_APP);
+                                case EnumUserMedia.EmailPerso:
+                                    mail2 = new AlertNumber(child.InnerText, EnumAlertNumberType.Email);
                                     break;
-                                case EnumUserMedia.sms1:
-                                    sms1 = new AlertNumber(child.InnerText, EnumAlertNumberType.SMS);
+                                case EnumUserMedia.CellPhonePro:
+                                    sms1 = new AlertNumber(child.InnerText, EnumAlertNumberType.Sms);
                                     break;
-                                case EnumUserMedia.sms2:
-                                    sms2 = new AlertNumber(child.InnerText, EnumAlertNumberType.SMS);
+                                case EnumUserMedia.CellPhonePerso:
+                                    sms2 = new AlertNumber(child.InnerText, EnumAlertNumberType.Sms);
                                     break;
                                 default:
                                     break;
@@ -947,73 +947,73 @@ namespace PeldeLin.Labguard.Installer
                             var media = (EnumUserMedia)int.Parse(child.InnerText);
                             switch (duty)
                             {
-                                case EnumUserDuty.physicist://Physico chimiste
+                                case EnumUserDuty.Call://Physico chimiste
                                     switch (media)
                                     {
-                                        case EnumUserMedia.tel1:
+                                        case EnumUserMedia.PhonePro:
                                             if (tel1 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(tel1.Number, EnumAlertNumberType.SYRANIX_WEB));
+                                            alertNumbers.Add(new AlertNumber(tel1.Number, EnumAlertNumberType.Call));
                                             break;
-                                        case EnumUserMedia.tel2:
+                                        case EnumUserMedia.PhonePerso:
                                             if (tel2 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(tel2.Number, EnumAlertNumberType.SYRANIX_WEB));
+                                            alertNumbers.Add(new AlertNumber(tel2.Number, EnumAlertNumberType.Call));
                                             break;
-                                        case EnumUserMedia.mail1:
+                                        case EnumUserMedia.EmailPro:
                                             if (mail1 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(mail1.Number, EnumAlertNumberType.SYRANIX_WEB));
+                                            alertNumbers.Add(new AlertNumber(mail1.Number, EnumAlertNumberType.Call));
                                             break;
-                                        case EnumUserMedia.mail2:
+                                        case EnumUserMedia.EmailPerso:
                                             if (mail2 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(mail2.Number, EnumAlertNumberType.SYRANIX_WEB));
+                                            alertNumbers.Add(new AlertNumber(mail2.Number, EnumAlertNumberType.Call));
                                             break;
                                         default:
                                             break;
                                     }
                                     break;
-                                case EnumUserDuty.functionalElectroniciant://Fonctionnel électronicien
+                                case EnumUserDuty.Email://Fonctionnel électronicien
                                     switch (media)
                                     {
-                                        case EnumUserMedia.tel1:
+                                        case EnumUserMedia.PhonePro:
                                             if (tel1 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(tel1.Number, EnumAlertNumberType.SYRANIX_APP));
+                                            alertNumbers.Add(new AlertNumber(tel1.Number, EnumAlertNumberType.Email));
                                             break;
-                                        case EnumUserMedia.tel2:
+                                        case EnumUserMedia.PhonePerso:
                                             if (tel2 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(tel2.Number, EnumAlertNumberType.SYRANIX_APP));
+                                            alertNumbers.Add(new AlertNumber(tel2.Number, EnumAlertNumberType.Email));
                                             break;
-                                        case EnumUserMedia.mail1:
+                                        case EnumUserMedia.EmailPro:
                                             if (mail1 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(mail1.Number, EnumAlertNumberType.SYRANIX_APP));
+                                            alertNumbers.Add(new AlertNumber(mail1.Number, EnumAlertNumberType.Email));
                                             break;
-                                        case EnumUserMedia.mail2:
+                                        case EnumUserMedia.EmailPerso:
                                             if (mail2 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(mail2.Number, EnumAlertNumberType.SYRANIX_WEB));
+                                            alertNumbers.Add(new AlertNumber(mail2.Number, EnumAlertNumberType.Call));
                                             break;
                                         default:
                                             break;
                                     }
                                     break;
-                                case EnumUserDuty.signalization://Signalisation
+                                case EnumUserDuty.Sms://Signalisation
                                     switch (media)
                                     {
-                                        case EnumUserMedia.sms1:
+                                        case EnumUserMedia.CellPhonePro:
                                             if (sms1 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(sms1.Number, EnumAlertNumberType.SMS));
+                                            alertNumbers.Add(new AlertNumber(sms1.Number, EnumAlertNumberType.Sms));
                                             isSelected = true;
                                             break;
-                                        case EnumUserMedia.sms2:
+                                        case EnumUserMedia.CellPhonePerso:
                                             if (sms2 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(sms2.Number, EnumAlertNumberType.SMS));
+                                            alertNumbers.Add(new AlertNumber(sms2.Number, EnumAlertNumberType.Sms));
                                             isSelected = true;
                                             break;
                                         default:
@@ -1029,9 +1029,9 @@ namespace PeldeLin.Labguard.Installer
                     if (!isSelected)
                     {
                         if (sms1 != null)
-                            alertNumbers.Add(new AlertNumber(sms1.Number, EnumAlertNumberType.SMS));
+                            alertNumbers.Add(new AlertNumber(sms1.Number, EnumAlertNumberType.Sms));
                         else if (sms2 != null)
-                            alertNumbers.Add(new AlertNumber(sms2.Number, EnumAlertNumberType.SMS));
+                            alertNumbers.Add(new AlertNumber(sms2.Number, EnumAlertNumberType.Sms));
                     }
 
                 }
@@ -1040,7 +1040,7 @@ namespace PeldeLin.Labguard.Installer
                     Regex regex = new Regex("[A-Z0-9._%+-]+@[A-Z0-9.-]+\\.[A-Z]{2,6}", RegexOptions.IgnoreCase);
                     var success = regex.Match(user.media);
                     if (success.Success)
-                        alertNumbers.Add(new AlertNumber(success.Value, EnumAlertNumberType.SMS));
+                        alertNumbers.Add(new AlertNumber(success.Value, EnumAlertNumberType.Sms));
                 }
 
             }

@@ -411,6 +411,7 @@ namespace PeldeLin.Common.Protocol.SW2P
         Labguard_EventCertificate2 = 0x67,
         Labguard_EventTransmitterConfig = 0x68,
         Labguard_AccessPointPresentation = 0x69,
+        SITE_FULL = 0x70, // Message réparti entre les clients serveur selon le customerId (dispatcher)
         ClearCustomerCache = 128,
         RefreshAppConfig = 129,
         RefreshStaticRepo = 130

@@ -95,7 +95,7 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
                 switch (subType)
                 {
 
-                    case EnumSubTypeInformationRequest.QUERY_ALIVE_CLIENTS:
+                    case EnumSubTypeInformationRequest.ClientsByType:
                         {
                             Dictionary<EnumClientType, short> nbClientsByType = new Dictionary<EnumClientType, short>();
                             lock (clientsLocker)
@@ -134,7 +134,7 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
                         }
                         break;
 
-                    case EnumSubTypeInformationRequest.QUERY_CLIENT_INFOS:
+                    case EnumSubTypeInformationRequest.OneClientInfo:
                         {
                             Information02 info02 = new Information02(message.Payload.GetBytes());
                             ClientDispatcher clientFound = null;
@@ -294,8 +294,8 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
             lock (clientsLocker) //On verrouille la liste pendant la recherche
             {
                 /// Cas particulier des messages d'alarme avec client Id specifique
-                if (message.Header.EnumType == EnumType.Event 
-                    && message.Header.SubType == (byte)EnumSubTypeEvent.SITE_FULL) 
+                if (message.Header.EnumType == EnumType.Message 
+                    && message.Header.SubType == (byte)EnumSubTypeMessages.SITE_FULL) 
                 {
                     ClientDispatcher[] _clientDispatcher;
                     _clientDispatcher = serverClients
@@ -306,7 +306,7 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
                 }
                 else
                     if (message.Header.EnumType == EnumType.Command
-                        && message.Header.SubType < (byte)EnumSubTypeCommand.SYSTEM_COMMANDS_RANGE_LIMIT)
+                        && message.Header.SubType < (byte)EnumSubTypeCommand.START_COMMAND_FOR_SERVEUR)
                 {
                         /// Cas particulier des messages de commandes
                             foreach (ClientDispatcher c in deviceClients)

@@ -75,14 +75,14 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
                                 /// 
                                 else if (messageReceived.Header.EnumType == EnumType.Command) // Pas de client en custody L-> Identifier et renvoyer ClientNotConnected
                                 {
-                                    if (messageReceived.Header.SubType < (byte)EnumSubTypeCommand.SYSTEM_COMMANDS_RANGE_LIMIT)
+                                    if (messageReceived.Header.SubType < (byte)EnumSubTypeCommand.START_COMMAND_FOR_SERVEUR)
                                     {
                                         GenericCommand genericCommand = new GenericCommand(messageReceived.Payload.GetBytes());
                                         short commandId = genericCommand.CommandIdShort;
                                         ClientIdData clientIdData = new ClientIdData(true, messageReceived.Header.ClientIdData.IsAscii, messageReceived.Header.ClientIdData.Id);
                                         ClientNotConnected command_rslt = new ClientNotConnected(commandId);
-                                        Message errorReturnMessage = Message.ForSpecificVersion(messageReceived.Header.Version, messageReceived.CustomerId, EnumSubTypeGroupedMessages.ClientNotConnected,
-                                            EnumType.CommandResult, (byte)EnumSubTypeCommand.GENERIC, clientIdData, command_rslt);
+                                        Message errorReturnMessage = Message.ForSpecificVersion(messageReceived.Header.Version, messageReceived.CustomerId, EnumSubTypeGroupedMessages.NotGrouped,
+                                            EnumType.CommandResult, (byte)EnumSubTypeCommandResult.ClientNotConnected, clientIdData, command_rslt);
                                         ClientDispatcher clientDispatcher_retour = clientManager.FindMatchingClient(errorReturnMessage);
 
                                         if (clientDispatcher_retour != null)

@@ -33,14 +33,14 @@ namespace PeldeLin.Protocol.Dispatcher.Config
             // Set default value
             if (!RetentionInfoByType.ContainsKey(EnumType.CommandResult))
                 RetentionInfoByType.Add(EnumType.CommandResult, new RetentionInfo(100000, 15));
-            if (!RetentionInfoByType.ContainsKey(EnumType.SensorsState))
-                RetentionInfoByType.Add(EnumType.SensorsState, new RetentionInfo(100000, 999999999));
-            if (!RetentionInfoByType.ContainsKey(EnumType.Notification))
-                RetentionInfoByType.Add(EnumType.Notification, new RetentionInfo(100000, 999999999));
-            if (!RetentionInfoByType.ContainsKey(EnumType.SystemActivationState))
-                RetentionInfoByType.Add(EnumType.SystemActivationState, new RetentionInfo(100000, 15));
-            if (!RetentionInfoByType.ContainsKey(EnumType.Event))
-                RetentionInfoByType.Add(EnumType.Event, new RetentionInfo(100000, 999999999));
+            if (!RetentionInfoByType.ContainsKey(EnumType.Measure))
+                RetentionInfoByType.Add(EnumType.Measure, new RetentionInfo(100000, 999999999));
+            if (!RetentionInfoByType.ContainsKey(EnumType.Maintenance))
+                RetentionInfoByType.Add(EnumType.Maintenance, new RetentionInfo(100000, 999999999));
+            if (!RetentionInfoByType.ContainsKey(EnumType.Ack))
+                RetentionInfoByType.Add(EnumType.Ack, new RetentionInfo(100000, 15));
+            if (!RetentionInfoByType.ContainsKey(EnumType.Message))
+                RetentionInfoByType.Add(EnumType.Message, new RetentionInfo(100000, 999999999));
             if (!RetentionInfoByType.ContainsKey(EnumType.Alarm))
                 RetentionInfoByType.Add(EnumType.Alarm, new RetentionInfo(100000, 999999999));
 

@@ -94,10 +94,10 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
                 {
                     List<MessageToDispatch> messagesRetained = retainedMessagesByType[type];
 
+                    messagesRetained.Add(new MessageToDispatch(message));
+
                     while (messagesRetained.Count > config.RetentionInfoByType[type].QueueSize)
                         messagesRetained.RemoveAt(0);
-
-                    messagesRetained.Add(new MessageToDispatch(message));
 
                     Logger.Debug("[" + DateTime.Now.ToString() + "] Message retenu ..." + message.ToString());
                 }

@@ -34,6 +34,10 @@ namespace Labguard.Tests.Protocol
             freePort.Stop();
             dispatcher = new Dispatcher(IPAddress.IPv6Any, port, configFilePath);
             dispatcher.Start();
+            // L'écoute démarre sur un thread : on attend qu'elle accepte (borné)
+            for (int i = 0; i < 50; i++)
+                try { new TcpClient("127.0.0.1", port).Close(); break; }
+                catch (SocketException) { System.Threading.Thread.Sleep(100); }
         }
 
         public void Dispose()
@@ -88,6 +92,19 @@ namespace Labguard.Tests.Protocol
 
             Assert.Equal(1, counts.NbClientsByType[EnumClientType.Labguard]);
             Assert.Equal(1, counts.NbClientsByType[EnumClientType.ServerTask]);
+        }
+
+        [Fact]
+        public void Connection_WithAnotherProtocolName_IsClosed()
+        {
+            using (var tcp = new TcpClient("127.0.0.1", port))
+            {
+                byte[] bytes = Message.ForDefaultVersion(EnumType.Connection, (byte)EnumSubTypeConnection.NewConnection, new ClientIdData(true, true, Encoding.ASCII.GetBytes("X")), Encoding.ASCII.GetBytes("SW3P\x05\x01")).GetBytes();
+                tcp.GetStream().Write(bytes, 0, bytes.Length);
+                tcp.ReceiveTimeout = 5000;
+
+                Assert.Equal(0, tcp.GetStream().Read(new byte[16], 0, 16));
+            }
         }
 
         [Fact]

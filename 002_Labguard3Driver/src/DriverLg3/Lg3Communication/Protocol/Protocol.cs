@@ -189,12 +189,12 @@ namespace Labguard3Driver.Lg3Communication.Protocol
                     if (isClient)
                     {
                         type = frameType == FrameType.Request || frameType == FrameType.RequestKeepAlive
-                                   ? FrameType.DataRequest
-                                   : FrameType.DataRequestKeepAlive;
+                                   ? FrameType.RequestData
+                                   : FrameType.RequestDataKeepAlive;
                     }
                     else
                     {
-                        type = frameType == FrameType.Answer ? FrameType.DataAnswer : FrameType.DataEvent;
+                        type = frameType == FrameType.Answer ? FrameType.AnswerData : FrameType.EventData;
                     }
 
                     frameIndex++;

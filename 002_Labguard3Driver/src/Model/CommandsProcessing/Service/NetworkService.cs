@@ -1,6 +1,5 @@
 using Labguard3Driver.Lg3CommunicationObjects;
 using Labguard3Driver.Lg3CommunicationObjects.LabguardCommands;
-using Labguard3Driver.Lg3CommunicationObjects.Tools;
 using Labguard3Driver.Model.CommandsProcessing.Repository;
 using System.Collections.Generic;
 using System.Linq;

@@ -28,8 +28,8 @@ namespace Labguard3Driver.Model.CommandsProcessing.Adapter
                 if (sendAck)
                 {
                     ((CommandCommon)ackCommand).StatusCommand = ackCommand is EventStatus || ackCommand is EventVersion
-                        ? StatusCommand.NotProcessed
-                        : StatusCommand.Ok;
+                        ? StatusCommand.ERROR
+                        : StatusCommand.STATUS_SUCCESS;
                     ackCommands.Add(ackCommand);
                 }
             }
@@ -51,9 +51,9 @@ namespace Labguard3Driver.Model.CommandsProcessing.Adapter
         {
             switch (getVersion.Infos.ProductCode)
             {
-                case ProductCode.Receiver:
+                case ProductCode.RECEIVER:
                     return EndPointType.Receiver;
-                case ProductCode.EthernetTransmitter:
+                case ProductCode.TRANSMITTER_ETHERNET:
                     return EndPointType.EthernetTransmitter;
                 default:
                     return EndPointType.Undefined;

@@ -34,7 +34,7 @@ namespace Labguard3Driver.Model.CommandsProcessing.Service
         {
             var commandsProcessorState = this.CommandsProcessorStateRepository.Read(endPoint);
 
-            if (null != commandsProcessorState && commandsProcessorState.Type == CommandsProcessorStateType.AckDataExchange)
+            if (null != commandsProcessorState && commandsProcessorState.Type == EndPointType.Undefined)
             {
                 return;
             }
@@ -124,17 +124,17 @@ namespace Labguard3Driver.Model.CommandsProcessing.Service
         {
             switch (command.Type)
             {
-                case Lg3CommandType.GateSatate:
-                case Lg3CommandType.ResultDataAndInternalStateOfGate:
-                case Lg3CommandType.InputDataAndState:
-                case Lg3CommandType.ProbeConnectAndRegulationTubeEvents:
-                case Lg3CommandType.ReceiverStatus:
-                case Lg3CommandType.DataOfReceiverStatus:
-                case Lg3CommandType.TransmitterStatus:
-                case Lg3CommandType.DataOfTransmitterStatus:
-                case Lg3CommandType.ReceiverAlarm:
-                case Lg3CommandType.TransmitterAlarm:
-                case Lg3CommandType.InformationAndAlarmTestState:
+                case Lg3CommandType.EventMeasurement:
+                case Lg3CommandType.EventVersion:
+                case Lg3CommandType.EventStatus:
+                case Lg3CommandType.EventAlarms:
+                case Lg3CommandType.EventTransmitterEvents:
+                case Lg3CommandType.EventProbeEvents:
+                case Lg3CommandType.EventTransmitterConfiguration:
+                case Lg3CommandType.EventProbeConfiguration:
+                case Lg3CommandType.EventCertificate:
+                case Lg3CommandType.EventAddressBook:
+                case Lg3CommandType.EventCertificate2:
                     return true;
 
                 default: return false;

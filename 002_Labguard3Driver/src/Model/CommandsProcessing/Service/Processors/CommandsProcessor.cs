@@ -125,17 +125,17 @@ namespace Labguard3Driver.Model.CommandsProcessing.Service.Processors
         {
             switch (command.Type)
             {
-                case Lg3CommandType.INTRUSIONEVENT:
-                case Lg3CommandType.SENSOREVENT:
-                case Lg3CommandType.HARDWAREEVENT:
-                case Lg3CommandType.ANTITAMPERTAMPEREVENT:
-                case Lg3CommandType.PACKIDLISTEVENT:
-                case Lg3CommandType.PROCESSINGERROREVENT:
-                case Lg3CommandType.SUPERVISIONSTATUSEVENT:
-                case Lg3CommandType.SUPERVISIONSENSOREVENT:
-                case Lg3CommandType.REPLICATIONCYCLEEVENT:
-                case Lg3CommandType.NUMERICSENSOREVENT:
-                case Lg3CommandType.EVENTSTATUS:
+                case Lg3CommandType.EventMeasurement:
+                case Lg3CommandType.EventVersion:
+                case Lg3CommandType.EventStatus:
+                case Lg3CommandType.EventAlarms:
+                case Lg3CommandType.EventTransmitterEvents:
+                case Lg3CommandType.EventProbeEvents:
+                case Lg3CommandType.EventTransmitterConfiguration:
+                case Lg3CommandType.EventProbeConfiguration:
+                case Lg3CommandType.EventCertificate:
+                case Lg3CommandType.EventAddressBook:
+                case Lg3CommandType.EventCertificate2:
                     return true;
                 default: return false;
             }

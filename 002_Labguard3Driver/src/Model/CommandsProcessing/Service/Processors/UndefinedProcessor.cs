@@ -30,7 +30,7 @@ namespace Labguard3Driver.Model.CommandsProcessing.Service.Processors
             }
             else
             {
-                var getVersion = commands.SingleOrDefault(c => c.Type == Lg3CommandType.GETVERSION);
+                var getVersion = commands.SingleOrDefault(c => c.Type == Lg3CommandType.GetVersion);
                 if (getVersion is GetVersion getVersionValue)
                 {
                     state.Type = Lg3Adapter.ConvertEndPointType(getVersionValue);

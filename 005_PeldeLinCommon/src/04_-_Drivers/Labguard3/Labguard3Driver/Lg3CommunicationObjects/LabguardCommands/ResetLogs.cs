@@ -1,0 +1,12 @@
+using Labguard3Driver.Lg3CommunicationObjects.CustomTypes;
+
+namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
+{
+  public class ResetLogs : CommandCommon, ICommand, ICommandId, IStructuredCommand, IHasInputChannel
+  {
+    public uint CommandId { get; set; }
+
+    public byte InputChannel { get; set; } = 1;
+    public LogType InputLogType { get; set; } = LogType.ProbeMeasurements;
+  }
+}

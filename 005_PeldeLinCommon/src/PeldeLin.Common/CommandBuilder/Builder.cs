@@ -300,7 +300,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
             }
 
             Parameter[] tmp = CommandLoader.GetStructureOfType(type);
-            object result = ReflexionTools.CreateInstance(type);
+            object result = ReflexionTools.CreateInstance(typeof(ICustomType).Namespace + "." + type);
             if (tmp != null)
             {
                 SetObjectFromFrame(frame, result, tmp, address);

@@ -34,7 +34,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
 
         public override byte[] GetBytesFromOutput()
         {
-            byte[] frame = new byte[InputSize];
+            byte[] frame = new byte[OutputSize];
             Buffer.BlockCopy(BitConverter.GetBytes(CommandId), 0, frame, 0, 4);
             frame[4] = (byte)StatusCommand;
             return frame;
@@ -48,7 +48,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
         }
         public override void GetOutputFromBytes(byte[] frame)
         {
-            frame = CustomBitConverter.SetValue(frame, CommandId, 0);
+            CommandId = CustomBitConverter.ToUInt32(frame, 0);
             StatusCommand = (StatusCommand)frame[4];
         }
 

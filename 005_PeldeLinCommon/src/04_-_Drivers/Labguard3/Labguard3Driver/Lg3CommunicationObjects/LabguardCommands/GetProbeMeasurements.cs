@@ -44,8 +44,8 @@ namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
     public override byte[] GetBytesFromOutput()
     {
       var bytes = new byte[OutputSize + Measurements.Count * ElementSize / 8];
-      bytes = CustomBitConverter.SetValue(bytes, CommandId, 0);
-      bytes = CustomBitConverter.SetValue(bytes, (byte)StatusCommand, 32);
+      bytes = CustomBitConverter.SetValue(bytes, (byte)StatusCommand, 0);
+      bytes = CustomBitConverter.SetValue(bytes, CommandId, 8);
       bytes = CustomBitConverter.SetValue(bytes, (ushort)Measurements.Count, 40);
       var p = 56;
       foreach (var measurement in Measurements)
@@ -58,8 +58,8 @@ namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
 
     public override void GetOutputFromBytes(byte[] frame)
     {
-      CommandId = BitConverter.ToUInt32(frame, 0);
-      StatusCommand = (StatusCommand)frame[4];
+      StatusCommand = (StatusCommand)frame[0];
+      CommandId = BitConverter.ToUInt32(frame, 1);
       var count = BitConverter.ToUInt16(frame, 5);
       Measurements = new List<Measurement>();
       for (var i = 0; i < count; i++)

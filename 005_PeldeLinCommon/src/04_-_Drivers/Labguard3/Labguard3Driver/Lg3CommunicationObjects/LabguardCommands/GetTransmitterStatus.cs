@@ -5,7 +5,7 @@ using Labguard3Driver.Lg3CommunicationObjects.Misc;
 
 namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
 {
-  // Réponse au format de EventStatus, précédée de CommandId et StatusCommand
+  // Réponse au format de EventStatus, précédée de StatusCommand et CommandId
   public class GetTransmitterStatus : CommandCommon, ICommand, ICommandId
   {
     #region properties
@@ -27,16 +27,16 @@ namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
     {
       var status = new EventStatus { ProbeStatus = ProbeStatus, TransmitterStatus = TransmitterStatus }.GetBytesFromInput();
       var bytes = new byte[status.Length + 5];
-      Buffer.BlockCopy(BitConverter.GetBytes(CommandId), 0, bytes, 0, 4);
-      bytes[4] = (byte)StatusCommand;
+      bytes[0] = (byte)StatusCommand;
+      Buffer.BlockCopy(BitConverter.GetBytes(CommandId), 0, bytes, 1, 4);
       Buffer.BlockCopy(status, 0, bytes, 5, status.Length);
       return bytes;
     }
 
     public override void GetOutputFromBytes(byte[] frame)
     {
-      CommandId = BitConverter.ToUInt32(frame, 0);
-      StatusCommand = (StatusCommand)frame[4];
+      StatusCommand = (StatusCommand)frame[0];
+      CommandId = BitConverter.ToUInt32(frame, 1);
       var status = new EventStatus();
       var bytes = new byte[frame.Length - 5];
       Buffer.BlockCopy(frame, 5, bytes, 0, bytes.Length);

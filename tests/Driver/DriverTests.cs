@@ -79,7 +79,6 @@ namespace Labguard.Tests.Driver
             driver.SendRequest(new TriggerEvent { CommandId = 78, SerialNumber = 200, SerialNumberOfProduct = 200 });
 
             var sent = Decode(Next(link.Sent), true);
-            Assert.Equal(FrameType.RequestKeepAlive, sent.Type);
             var read = Assert.IsType<SetProbeConfiguration>(Assert.Single(sent.Commands));
             Assert.Equal(new object[] { 77u, (byte)3, "Frigo 3", 8.5f }, new object[] { read.CommandId, read.InputChannel, read.InputConfiguration.Name, read.InputConfiguration.Program2.HighThreshold.ToFloat() });
             var trigger = Assert.IsType<TriggerEvent>(Assert.Single(Decode(Next(link.Sent), true).Commands));

@@ -57,15 +57,19 @@ namespace Labguard.Tests.Driver
 
             var certificate = new EventCertificate { ProbeSerialNumber = 321 };
             certificate.Certificate.LaboName = "Labo 1";
-            var frames = Communication.BuildEventFrame(new List<ICommand> { certificate }, 100, ref index);
+            var certificate2 = new EventCertificate2();
+            certificate2.Calibration.Number = "C-7";
+            var frames = Communication.BuildEventFrame(new List<ICommand> { certificate, certificate2 }, 100, ref index);
             Assert.Equal(3, frames.Count);
             frames.ForEach(link.Raise);
 
-            var received = Assert.IsType<EventCertificate>(Assert.Single(Next(link.Events)));
+            var events = Next(link.Events);
+            var received = Assert.IsType<EventCertificate>(events[0]);
             Assert.Equal("Labo 1", received.Certificate.LaboName);
             Assert.Equal(321u, received.ProbeSerialNumber);
+            Assert.Equal("C-7", Assert.IsType<EventCertificate2>(events[1]).Calibration.Number);
             Assert.Contains(link.Errors, e => e.Contains("CRC"));
-            Assert.IsType<EventCertificate>(Assert.Single(Decode(Next(link.Sent), false).Commands));
+            Assert.Equal(2, Decode(Next(link.Sent), false).Commands.Count);
         }
 
         [Fact]

@@ -1,14 +1,12 @@
 using Labguard3Driver.Lg3CommunicationObjects;
 using Labguard3Driver.Lg3CommunicationObjects.CustomTypes;
 using Labguard3Driver.Lg3CommunicationObjects.LabguardCommands;
-using Labguard3Driver.Lg3CommunicationObjects.Result;
 using PeldeLin.Binary;
 using PeldeLin.Common.Binary.DeviceConfig;
 using PeldeLin.Common.Protocol.SW2P;
 using PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Commands;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Commands.Labguard;
-using PeldeLin.Common.Protocol.SW2P.Payloads.Responses.Labguard;
 using PeldeLin.Common.Utils;
 using PeldeLin.Protocol;
 using System;
@@ -37,7 +35,7 @@ namespace SyraNix.LabguardAccessPoint
             this.commandCache = commandCache;
             this.channelCache = channelCache;
 
-            sw2pClient = new SW2PClientAsync(dispatcherAddress, dispatcherPort, BitConverter.GetBytes(_accessPointId), false, EnumClientType.LABGUARD3, true);
+            sw2pClient = new SW2PClientAsync(dispatcherAddress, dispatcherPort, BitConverter.GetBytes(_accessPointId), false, EnumClientType.Labguard, true);
             sw2pClient.OnMessageReceived += Sw2pClient_OnReceived;
         }
         public void StartSw2pClient()
@@ -59,13 +57,13 @@ namespace SyraNix.LabguardAccessPoint
         public void AckToSyraNix(short cmdIdShort)
         {
             Logger.Debug("Send Ack for cmd " + cmdIdShort);
-            OnAckToSend?.Invoke(this, Message.ForDefaultVersion(EnumType.ANSWER, (byte)EnumSubTypeResult.ACK, null, new Ack(cmdIdShort)));
+            OnAckToSend?.Invoke(this, Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Ack, null, new Ack(cmdIdShort)));
         }
 
         private void SendFailure(short cmdIdShort)
         {
             Logger.Debug("Send Failure for cmd " + cmdIdShort);
-            OnAckToSend?.Invoke(this, Message.ForDefaultVersion(EnumType.ANSWER, (byte)EnumSubTypeResult.END_WITH_ERROR, null, new EndCommandWithIdShort(cmdIdShort, EndCommandWithIdShort.EnumResult.ERROR)));
+            OnAckToSend?.Invoke(this, Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.EndCommandWithIdShort, null, new EndCommandWithIdShort(cmdIdShort, EndCommandWithIdShort.EnumResult.ERROR)));
         }
 
         /// <summary>
@@ -77,7 +75,7 @@ namespace SyraNix.LabguardAccessPoint
             {
                 if (IsDestValid(message))
                 {
-                    if (message.Header.EnumType == EnumType.COMMAND)
+                    if (message.Header.EnumType == EnumType.Command)
                     {
                         ProcessCommand((EnumSubTypeCommand)message.Header.SubType, message.Payload.GetBytes());
                     }
@@ -100,7 +98,7 @@ namespace SyraNix.LabguardAccessPoint
             Logger.Debug("Command received : " + subType);
             switch (subType)
             {
-                case EnumSubTypeCommand.LABGUARD_TRIGGER_EVENT_COMMAND:
+                case EnumSubTypeCommand.LabguardTriggerEvent:
                     {
                         TriggerEventReq triggerEvtCmd = new TriggerEventReq(payload);
                         AckToSyraNix(triggerEvtCmd.CommandIdShort);
@@ -116,7 +114,7 @@ namespace SyraNix.LabguardAccessPoint
 
                         if (triggerEvent.SerialNumber != 0 && triggerEvent.SerialNumberOfProduct != 0)
                         {
-                            commandCache.AddCommand(triggerEvent.SerialNumber, EnumSubTypeCommand.LABGUARD_TRIGGER_EVENT_COMMAND, triggerEvtCmd.CommandIdShort);
+                            commandCache.AddCommand(triggerEvent.SerialNumber, EnumSubTypeCommand.LabguardTriggerEvent, triggerEvtCmd.CommandIdShort);
                             OnRequestToSend?.Invoke(this, triggerEvent);
                         }
                         else
@@ -126,7 +124,7 @@ namespace SyraNix.LabguardAccessPoint
 
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_SET_PROBE_CONFIG_COMMAND:
+                case EnumSubTypeCommand.LabguardSetProbeConfig:
                     {
                         SetProbeConfigReq confReq = new SetProbeConfigReq(payload);
                         BinLabguardProbeConfig labProbeConf = confReq.LabguardProbeConfig;
@@ -192,7 +190,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_SET_TRANSMITTER_CONFIG_COMMAND:
+                case EnumSubTypeCommand.LabguardSetTransmitterConfig:
                     {
                         SetTransmitterConfigReq confReq = new SetTransmitterConfigReq(payload);
                         BinLabguardTransmitterConfig labTransConfig = confReq.TransmitterConfig;
@@ -237,7 +235,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_SET_RECEIVER_CONFIG_COMMAND:
+                case EnumSubTypeCommand.LabguardSetReceiverConfig:
                     {
                         SetReceiverConfigReq confReq = new SetReceiverConfigReq(payload);
                         BinLabguardReceiverConfig labRecConfig = confReq.ReceiverConfig;
@@ -269,7 +267,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_SET_CALIBRATION_CERTIFICATE:
+                case EnumSubTypeCommand.LabguardSetCalibrationCertificate:
                     {
                         SetCalibrationCertificateReq confReq = new SetCalibrationCertificateReq(payload);
                         AckToSyraNix(confReq.CommandIdShort);
@@ -304,7 +302,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_SET_ADJUSTAGE_CERTIFICATE:
+                case EnumSubTypeCommand.LabguardSetAjustageCertificate:
                     {
                         SetAdjustageCertificateReq confReq = new SetAdjustageCertificateReq(payload);
                         AckToSyraNix(confReq.CommandIdShort);
@@ -347,7 +345,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_SET_PROBE_RELAY_COMMAND:
+                case EnumSubTypeCommand.LabguardSetProbeRelay:
                     {
                         SetProbeRelayReq cmdReq = new SetProbeRelayReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -368,7 +366,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_GET_TRANSMITTER_CONFIG_COMMAND:
+                case EnumSubTypeCommand.LabguardGetTransmitterConfig:
                     {
                         GetTransmitterConfigReq cmdReq = new GetTransmitterConfigReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -387,7 +385,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_GET_RECEIVER_CONFIG_COMMAND:
+                case EnumSubTypeCommand.LabguardGetReceiverConfig:
                     {
                         GetReceiverConfigReq cmdReq = new GetReceiverConfigReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -406,7 +404,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_GET_VERSION_COMMAND:
+                case EnumSubTypeCommand.LabguardGetVersion:
                     {
                         GetVersionReq cmdReq = new GetVersionReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -425,7 +423,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_GET_TRANSMITTER_STATUS_COMMAND:
+                case EnumSubTypeCommand.LabguardGetTransmitterStatus:
                     {
                         GetTransmitterConfigReq cmdReq = new GetTransmitterConfigReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -436,7 +434,7 @@ namespace SyraNix.LabguardAccessPoint
                         };
                         if (cmd.SerialNumber != 0)
                         {
-                            commandCache.AddCommand(cmd.SerialNumber, EnumSubTypeCommand.LABGUARD_GET_TRANSMITTER_STATUS_COMMAND, cmdReq.CommandIdShort);
+                            commandCache.AddCommand(cmd.SerialNumber, EnumSubTypeCommand.LabguardGetTransmitterStatus, cmdReq.CommandIdShort);
                             OnRequestToSend?.Invoke(this, cmd);
                         }
                         else
@@ -445,7 +443,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_GET_PROBE_CONFIG_COMMAND:
+                case EnumSubTypeCommand.LabguardGetProbeConfig:
                     {
                         GetProbeConfigReq cmdReq = new GetProbeConfigReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -465,7 +463,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_GET_MANUAL_MEASUREMENT_COMMAND:
+                case EnumSubTypeCommand.LabguardGetManualMeasurement:
                     {
                         GetManualMeasurementReq cmdReq = new GetManualMeasurementReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -485,7 +483,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_REQUEST_FIND_RECEIVER:
+                case EnumSubTypeCommand.LabguardRequestFindReceiver:
                     {
                         RequestFindReceiverReq cmdReq = new RequestFindReceiverReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -504,7 +502,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_RESET_LOGS:
+                case EnumSubTypeCommand.LabguardResetLogs:
                     {
                         ResetLogsReq cmdReq = new ResetLogsReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -525,7 +523,7 @@ namespace SyraNix.LabguardAccessPoint
                         }
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_GET_PROBE_MEASUREMENTS_COMMAND:
+                case EnumSubTypeCommand.LabguardGetProbeMeasurements:
                     {
                         GetProbeMeasurementReq cmdReq = new GetProbeMeasurementReq(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
@@ -536,13 +534,13 @@ namespace SyraNix.LabguardAccessPoint
                             InputChannel = cmdReq.Channel.Value,
                             Start = cmdReq.StartIndex.Value,
                             Last = cmdReq.NbMeasures.Value,
-                            RequestType = MeasurementRequestType.DEFAULT_METEO_LEVEL
+                            RequestType = MeasurementRequestType.CORRECTED
                         };
                         channelCache.AddChannel((uint)cmdReq.SerialNumber, cmdReq.Channel.Value, cmdReq.CommandIdShort);
                         OnRequestToSend?.Invoke(this, cmd);
                         break;
                     }
-                case EnumSubTypeCommand.LABGUARD_GET_CERTIFICATE2_COMMAND:
+                case EnumSubTypeCommand.LabguardGetCertificate2:
                     {
                         GetCertificate2Req cmdReq = new GetCertificate2Req(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);

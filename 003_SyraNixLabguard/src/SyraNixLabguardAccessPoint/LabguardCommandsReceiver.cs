@@ -2,7 +2,6 @@ using Labguard3Driver;
 using Labguard3Driver.Lg3CommunicationObjects;
 using Labguard3Driver.Lg3CommunicationObjects.LabguardCommands;
 using Labguard3Driver.Model.CommandsProcessing.Entity;
-using SyraNix.LabguardAccessPoint.Exception;
 using PeldeLin.Binary;
 using PeldeLin.Common.Binary;
 using PeldeLin.Common.Protocol.SW2P;
@@ -10,7 +9,6 @@ using PeldeLin.Common.Protocol.SW2P.Payloads.Alarms;
 using PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Labguard;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Measures;
-using PeldeLin.Protocol.Common.LabguardPayloads;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -99,7 +97,7 @@ namespace SyraNix.LabguardAccessPoint
 									eventVersion.Firmware.Build,
 									lstProbes
 								);
-								var msgInfoVersion = Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.VERSION, null, infoVersion);
+								var msgInfoVersion = Message.ForDefaultVersion(EnumType.Message, (byte)EnumSubTypeMessages.Labguard_EventVersion, null, infoVersion);
 								this.OnMessageToSend?.Invoke(this, msgInfoVersion);
 								log.Debug("---- EventVersion:");
 								log.Debug(" Serial number : " + eventVersion.SerialNumber);
@@ -119,7 +117,7 @@ namespace SyraNix.LabguardAccessPoint
 									eventTransmitterConfiguration.SerialNumber,
 									eventTransmitterConfiguration.Configuration);
 								this.OnMessageToSend?.Invoke(this,
-									Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.TRANSMITTER_CONFIGURATION, null, infoTransmitterConfiguration)
+									Message.ForDefaultVersion(EnumType.Message, (byte)EnumSubTypeMessages.Labguard_EventTransmitterConfig, null, infoTransmitterConfiguration)
 								);
 							}
 							break;
@@ -144,12 +142,12 @@ namespace SyraNix.LabguardAccessPoint
 								foreach (LabguardAlarm s in lstAlarm)
 								{
 									log.Debug("Alarm Frame Sended > " + s.SerialTransmitter.Value + " > Probe : " + s.SerialOfProbe.Value + " > " + s.AlarmType.Value + " > " + s.Measure.Lbg3Float.FloatValue);
-									var byteAlarm = Message.ForDefaultVersion(EnumType.ALARM, (byte)EnumSubTypeAlarm.LABGUARD, null, s);
+									var byteAlarm = Message.ForDefaultVersion(EnumType.Alarm, (byte)EnumSubTypeAlarm.Labguard_Alarm, null, s);
 									this.OnMessageToSend?.Invoke(this, byteAlarm);
 								}
 								foreach (LabguardMeasure s in payloadsMeasurements)
 								{
-									var messageMeasurement = Message.ForDefaultVersion(EnumType.MEASURE, (byte)EnumSubTypeMeasure.LABGUARD, null, s);
+									var messageMeasurement = Message.ForDefaultVersion(EnumType.Measure, (byte)EnumSubTypeMeasure.FromLabguard, null, s);
 									this.OnMessageToSend?.Invoke(this, messageMeasurement);
 								}
 							}
@@ -194,7 +192,7 @@ namespace SyraNix.LabguardAccessPoint
 										(byte)eventStatus.ProbeStatus.Count,
 										statusToSend
 									);
-									var bytes = Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.STATUS, null, s);
+									var bytes = Message.ForDefaultVersion(EnumType.Message, (byte)EnumSubTypeMessages.Labguard_EventStatus, null, s);
 									this.OnMessageToSend?.Invoke(this, bytes);
 								}
 							}
@@ -213,7 +211,7 @@ namespace SyraNix.LabguardAccessPoint
 								}
 								foreach (var byteArray in payloadsTransmitterEvents)
 								{
-									var byteTransmitterEvent = Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.TRANSMITTER_EVENT, null, byteArray);
+									var byteTransmitterEvent = Message.ForDefaultVersion(EnumType.Message, (byte)EnumSubTypeMessages.Labguard_EventTransmitterEvent, null, byteArray);
 									this.OnMessageToSend?.Invoke(this, byteTransmitterEvent);
 								}
 							}
@@ -228,7 +226,7 @@ namespace SyraNix.LabguardAccessPoint
 									eventProbeConfiguration.FactoryParameters.SerialNumber,
 									eventProbeConfiguration.Configuration);
 								this.OnMessageToSend?.Invoke(this,
-									Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.PROBE_CONFIGURATION, null, infoProbeConfiguration)
+									Message.ForDefaultVersion(EnumType.Message, (byte)EnumSubTypeMessages.Labguard_EventProbeConfig, null, infoProbeConfiguration)
 								);
 							}
 							break;
@@ -248,7 +246,7 @@ namespace SyraNix.LabguardAccessPoint
 
 								foreach (var byteArray in payloadProbeEvents)
 								{
-									var byteProbeEvent = Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.PROBE_EVENT, null, byteArray);
+									var byteProbeEvent = Message.ForDefaultVersion(EnumType.Message, (byte)EnumSubTypeMessages.Labguard_EventProbeEvent, null, byteArray);
 									this.OnMessageToSend?.Invoke(this, byteProbeEvent);
 								}
 							}
@@ -264,7 +262,7 @@ namespace SyraNix.LabguardAccessPoint
 									eventCertificate.Date
 								);
 								OnMessageToSend?.Invoke(this,
-									Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.CERTIFICATE, null, infoCertificate)
+									Message.ForDefaultVersion(EnumType.Message, (byte)EnumSubTypeMessages.Labguard_EventCertificate, null, infoCertificate)
 								);
 							}
 							break;
@@ -281,7 +279,7 @@ namespace SyraNix.LabguardAccessPoint
 									eventCertificate2.CorrectionActivation.Activation
 								);
 								OnMessageToSend?.Invoke(this,
-									Message.ForDefaultVersion(EnumType.LG3_EVENT, (byte)EnumSubTypeEvent.CERTIFICATE2, null, infoCertificate)
+									Message.ForDefaultVersion(EnumType.Message, (byte)EnumSubTypeMessages.Labguard_EventCertificate2, null, infoCertificate)
 								);
 							}
 							break;
@@ -337,13 +335,13 @@ namespace SyraNix.LabguardAccessPoint
 									log.Debug("GetVersion > " + getVersion.SerialNumber);
 									var getVersionResp = new GetVersionResp(GetReceivedSerial(getVersion.SerialNumber), getVersion.SerialNumber, getVersion);
 									this.OnMessageToSend?.Invoke(this,
-										Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_INFO_RESP, null, getVersionResp));
+										Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetVersion, null, getVersionResp));
 								}
 							}
                             break;
 						case GetTransmitterStatus getTransmitterStatus:
                             {
-                                short? cmnId = commandeCache.GetCommandId(getTransmitterStatus.SerialNumber, EnumSubTypeCommand.GET_TRANSMITTER_STATUS);
+                                short? cmnId = commandeCache.GetCommandId(getTransmitterStatus.SerialNumber, EnumSubTypeCommand.LabguardGetTransmitterStatus);
                                 if (cmnId != null)
                                 {
                                     List<BinLbgStatus> statusToSend = new List<BinLbgStatus>();
@@ -367,7 +365,7 @@ namespace SyraNix.LabguardAccessPoint
 											statusToSend
 										);
                                         var sendTransmitterStatus = new GetTransmitterStatusResp((short)cmnId, infoStatus);
-                                        var bytes = Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_TRANSMITTER_STATUS_RESP, null, sendTransmitterStatus);
+                                        var bytes = Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetTransmitterStatus, null, sendTransmitterStatus);
                                         OnMessageToSend?.Invoke(this, bytes);
                                     }
                                 }
@@ -379,23 +377,23 @@ namespace SyraNix.LabguardAccessPoint
                                 if (command is ICommandId)
                                 {
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD,
-                                                                  (byte)EnumSubTypeCommand.STATE,
+                                        Message.ForDefaultVersion(EnumType.CommandResult,
+                                                                  (byte)EnumSubTypeCommandResult.Labguard_EndCommand,
                                                                   null,
-                                                                  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+                                                                  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.ERROR)));
                                 }
                             }
                             break;
                         case TriggerEvent triggerEvent:
                             {
                                 log.Debug("Answer TriggerEvent : [" + triggerEvent.EventType.ToString() + "]  " + triggerEvent.StatusCommand.ToString());
-                                short? cmnId = commandeCache.GetCommandId(triggerEvent.SerialNumber, EnumSubTypeCommand.TRIGGER_EVENT);
+                                short? cmnId = commandeCache.GetCommandId(triggerEvent.SerialNumber, EnumSubTypeCommand.LabguardTriggerEvent);
                                 if (cmnId != null)
                                 {
                                     log.Debug("Cmd : " + cmnId + " => " + triggerEvent.StatusCommand.ToString());
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD,
-                                                                  (byte)EnumSubTypeCommand.STATE,
+                                        Message.ForDefaultVersion(EnumType.CommandResult,
+                                                                  (byte)EnumSubTypeCommandResult.Labguard_EndCommand,
                                                                   null,
                                                                   new StateCommandLabguard((short)cmnId, triggerEvent.StatusCommand)));
                                 }
@@ -408,35 +406,35 @@ namespace SyraNix.LabguardAccessPoint
                         case ModeManual modeMaunal:
                             {
                                 log.Debug("ModeManual > " + modeMaunal.SerialNumber + " > " + modeMaunal.StatusCommand);
-                                if (modeMaunal.StatusCommand == StatusCommand.OK)
+                                if (modeMaunal.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
                                     var answerModeManual = new GetManualMeasurementResp((short)modeMaunal.CommandId, GetReceivedSerial(modeMaunal.SerialNumber), modeMaunal.SerialNumber, modeMaunal.OutputCorrected);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.CALLWINDOW_MEASUREMENT_RESP, null, answerModeManual));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetManualMeasurement, null, answerModeManual));
                                 }
                                 else
                                 {
                                     var answerModeManual = new StateCommandLabguard((short)modeMaunal.CommandId, modeMaunal.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerModeManual));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerModeManual));
                                 }
                             }
                             break;
                         case GetCertificate2 getCertificate2:
                             {
                                 log.Debug("GetCertificate2 > " + getCertificate2.SerialNumber + " > " + getCertificate2.StatusCommand);
-                                if (getCertificate2.StatusCommand == StatusCommand.OK)
+                                if (getCertificate2.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
                                     var answerCertificate2 = new GetCertificate2Resp((short)getCertificate2.CommandId, GetReceivedSerial(getCertificate2.SerialNumber), getCertificate2.SerialNumber, 1010,
                                         getCertificate2.OutputAdjustage, getCertificate2.OutputCalibration, getCertificate2.OutputCertificateValidity, getCertificate2.OutputCorrectionActivation.Activation);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_CERTIFICATE_2_RESP, null, answerCertificate2));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetCertificate2, null, answerCertificate2));
                                 }
                                 else
                                 {
                                     var answerModeManual = new StateCommandLabguard((short)getCertificate2.CommandId, getCertificate2.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerModeManual));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerModeManual));
                                 }
                             }
                             break;
@@ -446,61 +444,61 @@ namespace SyraNix.LabguardAccessPoint
                                 {
                                     log.Debug("GetCertificate > " + getCertificate.SerialNumber + " > " + getCertificate.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD,
-                                                            (byte)EnumSubTypeCommand.STATE,
+                                        Message.ForDefaultVersion(EnumType.CommandResult,
+                                                            (byte)EnumSubTypeCommandResult.Labguard_EndCommand,
                                                             null,
-                                                            new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+                                                            new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.ERROR)));
                                 }
                             }
                             break;
                         case GetTransmitterConfig getTransmitterConfig:
                             {
                                 log.Debug("GetTransmitterConfig > " + getTransmitterConfig.SerialNumber + " > " + getTransmitterConfig.StatusCommand);
-                                if (getTransmitterConfig.StatusCommand == StatusCommand.OK)
+                                if (getTransmitterConfig.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
                                     var answerGetTransmitterConfig = new GetTransmitterConfigResp((short)getTransmitterConfig.CommandId, GetReceivedSerial(getTransmitterConfig.SerialNumber), getTransmitterConfig.SerialNumber, getTransmitterConfig.Configuration);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_TRANSMITTER_CONFIG_RESP, null, answerGetTransmitterConfig));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetTransmitterConfig, null, answerGetTransmitterConfig));
                                 }
                                 else
                                 {
                                     var answerGetTransmitterConfig = new StateCommandLabguard((short)getTransmitterConfig.CommandId, getTransmitterConfig.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetTransmitterConfig));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerGetTransmitterConfig));
                                 }
                             }
                             break;
 						case GetProbeConfiguration getProbeConfiguration:
 							{
 								log.Debug("GetProbeConfiguration > " + getProbeConfiguration.SerialNumber + " > " + getProbeConfiguration.StatusCommand);
-								if (getProbeConfiguration.StatusCommand == StatusCommand.OK)
+								if (getProbeConfiguration.StatusCommand == StatusCommand.STATUS_SUCCESS)
 								{
 									var answerGetProbeConfiguration = new GetProbeConfigurationResp((short)getProbeConfiguration.CommandId, GetReceivedSerial(getProbeConfiguration.SerialNumber), getProbeConfiguration.SerialNumber, getProbeConfiguration.OutputFactoryParams.SerialNumber, getProbeConfiguration.OutputConfiguration);
 									OnMessageToSend?.Invoke(this,
-										Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_PROBE_CONFIGURATION_RESP, null, answerGetProbeConfiguration));
+										Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetProbeConfiguration, null, answerGetProbeConfiguration));
 								}
 								else
 								{
 									var answerGetProbeConfiguration = new StateCommandLabguard((short)getProbeConfiguration.CommandId, getProbeConfiguration.StatusCommand);
 									OnMessageToSend?.Invoke(this,
-										Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetProbeConfiguration));
+										Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerGetProbeConfiguration));
 								}
 							}
 							break;
 						case GetReceiverConfig getReceiverConfig:
                             {
                                 log.Debug("GetReceiverConfig > " + getReceiverConfig.SerialNumber + " > " + getReceiverConfig.StatusCommand);
-                                if (getReceiverConfig.StatusCommand == StatusCommand.OK)
+                                if (getReceiverConfig.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
                                     var answerGetReceiverConfig = new GetReceiverConfigResp((short)getReceiverConfig.CommandId, GetReceivedSerial(getReceiverConfig.SerialNumber), getReceiverConfig.SerialNumber, getReceiverConfig.Configuration);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_RECEIVER_CONFIG_RESP, null, answerGetReceiverConfig));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetReceiverConfig, null, answerGetReceiverConfig));
                                 }
                                 else
                                 {
                                     var answerGetReceiverConfig = new StateCommandLabguard((short)getReceiverConfig.CommandId, getReceiverConfig.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetReceiverConfig));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerGetReceiverConfig));
                                 }
                             }
                             break;
@@ -510,10 +508,10 @@ namespace SyraNix.LabguardAccessPoint
 								if (command is ICommandId)
 								{
 									OnMessageToSend?.Invoke(this,
-										Message.ForDefaultVersion(EnumType.LG3_CMD,
-															  (byte)EnumSubTypeCommand.STATE,
+										Message.ForDefaultVersion(EnumType.CommandResult,
+															  (byte)EnumSubTypeCommandResult.Labguard_EndCommand,
 															  null,
-															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.ERROR)));
 								}
                             }
                             break;
@@ -523,10 +521,10 @@ namespace SyraNix.LabguardAccessPoint
 								if (command is ICommandId)
 								{
 									OnMessageToSend?.Invoke(this,
-										Message.ForDefaultVersion(EnumType.LG3_CMD,
-															  (byte)EnumSubTypeCommand.STATE,
+										Message.ForDefaultVersion(EnumType.CommandResult,
+															  (byte)EnumSubTypeCommandResult.Labguard_EndCommand,
 															  null,
-															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.ERROR)));
 								}
                             }
                             break;
@@ -536,10 +534,10 @@ namespace SyraNix.LabguardAccessPoint
 								if (command is ICommandId)
 								{
 									OnMessageToSend?.Invoke(this,
-										Message.ForDefaultVersion(EnumType.LG3_CMD,
-															  (byte)EnumSubTypeCommand.STATE,
+										Message.ForDefaultVersion(EnumType.CommandResult,
+															  (byte)EnumSubTypeCommandResult.Labguard_EndCommand,
 															  null,
-															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.REQ_COMMAND)));
+															  new StateCommandLabguard((short)(command as ICommandId).CommandId, StatusCommand.ERROR)));
 								}
                             }
                             break;
@@ -553,7 +551,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("SetReceiverConfig > " + setReceiverConfig.SerialNumber + " > " + setReceiverConfig.StatusCommand);
                                 var answerSetReceiverConfig = new StateCommandLabguard((short)setReceiverConfig.CommandId, setReceiverConfig.StatusCommand);
                                 OnMessageToSend?.Invoke(this,
-                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetReceiverConfig));
+                                    Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerSetReceiverConfig));
                             }
                             break;
                         case SetTransmitterConfig setTransmitterConfig:
@@ -561,7 +559,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("SetTransmitterConfig > " + setTransmitterConfig.SerialNumber + " > " + setTransmitterConfig.StatusCommand);
                                 var answerSetTransmitterConfig = new StateCommandLabguard((short)setTransmitterConfig.CommandId, setTransmitterConfig.StatusCommand);
                                 OnMessageToSend?.Invoke(this,
-                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetTransmitterConfig));
+                                    Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerSetTransmitterConfig));
                             }
                             break;
                         case SetProbeConfiguration setProbeConfiguration:
@@ -569,7 +567,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("SetProbeConfiguration > " + setProbeConfiguration.SerialNumber + " > " + setProbeConfiguration.StatusCommand);
                                 var answerSetProbeConfiguration = new StateCommandLabguard((short)setProbeConfiguration.CommandId, setProbeConfiguration.StatusCommand);
                                 OnMessageToSend?.Invoke(this,
-                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetProbeConfiguration));
+                                    Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerSetProbeConfiguration));
                             }
                             break;
                         case SetCalibrationCertificate setCalibrationCertificate:
@@ -577,7 +575,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("SetCalibrationCertificate > " + setCalibrationCertificate.SerialNumber + " > " + setCalibrationCertificate.StatusCommand);
                                 var answerSetCalibrationCertificate = new StateCommandLabguard((short)setCalibrationCertificate.CommandId, setCalibrationCertificate.StatusCommand);
                                 OnMessageToSend?.Invoke(this,
-                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetCalibrationCertificate));
+                                    Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerSetCalibrationCertificate));
                             }
                             break;
                         case SetAdjustageCertificate setAdjustageCertificate:
@@ -585,23 +583,23 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("SetAdjustageCertificate > " + setAdjustageCertificate.SerialNumber + " > " + setAdjustageCertificate.StatusCommand);
                                 var answerSetAdjustageCertificate = new StateCommandLabguard((short)setAdjustageCertificate.CommandId, setAdjustageCertificate.StatusCommand);
                                 OnMessageToSend?.Invoke(this,
-                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetAdjustageCertificate));
+                                    Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerSetAdjustageCertificate));
                             }
                             break;
                         case SetProbeRelay setProbeRelay:
                             {
                                 log.Debug("SetProbeRelay > " + setProbeRelay.SerialNumber + " > " + setProbeRelay.StatusCommand);
-                                if (setProbeRelay.StatusCommand == StatusCommand.OK)
+                                if (setProbeRelay.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
                                     var answerSetProbeRelay = new SetProbeRelayResp(GetReceivedSerial(setProbeRelay.SerialNumber), setProbeRelay.SerialNumber, setProbeRelay);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.SET_PROBE_RELAY_RESP, null, answerSetProbeRelay));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_SetProbeRelay, null, answerSetProbeRelay));
                                 }
                                 else
                                 {
                                     var answerSetProbeRelay = new StateCommandLabguard((short)setProbeRelay.CommandId, setProbeRelay.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerSetProbeRelay));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerSetProbeRelay));
                                 }
                             }
                             break;
@@ -610,7 +608,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("RequestFindReceiver > " + requestFindReceiver.SerialNumber + " > " + requestFindReceiver.StatusCommand);
                                 var answerRequestFindReceiver = new StateCommandLabguard((short)requestFindReceiver.CommandId, requestFindReceiver.StatusCommand);
                                 OnMessageToSend?.Invoke(this,
-                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerRequestFindReceiver));
+                                    Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerRequestFindReceiver));
                             }
                             break;
                         case ResetLogs resetLogs:
@@ -618,14 +616,14 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("ResetLogs > " + resetLogs.SerialNumber + " > " + resetLogs.StatusCommand);
                                 var answerResetLogs = new StateCommandLabguard((short)resetLogs.CommandId, resetLogs.StatusCommand);
                                 OnMessageToSend?.Invoke(this,
-                                    Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerResetLogs));
+                                    Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerResetLogs));
                             }
                             break;
                         case GetProbeMeasurements getProbeMeasurements:
                             {
                                 log.Debug("GetProbeMeasurements > " + getProbeMeasurements.SerialNumber + " > " + getProbeMeasurements.StatusCommand);
                                 byte? channel = channelCache.GetChannel(getProbeMeasurements.SerialNumber, (short)getProbeMeasurements.CommandId);
-                                if (getProbeMeasurements.StatusCommand == StatusCommand.OK && channel.HasValue)
+                                if (getProbeMeasurements.StatusCommand == StatusCommand.STATUS_SUCCESS && channel.HasValue)
                                 {
                                     log.Debug(" Serial number : " + getProbeMeasurements.SerialNumber + " Channel : " + channel);
                                     foreach (Measurement measurement in getProbeMeasurements.Measurements)
@@ -636,19 +634,19 @@ namespace SyraNix.LabguardAccessPoint
                                     //on envoi le Measure
                                     foreach (var byteMeasure in payloadsMeasurements)
                                     {
-                                        var messageMeasurement = Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.GET_PROBE_MEASUREMENTS_RESP, null, byteMeasure);
+                                        var messageMeasurement = Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetProbeMeasurement, null, byteMeasure);
                                         OnMessageToSend?.Invoke(this, messageMeasurement);
                                     }
                                     var answerGetProbeMeasurements = new StateCommandLabguard((short)getProbeMeasurements.CommandId, getProbeMeasurements.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetProbeMeasurements));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerGetProbeMeasurements));
 
                                 }
                                 else
                                 {
                                     var answerGetProbeMeasurements = new StateCommandLabguard((short)getProbeMeasurements.CommandId, getProbeMeasurements.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, answerGetProbeMeasurements));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerGetProbeMeasurements));
                                 }
                             }
                             break;
@@ -657,7 +655,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Error("Command result not managed : " + command.Type.ToString());
 								if (command is ICommandId support1)
 									OnMessageToSend?.Invoke(this,
-										Message.ForDefaultVersion(EnumType.LG3_CMD, (byte)EnumSubTypeCommand.STATE, null, new StateCommandLabguard((short)support1.CommandId, StatusCommand.REQ_COMMAND)));
+										Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, new StateCommandLabguard((short)support1.CommandId, StatusCommand.ERROR)));
 							}
 							break;
 					}

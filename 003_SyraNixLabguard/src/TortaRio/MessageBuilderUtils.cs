@@ -2,7 +2,6 @@ using Labguard3Driver.Lg3CommunicationObjects.LabguardCommands;
 using PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Labguard;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Measures;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard;
-using PeldeLin.Common.Protocol.SW2P.TransmissionObject;
 using PeldeLin.Binary;
 using System.Collections.Generic;
 

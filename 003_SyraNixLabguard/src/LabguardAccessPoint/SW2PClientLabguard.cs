@@ -63,7 +63,7 @@ namespace SyraNix.LabguardAccessPoint
         private void SendFailure(short cmdIdShort)
         {
             Logger.Debug("Send Failure for cmd " + cmdIdShort);
-            OnAckToSend?.Invoke(this, Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.EndCommandWithIdShort, null, new EndCommandWithIdShort(cmdIdShort, EndCommandWithIdShort.EnumResult.ERROR)));
+            OnAckToSend?.Invoke(this, Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.EndCommandWithIdShort, null, new EndCommandWithIdShort(cmdIdShort, EndCommandWithIdShort.EnumResult.Failure)));
         }
 
         /// <summary>

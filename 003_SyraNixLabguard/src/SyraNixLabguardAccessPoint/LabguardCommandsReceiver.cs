@@ -91,7 +91,7 @@ namespace SyraNix.LabguardAccessPoint
 								LabguardEventVersion infoVersion = new LabguardEventVersion(
 									GetReceivedSerial(eventVersion.SerialNumber),
 									eventVersion.SerialNumber,
-									(ushort)eventVersion.Infos.ProductCode,
+									eventVersion.Infos.ProductCode,
 									eventVersion.Firmware.Major,
 									eventVersion.Firmware.Minor,
 									eventVersion.Firmware.Build,
@@ -330,7 +330,7 @@ namespace SyraNix.LabguardAccessPoint
 					{
 						case GetVersion getVersion:
 							{
-								if (getVersion.Infos != null && getVersion.Infos.ProductCode != 0x1400)
+								if (getVersion.Infos != null && getVersion.Infos.ProductCode != ProductCode.UNKNOWN)
 								{
 									log.Debug("GetVersion > " + getVersion.SerialNumber);
 									var getVersionResp = new GetVersionResp(GetReceivedSerial(getVersion.SerialNumber), getVersion.SerialNumber, getVersion);

@@ -4,6 +4,8 @@
 using PeldeLin.Binary;
 using PeldeLin.Common.Protocol.SW2P;
 using PeldeLin.Protocol;
+using PeldeLin.Protocol.Dispatcher;
+using PeldeLin.Protocol.Dispatcher.Payloads;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -55,6 +57,9 @@ namespace Labguard.Stubs
             client = new SW2PClientAsync(host, port, Encoding.ASCII.GetBytes("ServerTaskStub"), true, EnumClientType.ServerTask, true);
             client.OnMessageReceived += (sender, message) => Received.Add(message);
             client.Start();
+            // Souscription à tous les messages venant de tous les clients
+            Subscription all = new Subscription((EnumType)Subscription.ALL, EnumVersion.Default, Subscription.ALL, Subscription.ClientFrom_ALL);
+            client.Send(Message.Subscription(null, new Subscriptions(new List<Subscription> { all })));
         }
 
         public void Stop()
@@ -107,11 +112,14 @@ namespace Labguard.Stubs
             if (value == null) return "null";
             Type type = value.GetType();
             PropertyInfo valueProperty = type.GetProperty("Value");
+            PropertyInfo floatProperty = type.GetProperty("FloatValue");
+            if (floatProperty != null) return floatProperty.GetValue(value).ToString();
             if (valueProperty != null && type.Namespace == "PeldeLin.Binary" && depth > 0) return Dump(valueProperty.GetValue(value), depth);
             if (type.IsPrimitive || type.IsEnum || value is string || value is DateTime || depth > 3) return value.ToString();
             if (value is System.Collections.IEnumerable list) return "[" + string.Join(", ", list.Cast<object>().Select(o => Dump(o, depth + 1))) + "]";
-            return "{" + string.Join(", ", type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0)
-                .Select(p => p.Name + "=" + Dump(p.GetValue(value), depth + 1))) + "}";
+            return "{" + string.Join(", ", type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0 && p.Name != "Items")
+                .Select(p => p.Name + "=" + Dump(p.GetValue(value), depth + 1))
+                .Concat(type.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + "=" + Dump(f.GetValue(value), depth + 1)))) + "}";
         }
 
         #endregion

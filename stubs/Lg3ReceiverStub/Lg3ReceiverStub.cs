@@ -26,8 +26,23 @@ namespace Labguard.Stubs
         private byte frameIndex;
         private readonly List<byte> request = new List<byte>();
 
-        // Complète la réponse d'une requête avant son envoi (valeurs lues par l'appelant)
-        public Action<ICommand> FillAnswer { get; set; } = command => { };
+        // Complète la réponse d'une requête avant son envoi : par défaut, un statut de sonde, une mesure manuelle, trois mesures
+        public Action<ICommand> FillAnswer { get; set; } = command =>
+        {
+            Measurement measurement = new Measurement { Date = DateTime.UtcNow.Date, Value = new Lg3Float(21.5f) };
+            switch (command)
+            {
+                case GetTransmitterStatus status:
+                    status.ProbeStatus.Add(new ProbeEventStatus { SerialNumber = 300003, Channel = 1, LastMeasurement = measurement });
+                    break;
+                case ModeManual modeManual:
+                    modeManual.OutputCorrected = measurement;
+                    break;
+                case GetProbeMeasurements measurements:
+                    measurements.Measurements = Enumerable.Range(0, 3).Select(i => new Measurement { Date = measurement.Date.AddMinutes(i), Value = new Lg3Float(20 + i) }).ToList();
+                    break;
+            }
+        };
 
         public event Action<ICommand> OnRequest;
 
@@ -122,10 +137,7 @@ namespace Labguard.Stubs
 
         private void Answer(ICommand command)
         {
-            if (command.SerialNumber == 0)
-            {
-                command.SerialNumber = serialNumber;
-            }
+            uint serial = command.SerialNumber == 0 ? serialNumber : command.SerialNumber;
             if (command is GetVersion getVersion)
             {
                 getVersion.Infos.ProductCode = productCode;
@@ -134,7 +146,7 @@ namespace Labguard.Stubs
             FillAnswer(command);
             lock (request)
             {
-                Communication.BuildAnswerFrame(new List<ICommand> { command }, command.SerialNumber, ref frameIndex).ForEach(Send);
+                Communication.BuildAnswerFrame(new List<ICommand> { command }, serial, ref frameIndex).ForEach(Send);
             }
         }
 

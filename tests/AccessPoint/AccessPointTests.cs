@@ -14,6 +14,7 @@ using PeldeLin.Common.Binary.DeviceConfig;
 using PeldeLin.Common.Protocol.SW2P;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Alarms;
 using PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults;
+using PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Labguard;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Commands.Labguard;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Measures;
 using PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard;
@@ -261,7 +262,11 @@ namespace Labguard.Tests.AccessPoint
             AssertAckThenState(Command(EnumSubTypeCommand.LabguardSetAjustageCertificate, id => new SetAdjustageCertificateReq(id, r, 1, date, 0.1m, 0.2m, 0m, 1m, 0.5m, "A-1", true),
                 EnumSubTypeCommandResult.Labguard_EndCommand));
             Assert.Equal("A-1", ap.Request<SetAdjustageCertificate>().InputCertificate.Number);
-            Command(EnumSubTypeCommand.LabguardGetCertificate2, id => new GetCertificate2Req(id, r, 1), EnumSubTypeCommandResult.Labguard_GetCertificate2);
+            // Émetteur radio : la requête part à son prochain événement ; la réponse porte la sonde de la voie
+            ap.Server.SendCommand(EnumSubTypeCommand.LabguardGetCertificate2, AccessPointFixture.AccessPointId, new GetCertificate2Req(commandId++, AccessPointFixture.Transmitter, 1));
+            GetCertificate2Resp certificate2 = ap.Wait<GetCertificate2Resp>(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetCertificate2,
+                () => ap.Device.SendEvent(Lg3ReceiverStub.BuildEvent("status", AccessPointFixture.Transmitter, AccessPointFixture.Probe, new[] { 1f })));
+            Assert.Equal(AccessPointFixture.Probe, certificate2.LabguardEventCertificate2.ProbeSerialNumber.Value);
         }
 
         [Fact]

@@ -544,6 +544,7 @@ namespace SyraNix.LabguardAccessPoint
                     {
                         GetCertificate2Req cmdReq = new GetCertificate2Req(payload);
                         AckToSyraNix(cmdReq.CommandIdShort);
+                        channelCache.AddChannel((uint)cmdReq.SerialNumber, cmdReq.Channel.Value, cmdReq.CommandIdShort);
                         GetCertificate2 cmd = new GetCertificate2()
                         {
                             CommandId = (uint)cmdReq.CommandIdShort,

@@ -21,6 +21,7 @@ namespace SyraNix.LabguardAccessPoint
 		#region Attributes
 
 		readonly Dictionary<uint, uint> transmitterByReceiver;
+		readonly Dictionary<(uint, byte), uint> probeByChannel = new Dictionary<(uint, byte), uint>();
         readonly CustomLogger log;
 		readonly CommandCache commandeCache;
 		readonly ChannelCache channelCache;
@@ -87,6 +88,7 @@ namespace SyraNix.LabguardAccessPoint
 								foreach (Labguard3Driver.Lg3CommunicationObjects.CustomTypes.ProbeIdentity p in eventVersion.ProbeIdentities)
 								{
 									lstProbes.Add(new BinLbgProbeIdentity(p.Channel, p.ProductCode, p.SerialNumber));
+									probeByChannel[(eventVersion.SerialNumber, p.Channel)] = p.SerialNumber;
 								}
 								LabguardEventVersion infoVersion = new LabguardEventVersion(
 									GetReceivedSerial(eventVersion.SerialNumber),
@@ -425,7 +427,10 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("GetCertificate2 > " + getCertificate2.SerialNumber + " > " + getCertificate2.StatusCommand);
                                 if (getCertificate2.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
-                                    var answerCertificate2 = new GetCertificate2Resp((short)getCertificate2.CommandId, GetReceivedSerial(getCertificate2.SerialNumber), getCertificate2.SerialNumber, 1010,
+                                    // Sonde de la voie demandée, connue par l'EventVersion de l'émetteur
+                                    byte? channel = channelCache.GetChannel(getCertificate2.SerialNumber, (short)getCertificate2.CommandId);
+                                    probeByChannel.TryGetValue((getCertificate2.SerialNumber, channel ?? 0), out uint probeSerial);
+                                    var answerCertificate2 = new GetCertificate2Resp((short)getCertificate2.CommandId, GetReceivedSerial(getCertificate2.SerialNumber), getCertificate2.SerialNumber, probeSerial,
                                         getCertificate2.OutputAdjustage, getCertificate2.OutputCalibration, getCertificate2.OutputCertificateValidity, getCertificate2.OutputCorrectionActivation.Activation);
                                     OnMessageToSend?.Invoke(this,
                                         Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetCertificate2, null, answerCertificate2));

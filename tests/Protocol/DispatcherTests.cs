@@ -28,10 +28,7 @@ namespace Labguard.Tests.Protocol
 
         private DispatcherTests(string configFilePath)
         {
-            var freePort = new TcpListener(IPAddress.Loopback, 0);
-            freePort.Start();
-            port = ((IPEndPoint)freePort.LocalEndpoint).Port;
-            freePort.Stop();
+            port = AccessPoint.AccessPointFixture.FreePort();
             dispatcher = new Dispatcher(IPAddress.IPv6Any, port, configFilePath);
             dispatcher.Start();
             // L'écoute démarre sur un thread : on attend qu'elle accepte (borné)

@@ -9,8 +9,6 @@ namespace PeldeLin.Binary
     {
         public byte[] Bytes { get; set; }
 
-        public BinByteArray() : this(0) { }
-
         public BinByteArray(int size) { Bytes = new byte[size]; }
 
         public BinByteArray(byte[] data) { Bytes = data ?? new byte[0]; }

@@ -7,7 +7,7 @@ namespace DataLayer
 	[Table("public.language_files")]
 	public class language_files
 	{
-	    public System.UInt32 data_oid;
+	    public System.UInt32 data_oid { get; set; }
 		[Key]
 		[DatabaseGeneratedAttribute(DatabaseGeneratedOption.None)]
 		public short id_language_file { get; set; }

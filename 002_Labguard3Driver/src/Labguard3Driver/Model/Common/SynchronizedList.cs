@@ -96,7 +96,7 @@ namespace Labguard3Driver.Model.Common
 		{
 			lock (lockList)
 			{
-				return internalList.Select(selector);
+				return internalList.ToList().Select(selector);
 			}
 		}
 

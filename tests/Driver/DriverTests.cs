@@ -37,13 +37,16 @@ namespace Labguard.Tests.Driver
 
             var status = new EventStatus();
             status.ProbeStatus.Add(new ProbeEventStatus { SerialNumber = 555, Channel = 2, LastMeasurement = new Measurement { Value = new Lg3Float(4.5f) } });
-            Receive(Communication.BuildEventFrame(new List<ICommand> { status }, transmitter, ref index));
+            // une réponse dans la même trame : remise comme réponse, pas comme évènement
+            var trigger = new TriggerEvent { CommandId = 9, SerialNumber = transmitter, StatusCommand = StatusCommand.STATUS_SUCCESS };
+            Receive(Communication.BuildEventFrame(new List<ICommand> { status, trigger }, transmitter, ref index));
 
             var ack = Decode(Next(link.Sent), false);
             Assert.Equal(FrameType.AckEvent, ack.Type);
             Assert.Equal(transmitter, ack.Serial);
             Assert.IsType<EventStatus>(Assert.Single(ack.Commands));
             Assert.Equal(555u, Assert.IsType<EventStatus>(Assert.Single(Next(link.Events))).ProbeStatus[0].SerialNumber);
+            Assert.IsType<TriggerEvent>(Assert.Single(Next(link.Answers)));
             Assert.Contains(link.Notifications, n => n.ReceiverSerialNumber == receiver && n.Transmitters.Any(t => t.SerialNumber == transmitter));
         }
 

@@ -45,9 +45,9 @@ namespace Labguard3Driver.Model.CommandsProcessing.Service.Processors
                 SendAnswersToIntegrator(answers);
             }
             var events = commands.Where(IsEvent).ToList();
-            if (events.Count > 0 && CommandsForIntegratorRepository.WriteEvents(commands))
+            if (events.Count > 0 && CommandsForIntegratorRepository.WriteEvents(events))
             {
-                result.AddRange(BuildAcknowledgesFrames( endPoint, commands));
+                result.AddRange(BuildAcknowledgesFrames( endPoint, events));
             }
             result.AddRange( BuildRequestsFrames(endPoint, transmitterSerialNumber)) ;
             return result;

@@ -66,7 +66,11 @@ namespace SyraNix.LabguardAccessPoint.TcpConnection
 
         internal void Send(string ipAdress, byte[] data)
         {
-            ClientAccessPoint client = clients.FirstOrDefault(c => c.EndPoint == ipAdress);
+            ClientAccessPoint client;
+            lock (clientsLocker)
+            {
+                client = clients.FirstOrDefault(c => c.EndPoint == ipAdress);
+            }
             if (client == null)
             {
                 Logger.Error($"No client for IP {ipAdress}");

@@ -1143,6 +1143,18 @@ namespace PeldeLin.Labguard.Installer
                 catch (Exception e)
                 {
                     Logger.Exception(e);
+                    this.AddInPanelAsync(e.Message, Brushes.DarkRed);
+                    this.AddInPanelAsync(string.Empty);
+                    this.AddInPanelAsync(I18N.Get("msg_installationFinished"), Brushes.DarkRed);
+
+                    Application.Current.Dispatcher.Invoke(new Action(() => {
+                        Button buttonExit = PageUtils.NewButton((object t, RoutedEventArgs args) => {
+                            Application.Current.ShutdownMode = ShutdownMode.OnExplicitShutdown;
+                            Application.Current.Shutdown();
+                            Logger.Stop();
+                        }, I18N.Get("btn_exit"));
+                        this.panel.Children.Add(PageUtils.NewButtonPanel(buttonExit));
+                    }));
                 }
             };
             bw.RunWorkerCompleted += (s, evt) =>

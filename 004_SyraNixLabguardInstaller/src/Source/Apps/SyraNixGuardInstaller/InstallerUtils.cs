@@ -363,7 +363,6 @@ namespace PeldeLin.Labguard.Installer
                     if (!channelDB.date_modif.HasValue)
                     {
                         Logger.Debug("Pas de date de modif !!! que faire ???");
-                        previousChannelDB = channelDB;
                         continue;
                     }
 
@@ -803,7 +802,7 @@ namespace PeldeLin.Labguard.Installer
                             syraNixType = EnumEventType.ThresholdAlarmHigh;
                             break;
                         case 32:
-                            syraNixType = EnumEventType.ThresholdAlarmHigh;
+                            syraNixType = EnumEventType.ThresholdAlarmLow;
                             break;
                     }
                     if (syraNixType == EnumEventType.Unknown) continue;
@@ -837,6 +836,7 @@ namespace PeldeLin.Labguard.Installer
             foreach (users userDB in usersDB)
             {
                 if (last_id == userDB.id_user) continue;
+                last_id = userDB.id_user;
                 var userJson = new PeldeLin.Common.Models.LabguardImport.User()
                 {
                     IdTableLabguard = userDB.key_user,
@@ -995,7 +995,7 @@ namespace PeldeLin.Labguard.Installer
                                         case EnumUserMedia.EmailPerso:
                                             if (mail2 == null)
                                                 continue;
-                                            alertNumbers.Add(new AlertNumber(mail2.Number, EnumAlertNumberType.Call));
+                                            alertNumbers.Add(new AlertNumber(mail2.Number, EnumAlertNumberType.Email));
                                             break;
                                         default:
                                             break;
@@ -1040,7 +1040,7 @@ namespace PeldeLin.Labguard.Installer
                     Regex regex = new Regex("[A-Z0-9._%+-]+@[A-Z0-9.-]+\\.[A-Z]{2,6}", RegexOptions.IgnoreCase);
                     var success = regex.Match(user.media);
                     if (success.Success)
-                        alertNumbers.Add(new AlertNumber(success.Value, EnumAlertNumberType.Sms));
+                        alertNumbers.Add(new AlertNumber(success.Value, EnumAlertNumberType.Email));
                 }
 
             }

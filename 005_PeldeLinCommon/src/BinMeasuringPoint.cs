@@ -31,6 +31,12 @@ namespace PeldeLin.Binary
             Unit = new BinString255(unit);
             Type = new BinByte(type);
             Precision = new BinByte(precision);
+            NbMeasures = new BinInt32();
+            Measures = new List<BinMeasureArchive>();
+            NbEvents = new BinInt16();
+            Events = new List<BinEventArchive>();
+            NbThresholds = new BinInt16();
+            Thresholds = new List<BinThreshold>();
         }
 
         public void FromBin(byte[] data, ref int offset)

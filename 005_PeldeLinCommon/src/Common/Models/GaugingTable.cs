@@ -70,7 +70,7 @@ namespace PeldeLin.Common.Models
 				    { 
 					    IsNewFormatForX2 = true, 
 					    B2 = coefficient2 ?? Decimal.Zero,
-					    B1 = coefficient1 ?? Decimal.Zero,
+					    B1 = coefficient1 ?? (coefficient0 != null ? Decimal.One : Decimal.Zero),
 					    B0 = coefficient0 ?? Decimal.Zero,
 					    Error = error ?? Decimal.Zero,
 					    Uncertainty = uncertainty ?? Decimal.Zero

@@ -23,7 +23,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         {
             WaitingTime = new BinByte(0);
             ChannelNum = new BinEnumByte<EnumNanoSpyChannelNum>(channelNum);
-            Table = new BinByteArray(table, 43); //See enum Checkdata in Chainoscope
+            Table = new BinByteArray(table, 46); //See enum Checkdata in Chainoscope
             Register(WaitingTime, ChannelNum, Table);
         }
     }

@@ -13,10 +13,11 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
 
         public WriteFlashMemory(byte[] bytes)
         {
+            WaitingTime = new BinByte(0);
             Address = new BinUInt32(0);
             NbBytes = new BinUInt16(0);
-            Bytes = new BinByteArray(bytes.Length - 2 - CommandType.GetSize() - Address.GetSize() - NbBytes.GetSize());
-            Register(Address, NbBytes, Bytes);
+            Bytes = new BinByteArray(bytes.Length - 2 - CommandType.GetSize() - ModemSerial.GetSize() - RelaySerial.GetSize() - Serial.GetSize() - WaitingTime.GetSize() - Address.GetSize() - NbBytes.GetSize());
+            Register(WaitingTime, Address, NbBytes, Bytes);
             Read(bytes);
         }
 
@@ -27,7 +28,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
             Address = new BinUInt32(address);
             NbBytes = new BinUInt16(Convert.ToUInt16(bytes.Length));
             Bytes = new BinByteArray(bytes);
-            Register(WaitingTime, Address, NbBytes);
+            Register(WaitingTime, Address, NbBytes, Bytes);
         }
     }
  }

@@ -135,7 +135,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
                                  ThresholdHighV2.GetSize() + ThresholdLowV2.GetSize() + ThresholdHighTempoV1Minutes.GetSize() +
                                  ThresholdLowTempoV1Minutes.GetSize() + ThresholdHighTempoV2Minutes.GetSize() + 
                                  ThresholdLowTempoV2Minutes.GetSize() + Rights.GetSize() + AlarmMode.GetSize() + 
-                                 ButtonAvailable.GetSize() + OfflineModeTempoSec.GetSize() + ConfigMode.GetSize() + 
+                                 ButtonAvailable.GetSize() + OfflineModeTempoSec.GetSize() + 
                                  ProbeType.GetSize() + HighScale.GetSize() + LowScale.GetSize() + ScaleMultiplierForCounting.GetSize() + 
                                  ToRCoefFilter.GetSize() + Resolution.GetSize() + WorKingType.GetSize()];
             int offset = 0;

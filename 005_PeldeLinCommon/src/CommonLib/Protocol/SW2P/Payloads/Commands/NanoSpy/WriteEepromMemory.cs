@@ -20,11 +20,12 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         public WriteEepromMemory(byte[] bytes)
         {
             var size = GetSize();
+            WaitingTime = new BinByte();
             Address = new BinUInt16();
             NbBytes = new BinUInt16();
-            Bytes = new BinByteArray(bytes.Length - size - Address.GetSize() - NbBytes.GetSize());
+            Bytes = new BinByteArray(bytes.Length - size - WaitingTime.GetSize() - Address.GetSize() - NbBytes.GetSize());
 
-            Register(Address, NbBytes, Bytes);
+            Register(WaitingTime, Address, NbBytes, Bytes);
             Read(bytes);
         }
 

@@ -161,44 +161,44 @@ namespace PeldeLin.Common.Binary.DeviceConfig
             switch (nanoProbeType)
             {
                 case EnumNanoSpyProbeType.U_PT100:
-                    this.Resolution = new BinByte(2);
-                    this.HighScale = new BinInt16(0);
-                    this.LowScale = new BinInt16(0);
-                    this.ThresholdHighV1 = new BinInt16(30000);
-                    this.ThresholdLowV1 = new BinInt16(-20000);
-                    this.ThresholdHighTempoV1Minutes = new BinByte(15);
-                    this.ThresholdLowTempoV1Minutes = new BinByte(15);
+                    this.Resolution.Value = 2;
+                    this.HighScale.Value = 0;
+                    this.LowScale.Value = 0;
+                    this.ThresholdHighV1.Value = 30000;
+                    this.ThresholdLowV1.Value = -20000;
+                    this.ThresholdHighTempoV1Minutes.Value = 15;
+                    this.ThresholdLowTempoV1Minutes.Value = 15;
                     break;
                 case EnumNanoSpyProbeType.U_PT100_800: // PT 800
-                    this.Resolution = new BinByte(1);
-                    this.HighScale = new BinInt16(0);
-                    this.LowScale = new BinInt16(0);
-                    this.ThresholdHighV1 = new BinInt16(3000);
-                    this.ThresholdLowV1 = new BinInt16(-2000);
-                    this.ThresholdHighTempoV1Minutes = new BinByte(15);
-                    this.ThresholdLowTempoV1Minutes = new BinByte(15);
+                    this.Resolution.Value = 1;
+                    this.HighScale.Value = 0;
+                    this.LowScale.Value = 0;
+                    this.ThresholdHighV1.Value = 3000;
+                    this.ThresholdLowV1.Value = -2000;
+                    this.ThresholdHighTempoV1Minutes.Value = 15;
+                    this.ThresholdLowTempoV1Minutes.Value = 15;
                     break;
                 case EnumNanoSpyProbeType.U_0_20mA:
                 case EnumNanoSpyProbeType.U_4_20mA:
                 case EnumNanoSpyProbeType.U_0_1V:
-                    this.Resolution = new BinByte(0);
-                    this.HighScale = new BinInt16(100);
-                    this.LowScale = new BinInt16(0);
-                    this.ThresholdHighV1 = new BinInt16(30000);
-                    this.ThresholdLowV1 = new BinInt16(-20000);
-                    this.ThresholdHighTempoV1Minutes = new BinByte(15);
-                    this.ThresholdLowTempoV1Minutes = new BinByte(15);
+                    this.Resolution.Value = 0;
+                    this.HighScale.Value = 100;
+                    this.LowScale.Value = 0;
+                    this.ThresholdHighV1.Value = 30000;
+                    this.ThresholdLowV1.Value = -20000;
+                    this.ThresholdHighTempoV1Minutes.Value = 15;
+                    this.ThresholdLowTempoV1Minutes.Value = 15;
                     break;
                 case EnumNanoSpyProbeType.U_TOR:
                     {
-                        this.ToRCoefFilter = new BinByte(1);
+                        this.ToRCoefFilter.Value = 1;
                         break;
                     }
                 case EnumNanoSpyProbeType.U_Counting:
-                    this.ThresholdHighV1 = new BinInt16(30000);
-                    this.ThresholdLowV1 = new BinInt16(0);
-                    this.Resolution = new BinByte(0);
-                    this.ScaleMultiplierForCounting = new BinByte(1);
+                    this.ThresholdHighV1.Value = 30000;
+                    this.ThresholdLowV1.Value = 0;
+                    this.Resolution.Value = 0;
+                    this.ScaleMultiplierForCounting.Value = 1;
                     break;
             }
         }

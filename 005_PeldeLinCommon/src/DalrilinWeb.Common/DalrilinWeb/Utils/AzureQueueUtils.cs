@@ -58,6 +58,10 @@ namespace PeldeLin.Common.Utils
 						queue = null;
 					}
 				}
+				else
+				{
+					Logger.Exception("AzureQueue", e);
+				}
 			}
 			catch (Exception e)
 			{

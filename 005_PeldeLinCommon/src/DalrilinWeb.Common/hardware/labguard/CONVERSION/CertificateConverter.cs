@@ -261,7 +261,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CertificateTools
 
 			if (splitNumber.Count >= 3 &&
 				(sensorName == splitNumber[0]) &&
-				HasCertificateDateFormat(splitNumber[1], false))
+				HasCertificateDateFormat(splitNumber[1], true))
 			{
 				isCustom = false;
 				number = new List<string>

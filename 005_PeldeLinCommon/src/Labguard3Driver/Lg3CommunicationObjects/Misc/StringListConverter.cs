@@ -33,8 +33,8 @@ namespace Labguard3Driver.Lg3CommunicationObjects.Misc
             {
                 var toWrite = Encoding.ASCII.GetBytes(command);
                 Buffer.BlockCopy(toWrite, 0, frame, i, toWrite.Length);
+                frame[i + toWrite.Length] = 0;
                 i += toWrite.Length + 1;
-                frame[i] = 0;
             }
             return frame;
         }

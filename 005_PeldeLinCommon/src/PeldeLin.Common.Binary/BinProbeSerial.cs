@@ -56,6 +56,13 @@ namespace PeldeLin.Binary
 
         public void ToBin(byte[] data, ref int offset)
         {
+            if (IsModbus)
+            {
+                ByteUtils.memcpy(data, offset, Serial.Bytes, 0, LENGTH);
+                offset += LENGTH;
+                return;
+            }
+
             byte[] b = Encoding.ASCII.GetBytes(SerialString);
 
             if (b.Length >= LENGTH)

@@ -28,7 +28,7 @@ namespace PeldeLin.Binary
         {
             get
             {
-                if (value.HasValue)
+                if (value.HasValue && !IsNull)
                 {
                     return (DateTime)TimestampUtils.GetDateFromTimestamp(value.Value);
                 }

@@ -52,8 +52,9 @@ namespace PeldeLin.Binary
 
             if (comment != null)
             {
-                CommentSize = new BinByte((byte)comment.Length);
-                Comment = new BinByteArray(System.Text.Encoding.UTF8.GetBytes(comment), CommentSize.Value);
+                byte[] commentBytes = System.Text.Encoding.UTF8.GetBytes(comment);
+                CommentSize = new BinByte((byte)Math.Min(commentBytes.Length, byte.MaxValue));
+                Comment = new BinByteArray(commentBytes, CommentSize.Value);
             }
             else
             {
@@ -126,7 +127,7 @@ namespace PeldeLin.Binary
             {
                 if (Type.Value == (byte)EnumEventType.User)
                 {
-                    return System.Text.Encoding.UTF8.GetString(Comment.Bytes);
+                    return Comment != null ? System.Text.Encoding.UTF8.GetString(Comment.Bytes) : string.Empty;
                 }
 
                 string eventTypeStr = I18n.GetEnum((EnumEventType)Type.Value);

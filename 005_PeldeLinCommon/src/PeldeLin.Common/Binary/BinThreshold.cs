@@ -63,6 +63,7 @@ namespace PeldeLin.Binary
             IsHigh = new BinBoolean(isH);
             IsCritical = new BinBoolean(isC);
             Type = new BinByte(type);
+            SizePlanning = new BinInt16();
 
         }
 

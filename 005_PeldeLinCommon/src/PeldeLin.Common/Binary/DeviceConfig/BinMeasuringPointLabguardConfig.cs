@@ -56,7 +56,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
             {
                 if (isU)
                 {
-                    Init(300, (byte)2, (decimal?)0, (decimal?)hardHighScale, planning, null);
+                    Init(300, (byte)2, (decimal?)hardHighScale, (decimal?)0, planning, null);
                 }
                 else
                 {

@@ -175,7 +175,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
             {
                 foreach (var d in properties)
                 {
-                    if (p.Label == d.Name)
+                    if (p.Label.ToUpper() == d.Name.ToUpper())
                     {
                         object result = ExtractParameterFromFrame(frame, p.Type, p.Size, address);
                         if (result != null)
@@ -188,6 +188,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
                         }
 
                         address += p.Size != -1 ? p.Size : GetStandardBitSize(p.Type);
+                        break;
                     }
                 }
             }

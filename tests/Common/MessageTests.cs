@@ -15,7 +15,7 @@ namespace Labguard.Tests.Common
         [Fact]
         public void Message_GoesThroughItsBytesAndBack()
         {
-            var id = new ClientIdData(true, true, Encoding.ASCII.GetBytes("AP-0001"));
+            var id = new ClientIdData(true, true, true, Encoding.ASCII.GetBytes("AP-0001"));
             var message = Message.ForDefaultVersion(EnumType.Measure, (byte)EnumSubTypeMeasure.FromLabguard, id, new byte[] { 1, 2, 3 });
 
             var read = Message.FromBytes(message.GetBytes());
@@ -24,6 +24,7 @@ namespace Labguard.Tests.Common
             Assert.Equal((byte)EnumSubTypeMeasure.FromLabguard, read.Header.SubType);
             Assert.Equal(id, read.Header.ClientIdData);
             Assert.Equal("AP-0001", read.Header.ClientIdData.IdString);
+            Assert.True(read.Header.ClientIdData.NeedAck);
             Assert.Equal(new byte[] { 1, 2, 3 }, read.Payload.GetBytes());
         }
 

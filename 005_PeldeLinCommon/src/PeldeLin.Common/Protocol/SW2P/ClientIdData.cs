@@ -81,6 +81,8 @@ namespace PeldeLin.Common.Protocol.SW2P
             if (IsFromId) { headerByte |= (1 << 7); }
             // Id en caractère ascii plutôt que Hexa 
             if (IsAscii) { headerByte |= (1 << 6); }
+            // Demande d'accusé de réception
+            if (NeedAck) { headerByte |= (1 << 5); }
 
             List<byte> output = new List<byte>();
             output.Add(headerByte);

@@ -12,6 +12,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.ModemNanoSpy {
             Ack = new BinByte();
 
             Register(IdPacket);
+            Register(Ack);
 
             Read(data);
         }

@@ -14,6 +14,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.ModemNanoSpy
         {
             Adress = new BinUInt16();
             Size = new BinUInt16();
+            Value = new BinByteArray(payload.Length - 2 - Adress.GetSize() - Size.GetSize());
             Register(Adress, Size, Value);
             Read(payload);
         }

@@ -32,6 +32,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.WebHooks
 		public Customer(int customerId)
 		{
 			CustomerId = new BinInt32(customerId);
+			Type = new BinEnumByte<EnumWebHookConfigurationType>();
 
 			Register(CustomerId);
 			Register(Type);

@@ -110,7 +110,9 @@ namespace PeldeLin.Common.Utils
 
         public static Dictionary<string, string> GetAllForApp(EnumInternalApp app, CultureInfo culture)
         {
-            return appManagers[app]?.GetAll(culture);
+            II18nResourceManager appManager;
+            appManagers.TryGetValue(app, out appManager);
+            return appManager?.GetAll(culture);
         }
 
         public static bool TryGet(string key, CultureInfo culture, out string translated, params string[] args)

@@ -144,15 +144,15 @@ namespace PeldeLin.Common.Utils
                             break;
 
                         case 2:
-                            param = BitConverter.ToInt16(bytes, 0);
+                            param = ByteUtils.ToInt16(bytes, 0);
                             break;
 
                         case 4:
-                            param = BitConverter.ToInt32(bytes, 0);
+                            param = ByteUtils.ToInt32(bytes, 0);
                             break;
 
                         case 8:
-                            param = BitConverter.ToInt64(bytes, 0);
+                            param = ByteUtils.ToInt64(bytes, 0);
                             break;
 
                         default:
@@ -193,14 +193,17 @@ namespace PeldeLin.Common.Utils
 
                         case 2:
                             res = BitConverter.GetBytes((Int16)obj);
+                            Array.Reverse(res);
                             break;
 
                         case 4:
                             res = BitConverter.GetBytes((Int32)obj);
+                            Array.Reverse(res);
                             break;
 
                         case 8:
                             res = BitConverter.GetBytes((Int64)obj);
+                            Array.Reverse(res);
                             break;
 
                         default:

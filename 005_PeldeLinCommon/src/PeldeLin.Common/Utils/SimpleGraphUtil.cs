@@ -115,6 +115,12 @@ namespace PeldeLin.Common.Utils
                 }
             }
 
+            if (a > b)
+            {
+                a = 0;
+                b = 1;
+            }
+
             minY = a;
             maxY = b;
 
@@ -178,7 +184,7 @@ namespace PeldeLin.Common.Utils
             // Axis Y
             float prevX = axisYWidth;
             float prevY = 0;
-            XmlElement line = xmlDoc.CreateElement("line");
+            XmlElement line = xmlDoc.CreateElement("line", svg.NamespaceURI);
             line.SetAttribute("x1", axisYWidth.ToString());
             line.SetAttribute("y1", "0");
             line.SetAttribute("x2", axisYWidth.ToString());
@@ -191,7 +197,7 @@ namespace PeldeLin.Common.Utils
             if (lineType != EnumGraphLineType.ToR)
             {
                 // Max value of Y
-                XmlElement text = xmlDoc.CreateElement("text");
+                XmlElement text = xmlDoc.CreateElement("text", svg.NamespaceURI);
                 text.SetAttribute("x", "0");
                 text.SetAttribute("y", "12");
                 text.SetAttribute("fill", "#888888");
@@ -204,7 +210,7 @@ namespace PeldeLin.Common.Utils
                 AddHorizontalBarsForIntermediateValues(xmlDoc, svg);
             }
 
-            line = xmlDoc.CreateElement("line");
+            line = xmlDoc.CreateElement("line", svg.NamespaceURI);
             line.SetAttribute("x1", axisYWidth.ToString());
             line.SetAttribute("y1", (hGraph - axisXHeight).ToString());
             line.SetAttribute("x2", wGraph.ToString());
@@ -217,7 +223,7 @@ namespace PeldeLin.Common.Utils
             // Axis X: min and max date
            DateTime timeStart = TimeZoneUtils.FromUtc(timeZoneId, new DateTime(minTicks));
            DateTime timeEnd = TimeZoneUtils.FromUtc(timeZoneId, new DateTime(maxTicks));
-            XmlElement textX = xmlDoc.CreateElement("text");
+            XmlElement textX = xmlDoc.CreateElement("text", svg.NamespaceURI);
             textX.SetAttribute("x", axisYWidth.ToString());
             textX.SetAttribute("y", (hGraph - 6).ToString());
             textX.SetAttribute("fill", "#888888");
@@ -225,7 +231,7 @@ namespace PeldeLin.Common.Utils
             textX.SetAttribute("font-weight", "bold");
             textX.InnerText = timeStart.ToShortDateString() + " " + timeStart.ToShortTimeString();
             svg.AppendChild(textX);
-            textX = xmlDoc.CreateElement("text");
+            textX = xmlDoc.CreateElement("text", svg.NamespaceURI);
             textX.SetAttribute("x", (wGraph - 6).ToString());
             textX.SetAttribute("y", (hGraph - 6).ToString());
             textX.SetAttribute("text-anchor", "end");
@@ -252,7 +258,7 @@ namespace PeldeLin.Common.Utils
                         stroke = "#EF6C00";
                     }
 
-                    line = xmlDoc.CreateElement("line");
+                    line = xmlDoc.CreateElement("line", svg.NamespaceURI);
                     line.SetAttribute("x1", axisYWidth.ToString());
                     line.SetAttribute("y1", (hGraph - axisXHeight - y).ToString());
                     line.SetAttribute("x2", wGraph.ToString());
@@ -264,7 +270,7 @@ namespace PeldeLin.Common.Utils
 
                     string val = measure.Value.ToString("#0.###") + unit;
 
-                    XmlElement rect = xmlDoc.CreateElement("rect");
+                    XmlElement rect = xmlDoc.CreateElement("rect", svg.NamespaceURI);
                     rect.SetAttribute("x", axisYWidth.ToString());
                     if (measure.IsHigh)
                     {
@@ -280,7 +286,7 @@ namespace PeldeLin.Common.Utils
                     rect.SetAttribute("fill", stroke);
                     svg.AppendChild(rect);
 
-                    XmlElement text = xmlDoc.CreateElement("text");
+                    XmlElement text = xmlDoc.CreateElement("text", svg.NamespaceURI);
                     text.SetAttribute("x", (axisYWidth + 2).ToString());
                     if (measure.IsHigh)
                     {
@@ -323,7 +329,7 @@ namespace PeldeLin.Common.Utils
 
                     if (showPoints)
                     {
-                        XmlElement circle = xmlDoc.CreateElement("circle");
+                        XmlElement circle = xmlDoc.CreateElement("circle", svg.NamespaceURI);
                         circle.SetAttribute("cx", x.ToString());
                         circle.SetAttribute("cy", (hGraph - axisXHeight - y).ToString());
                         circle.SetAttribute("r", "4");
@@ -338,7 +344,7 @@ namespace PeldeLin.Common.Utils
                     // Counter
                     if (x > prevX)
                     {
-                        XmlElement rectCount = xmlDoc.CreateElement("rect");
+                        XmlElement rectCount = xmlDoc.CreateElement("rect", svg.NamespaceURI);
                         rectCount.SetAttribute("x", prevX.ToString());
                         rectCount.SetAttribute("y", (hGraph - axisXHeight - y).ToString());
                         rectCount.SetAttribute("width", (x - prevX).ToString());
@@ -367,7 +373,7 @@ namespace PeldeLin.Common.Utils
 
             if (path.Length > 0)
             {
-                XmlElement svgPath = xmlDoc.CreateElement("path");
+                XmlElement svgPath = xmlDoc.CreateElement("path", svg.NamespaceURI);
                 svgPath.SetAttribute("d", path.ToString());
                 svgPath.SetAttribute("stroke", "#5C6BC0");
                 svgPath.SetAttribute("stroke-width", "2");
@@ -380,7 +386,7 @@ namespace PeldeLin.Common.Utils
                 x = FindXFromDate(alarmDate.Value);
                 y = FindYFromVal(alarmValue);
 
-                XmlElement circle = xmlDoc.CreateElement("circle");
+                XmlElement circle = xmlDoc.CreateElement("circle", svg.NamespaceURI);
                 circle.SetAttribute("cx", x.ToString());
                 circle.SetAttribute("cy", (hGraph - axisXHeight - y).ToString());
                 circle.SetAttribute("r", "6");
@@ -421,7 +427,7 @@ namespace PeldeLin.Common.Utils
 
                 float x = FindXFromDate(new DateTime(currentTicks));
 
-                XmlElement line = xmlDoc.CreateElement("line");
+                XmlElement line = xmlDoc.CreateElement("line", svg.NamespaceURI);
                 line.SetAttribute("x1", x.ToString());
                 line.SetAttribute("y1", "0");
                 line.SetAttribute("x2", x.ToString());
@@ -474,7 +480,7 @@ namespace PeldeLin.Common.Utils
             {
                 float y = FindYFromVal(Convert.ToDecimal(val));
 
-                XmlElement line = xmlDoc.CreateElement("line");
+                XmlElement line = xmlDoc.CreateElement("line", svg.NamespaceURI);
                 line.SetAttribute("x1", (axisYWidth + 2).ToString());
                 line.SetAttribute("y1", (hGraph - axisXHeight - y).ToString());
                 line.SetAttribute("x2", wGraph.ToString());
@@ -486,7 +492,7 @@ namespace PeldeLin.Common.Utils
                 line.SetAttribute("fill", "none");
                 svg.AppendChild(line);
 
-                XmlElement text = xmlDoc.CreateElement("text");
+                XmlElement text = xmlDoc.CreateElement("text", svg.NamespaceURI);
                 text.SetAttribute("x", "0");
                 text.SetAttribute("y", (hGraph - axisXHeight - y + 6).ToString("0.##"));
                 text.SetAttribute("fill", "#888888");

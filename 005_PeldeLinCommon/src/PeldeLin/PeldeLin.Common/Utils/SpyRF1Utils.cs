@@ -555,7 +555,7 @@ namespace PeldeLin.Common.Utils
                             nReturn = 1204;
                             break;
                         case Spy_DataloggingInAlarmAdress:
-                            nReturn = 1204;
+                            nReturn = 1205;
                             break;
                         case Spy_StartModeAdress:
                             nReturn = 1202;

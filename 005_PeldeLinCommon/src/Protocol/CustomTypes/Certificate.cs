@@ -435,7 +435,8 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CustomTypes
         {
             StringBuilder sb = new StringBuilder();
 
-            if (coefA.IsNaN())        return string.Empty;
+            if (coefA.IsNaN() && coefB.IsNaN())   return coefC.IsNaN() ? string.Empty : coefC.ToString();
+            else if (coefA.IsNaN())   return (coefB.ToString() + " * X " + (coefC.ToFloat() >= 0 ? "+ " : string.Empty) + coefC.ToString());
             else if (coefB.IsNaN())   return coefA.ToString();
             else if (coefC.IsNaN())   return (coefA.ToString() + " * X " + (coefB.ToFloat() >= 0 ? "+ " : string.Empty) + coefB.ToString());
             else

@@ -15,6 +15,10 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.Labguard
             Read(payload);
         }
         public GetTransmitterStatusResp(short commandId) : base(commandId) {
+            EventStatus = new LabguardEventStatus();
+            Register(
+                EventStatus
+            );
         }
 
         public GetTransmitterStatusResp(short commandId, LabguardEventStatus eventStatus) : base(commandId) {

@@ -284,7 +284,7 @@ namespace PeldeLin.Binary
         {
             get
             {
-                return (EnumNanoSpyLedColor)Convert.ToByte((status & 0x0600) >> 7);
+                return (EnumNanoSpyLedColor)Convert.ToByte((status & 0x0180) >> 7);
             }
         }
 
@@ -873,7 +873,7 @@ namespace PeldeLin.Binary
 
             try
             {
-                devicePrefix = byte.Parse(serialWithPrefix.Substring(0, 2));
+                devicePrefix = ByteUtils.twoHexaCharsToByte(serialWithPrefix[0], serialWithPrefix[1]);
                 string serialWithoutPrefix = serialWithPrefix.Substring(2);
                 deviceSerial1 = ByteUtils.twoHexaCharsToByte(serialWithoutPrefix[0], serialWithoutPrefix[1]);
                 deviceSerial2 = ByteUtils.twoHexaCharsToByte(serialWithoutPrefix[2], serialWithoutPrefix[3]);

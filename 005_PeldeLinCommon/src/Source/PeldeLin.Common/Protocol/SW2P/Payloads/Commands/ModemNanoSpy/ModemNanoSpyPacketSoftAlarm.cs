@@ -12,6 +12,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.ModemNanoSpy
         public ModemNanoSpyPacketSoftAlarm(Byte[] payload)
         {
             NbPackage = new BinInt16();
+            Value = new BinByteArray(payload.Length - 2 - NbPackage.GetSize());
 
             Register(NbPackage, Value);
             Read(payload);

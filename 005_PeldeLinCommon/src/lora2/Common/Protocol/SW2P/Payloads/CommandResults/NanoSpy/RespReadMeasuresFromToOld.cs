@@ -51,7 +51,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.NanoSpy
                 nbRead += v;
             }
 
-            if (offset < bytes.Length || (Measures.Count < nbMeasures))
+            if (offset < bytes.Length || (nbRead < nbMeasures))
             {
                 throw new MessageException("Problem in emptying");
             }
@@ -74,6 +74,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.NanoSpy
             {
                 if (date > maxDate)
                 {
+                    offset += (nbMeasures - i) * nbChannels * 2;
                     break;
                 }
 
@@ -96,6 +97,10 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.NanoSpy
                     }
 
                     Measures.Add(measureShort2Channels);
+                }
+                else
+                {
+                    offset += nbChannels * 2;
                 }
 
                 date = date.AddSeconds(interval);

@@ -18,6 +18,17 @@ namespace PeldeLin.Common.Utils
             messages = new List<String>();
 
             thread = new Thread(WriteQueue);
+            thread.IsBackground = true;
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
+            {
+                lock (messages)
+                {
+                    try {
+                        File.AppendAllLines(filePath, messages);
+                        messages.Clear();
+                    } catch (IOException) { }
+                }
+            };
             thread.Start();
         }
 
@@ -28,8 +39,10 @@ namespace PeldeLin.Common.Utils
                 lock (messages)
                 {
                     if(messages.Count > 0) {
-                        File.AppendAllLines(filePath, messages);
-                        messages.Clear();
+                        try {
+                            File.AppendAllLines(filePath, messages);
+                            messages.Clear();
+                        } catch (IOException) { }
                     }
                 }
                 Thread.Sleep(60000);

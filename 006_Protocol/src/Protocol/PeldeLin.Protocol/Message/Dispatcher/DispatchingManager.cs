@@ -65,41 +65,48 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
                             sw.Start();
                             foreach (Message messageReceived in messagesReceived)
                             {
-                                ClientDispatcher clientDispatcher = clientManager.FindMatchingClient(messageReceived);
-                                if (clientDispatcher != null)
-                                    clientDispatcher.Send(messageReceived);
-
-                                ///
-                                /// CLIENTS FANTOMES = COMMANDE ET ACQUITEMENT
-                                /// 
-                                /// 
-                                else if (messageReceived.Header.EnumType == EnumType.Command) // Pas de client en custody L-> Identifier et renvoyer ClientNotConnected
+                                try
                                 {
-                                    if (messageReceived.Header.SubType < (byte)EnumSubTypeCommand.START_COMMAND_FOR_SERVEUR)
-                                    {
-                                        GenericCommand genericCommand = new GenericCommand(messageReceived.Payload.GetBytes());
-                                        short commandId = genericCommand.CommandIdShort;
-                                        ClientIdData clientIdData = new ClientIdData(true, messageReceived.Header.ClientIdData.IsAscii, messageReceived.Header.ClientIdData.Id);
-                                        ClientNotConnected command_rslt = new ClientNotConnected(commandId);
-                                        Message errorReturnMessage = Message.ForSpecificVersion(messageReceived.Header.Version, messageReceived.CustomerId, EnumSubTypeGroupedMessages.NotGrouped,
-                                            EnumType.CommandResult, (byte)EnumSubTypeCommandResult.ClientNotConnected, clientIdData, command_rslt);
-                                        ClientDispatcher clientDispatcher_retour = clientManager.FindMatchingClient(errorReturnMessage);
+                                    ClientDispatcher clientDispatcher = clientManager.FindMatchingClient(messageReceived);
+                                    if (clientDispatcher != null)
+                                        clientDispatcher.Send(messageReceived);
 
-                                        if (clientDispatcher_retour != null)
-                                            clientDispatcher_retour.Send(errorReturnMessage);
+                                    ///
+                                    /// CLIENTS FANTOMES = COMMANDE ET ACQUITEMENT
+                                    /// 
+                                    /// 
+                                    else if (messageReceived.Header.EnumType == EnumType.Command) // Pas de client en custody L-> Identifier et renvoyer ClientNotConnected
+                                    {
+                                        if (messageReceived.Header.SubType < (byte)EnumSubTypeCommand.START_COMMAND_FOR_SERVEUR)
+                                        {
+                                            GenericCommand genericCommand = new GenericCommand(messageReceived.Payload.GetBytes());
+                                            short commandId = genericCommand.CommandIdShort;
+                                            ClientIdData clientIdData = new ClientIdData(true, messageReceived.Header.ClientIdData.IsAscii, messageReceived.Header.ClientIdData.Id);
+                                            ClientNotConnected command_rslt = new ClientNotConnected(commandId);
+                                            Message errorReturnMessage = Message.ForSpecificVersion(messageReceived.Header.Version, messageReceived.CustomerId, EnumSubTypeGroupedMessages.NotGrouped,
+                                                EnumType.CommandResult, (byte)EnumSubTypeCommandResult.ClientNotConnected, clientIdData, command_rslt);
+                                            ClientDispatcher clientDispatcher_retour = clientManager.FindMatchingClient(errorReturnMessage);
+
+                                            if (clientDispatcher_retour != null)
+                                                clientDispatcher_retour.Send(errorReturnMessage);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        clientManager.RetainMessage(messageReceived);
+                                    }
+                                    count++;
+                                    if (count % 1000 == 0)
+                                    {
+                                        sw.Stop();
+                                        Common.Utils.Logger.Info("Dispatching_v1", (sw.ElapsedMilliseconds / count).ToString() + " ms /msg (" + count.ToString() + " msg en " + sw.ElapsedMilliseconds.ToString() + " ms)");
+                                        sw.Restart();
+                                        count = 0;
                                     }
                                 }
-                                else
+                                catch (Exception ex)
                                 {
-                                    clientManager.RetainMessage(messageReceived);
-                                }
-                                count++;
-                                if (count % 1000 == 0)
-                                {
-                                    sw.Stop();
-                                    Common.Utils.Logger.Info("Dispatching_v1", (sw.ElapsedMilliseconds / count).ToString() + " ms /msg (" + count.ToString() + " msg en " + sw.ElapsedMilliseconds.ToString() + " ms)");
-                                    sw.Restart();
-                                    count = 0;
+                                    Console.WriteLine(ex.ToString());
                                 }
 
                             }
@@ -107,7 +114,7 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
                     }
                     catch (Exception ex)
                     {
-                        Console.WriteLine(ex.Message);
+                        Console.WriteLine(ex.ToString());
                     }
                 }
             }

@@ -10,7 +10,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.CommandResults.RelayAlarm {
         public RespReadFlashMemory(byte[] data) {
             Address = new BinUInt32(0);
             NbBytes = new BinUInt16(0);
-            Bytes = new BinByteArray(data.Length - 2 - CommandType.GetSize() - Address.GetSize() - NbBytes.GetSize());
+            Bytes = new BinByteArray(data.Length - 2 - CommandType.GetSize() - ModemSerial.GetSize() - RelaySerial.GetSize() - Address.GetSize() - NbBytes.GetSize());
 
             Register(Address);
             Register(NbBytes);

@@ -20,6 +20,8 @@ namespace PeldeLin.Binary
         {
             Id = new BinInt32(id);
             Name = new BinString255(name);
+            NbMeasuringPoints = new BinByte();
+            MeasuringPoints = new List<BinMeasuringPointV2>();
         }
 
         public void FromBin(byte[] data, ref int offset)

@@ -30,6 +30,10 @@ namespace PeldeLin.Binary
             Unit = new BinString255(unit);
             Type = new BinByte(type);
             Precision = new BinByte(precision);
+            NbMeasures = new BinInt32();
+            Measures = new List<BinMeasureArchive>();
+            NbEvents = new BinInt16();
+            Events = new List<BinEventArchive>();
         }
 
         public void FromBin(byte[] data, ref int offset)
@@ -117,6 +121,8 @@ namespace PeldeLin.Binary
         {
             Id = new BinInt16(id);
             Name = new BinString255(name);
+            NbMeasuringPoints = new BinByte();
+            MeasuringPoints = new List<BinMeasuringPoint>();
         }
 
         public void FromBin(byte[] data, ref int offset)
@@ -494,6 +500,8 @@ namespace PeldeLin.Binary
             StartDate = new BinDateTime(startDate);
             EndDate = new BinDateTime(endDate);
             ArchiveDate = new BinDateTime(archiveDate);
+            NbUnits = new BinByte();
+            MonitoringUnits = new List<BinMonitoringUnit>();
         }
 
         public void FromBin(byte[] data, ref int offset)

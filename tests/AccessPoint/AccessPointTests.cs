@@ -154,10 +154,10 @@ namespace Labguard.Tests.AccessPoint
         #endregion
 
 
-        #region Travaux 1 à 8
+        #region Scénarios
 
         [Fact]
-        public void Job1_StartsFromSettingsListensConnectsWithItsIdAndStops()
+        public void StartsFromSettingsListensConnectsWithItsIdAndStops()
         {
             LabguardAccessPointService service = new LabguardAccessPointService();
             int devicesPort = AccessPointFixture.FreePort();
@@ -178,7 +178,7 @@ namespace Labguard.Tests.AccessPoint
         }
 
         [Fact]
-        public void Job2_DiscoversTheReceiverAndSendsTheVersionOfItsTransmitter()
+        public void DiscoversTheReceiverAndSendsTheVersionOfItsTransmitter()
         {
             Assert.IsType<GetVersion>(ap.FirstRequest);
             Assert.Equal(0u, ap.FirstRequest.SerialNumber);
@@ -188,7 +188,7 @@ namespace Labguard.Tests.AccessPoint
         }
 
         [Fact]
-        public void Job3_ForwardsMeasuresAndTheAlarmWithItsMeasure()
+        public void ForwardsMeasuresAndTheAlarmWithItsMeasure()
         {
             Message alarmMessage = null;
             ap.Device.SendEvent(Lg3ReceiverStub.BuildEvent("alarm", AccessPointFixture.Transmitter, AccessPointFixture.Probe, new[] { 35.5f }));
@@ -210,7 +210,7 @@ namespace Labguard.Tests.AccessPoint
         }
 
         [Fact]
-        public void Job4_ForwardsTheStateEventsOfTheDevices()
+        public void ForwardsTheStateEventsOfTheDevices()
         {
             uint t = AccessPointFixture.Transmitter, p = AccessPointFixture.Probe;
             DateTime date = DateTime.UtcNow.Date;
@@ -233,7 +233,7 @@ namespace Labguard.Tests.AccessPoint
         }
 
         [Fact]
-        public void Job5_WritesTheConfigurationsAckFirst()
+        public void WritesTheConfigurationsAckFirst()
         {
             uint r = AccessPointFixture.Receiver;
             AssertAckThenState(Command(EnumSubTypeCommand.LabguardSetTransmitterConfig, id => new SetTransmitterConfigReq(id, r, TransmitterMode.ACQUISITION,
@@ -252,7 +252,7 @@ namespace Labguard.Tests.AccessPoint
         }
 
         [Fact]
-        public void Job6_HandlesTheCertificateCommands()
+        public void HandlesTheCertificateCommands()
         {
             uint r = AccessPointFixture.Receiver;
             DateTime date = DateTime.UtcNow.Date;
@@ -270,7 +270,7 @@ namespace Labguard.Tests.AccessPoint
         }
 
         [Fact]
-        public void Job7_AnswersTheReadCommands()
+        public void AnswersTheReadCommands()
         {
             uint r = AccessPointFixture.Receiver;
             Command(EnumSubTypeCommand.LabguardGetTransmitterConfig, id => new GetTransmitterConfigReq(id, r), EnumSubTypeCommandResult.Labguard_GetTransmitterConfig);
@@ -285,7 +285,7 @@ namespace Labguard.Tests.AccessPoint
         }
 
         [Fact]
-        public void Job8_SendsTheStateOfTheActionCommands()
+        public void SendsTheStateOfTheActionCommands()
         {
             uint r = AccessPointFixture.Receiver;
             AssertAckThenState(Command(EnumSubTypeCommand.LabguardTriggerEvent, id => new TriggerEventReq(id, r, AccessPointFixture.Probe, Lg3CommandType.EventStatus),

@@ -20,7 +20,7 @@ namespace SyraNix.LabguardAccessPoint
     {
 		#region Attributes
 
-		readonly Dictionary<uint, uint> transmitterByReceiver;
+		readonly Dictionary<uint, uint> receiverByTransmitter;
 		readonly Dictionary<(uint, byte), uint> probeByChannel = new Dictionary<(uint, byte), uint>();
         readonly CustomLogger log;
 		readonly CommandCache commandeCache;
@@ -44,7 +44,7 @@ namespace SyraNix.LabguardAccessPoint
             this.channelCache = channelCache;
             this.alarmCache = alarmCache;
 
-            transmitterByReceiver = new Dictionary<uint, uint>();
+            receiverByTransmitter = new Dictionary<uint, uint>();
         }
 
 
@@ -60,7 +60,7 @@ namespace SyraNix.LabguardAccessPoint
 				{
 					foreach (var transmitter in networkNotificationEntity.Transmitters)
 					{
-						transmitterByReceiver[transmitter.SerialNumber] = networkNotificationEntity.ReceiverSerialNumber;
+						receiverByTransmitter[transmitter.SerialNumber] = networkNotificationEntity.ReceiverSerialNumber;
 					}
 				}
             }
@@ -91,7 +91,7 @@ namespace SyraNix.LabguardAccessPoint
 									probeByChannel[(eventVersion.SerialNumber, p.Channel)] = p.SerialNumber;
 								}
 								LabguardEventVersion infoVersion = new LabguardEventVersion(
-									GetReceivedSerial(eventVersion.SerialNumber),
+									GetReceiverSerial(eventVersion.SerialNumber),
 									eventVersion.SerialNumber,
 									eventVersion.Infos.ProductCode,
 									eventVersion.Firmware.Major,
@@ -115,7 +115,7 @@ namespace SyraNix.LabguardAccessPoint
 								log.Debug("---- Event Transmitter Configuration:");
 								log.Debug(" Serial number: " + eventTransmitterConfiguration.SerialNumber);
 								var infoTransmitterConfiguration = new LabguardEventTransmitterConfiguration(
-									GetReceivedSerial(eventTransmitterConfiguration.SerialNumber),
+									GetReceiverSerial(eventTransmitterConfiguration.SerialNumber),
 									eventTransmitterConfiguration.SerialNumber,
 									eventTransmitterConfiguration.Configuration);
 								this.OnMessageToSend?.Invoke(this,
@@ -139,7 +139,7 @@ namespace SyraNix.LabguardAccessPoint
 									}
 								}
 								//on envoi le Measure
-								var payloadsMeasurements = MessageBuilderUtils.MeasurementsGrouper(eventMeasurement, GetReceivedSerial(eventMeasurement.SerialNumber));
+								var payloadsMeasurements = MessageBuilderUtils.MeasurementsGrouper(eventMeasurement, GetReceiverSerial(eventMeasurement.SerialNumber));
 
 								foreach (LabguardAlarm s in lstAlarm)
 								{
@@ -164,7 +164,7 @@ namespace SyraNix.LabguardAccessPoint
 									{
 										var m = new BinLbgMeasure(alarm.Date, new BinLbg3Float(alarm.Value));
 										var a = new LabguardAlarm(
-											GetReceivedSerial(eventAlarm.SerialNumber),
+											GetReceiverSerial(eventAlarm.SerialNumber),
 											eventAlarm.SerialNumber,
 											eventAlarm.SerialNumberOfProbe,
 											alarm.Date,
@@ -189,7 +189,7 @@ namespace SyraNix.LabguardAccessPoint
 								if (eventStatus.ProbeStatus != null && eventStatus.ProbeStatus.Count > 0)
 								{
 									LabguardEventStatus s = new LabguardEventStatus(
-										GetReceivedSerial(eventStatus.SerialNumber),
+										GetReceiverSerial(eventStatus.SerialNumber),
 										eventStatus.SerialNumber,
 										(byte)eventStatus.ProbeStatus.Count,
 										statusToSend
@@ -203,7 +203,7 @@ namespace SyraNix.LabguardAccessPoint
 							{
 								log.Debug("---- Event Transmitter Event:");
 								log.Debug(" Serial number: " + eventTransmitterEvents.SerialNumber);
-								var payloadsTransmitterEvents = MessageBuilderUtils.TransmitterEventsGrouper(eventTransmitterEvents, GetReceivedSerial(eventTransmitterEvents.SerialNumber));
+								var payloadsTransmitterEvents = MessageBuilderUtils.TransmitterEventsGrouper(eventTransmitterEvents, GetReceiverSerial(eventTransmitterEvents.SerialNumber));
 
 								foreach (Lg3Event e in eventTransmitterEvents.Events)
 								{
@@ -223,7 +223,7 @@ namespace SyraNix.LabguardAccessPoint
 								log.Debug("---- Event ProbeConfiguration :");
 								log.Debug(" Serial number: " + eventProbeConfiguration.SerialNumber);
 								var infoProbeConfiguration = new LabguardEventProbeConfig(
-									GetReceivedSerial(eventProbeConfiguration.SerialNumber),
+									GetReceiverSerial(eventProbeConfiguration.SerialNumber),
 									eventProbeConfiguration.SerialNumber,
 									eventProbeConfiguration.FactoryParameters.SerialNumber,
 									eventProbeConfiguration.Configuration);
@@ -244,7 +244,7 @@ namespace SyraNix.LabguardAccessPoint
 									log.Debug(" Type: " + e.EventType);
 								}
 
-								var payloadProbeEvents = MessageBuilderUtils.ProbeEventsGrouper(eventProbeEvents, GetReceivedSerial(eventProbeEvents.SerialNumber));
+								var payloadProbeEvents = MessageBuilderUtils.ProbeEventsGrouper(eventProbeEvents, GetReceiverSerial(eventProbeEvents.SerialNumber));
 
 								foreach (var byteArray in payloadProbeEvents)
 								{
@@ -257,7 +257,7 @@ namespace SyraNix.LabguardAccessPoint
 							{
 								log.Debug("EventCertificate > " + eventCertificate.SerialNumber + " > " + eventCertificate.ProbeSerialNumber);
 								var infoCertificate = new LabguardEventCertificate(
-									GetReceivedSerial(eventCertificate.SerialNumber),
+									GetReceiverSerial(eventCertificate.SerialNumber),
 									eventCertificate.SerialNumber,
 									eventCertificate.ProbeSerialNumber,
 									eventCertificate.Certificate,
@@ -272,7 +272,7 @@ namespace SyraNix.LabguardAccessPoint
 							{
 								log.Debug("EventCertificate2 > " + eventCertificate2.SerialNumber + " > " + eventCertificate2.ProbeSerialNumber);
 								var infoCertificate = new LabguardEventCertificate2(
-									GetReceivedSerial(eventCertificate2.SerialNumber),
+									GetReceiverSerial(eventCertificate2.SerialNumber),
 									eventCertificate2.SerialNumber,
 									eventCertificate2.ProbeSerialNumber,
 									eventCertificate2.Adjustage,
@@ -335,7 +335,7 @@ namespace SyraNix.LabguardAccessPoint
 								if (getVersion.Infos != null && getVersion.Infos.ProductCode != ProductCode.UNKNOWN)
 								{
 									log.Debug("GetVersion > " + getVersion.SerialNumber);
-									var getVersionResp = new GetVersionResp(GetReceivedSerial(getVersion.SerialNumber), getVersion.SerialNumber, getVersion);
+									var getVersionResp = new GetVersionResp(GetReceiverSerial(getVersion.SerialNumber), getVersion.SerialNumber, getVersion);
 									this.OnMessageToSend?.Invoke(this,
 										Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetVersion, null, getVersionResp));
 								}
@@ -361,7 +361,7 @@ namespace SyraNix.LabguardAccessPoint
                                     if (getTransmitterStatus.ProbeStatus != null && getTransmitterStatus.ProbeStatus.Count > 0)
                                     {
                                         LabguardEventStatus infoStatus = new LabguardEventStatus(
-                                            GetReceivedSerial(getTransmitterStatus.SerialNumber),
+                                            GetReceiverSerial(getTransmitterStatus.SerialNumber),
                                             getTransmitterStatus.SerialNumber,
                                             (byte)getTransmitterStatus.ProbeStatus.Count,
 											statusToSend
@@ -405,18 +405,18 @@ namespace SyraNix.LabguardAccessPoint
                                 }
                             }
                             break;
-                        case ModeManual modeMaunal:
+                        case ModeManual modeManual:
                             {
-                                log.Debug("ModeManual > " + modeMaunal.SerialNumber + " > " + modeMaunal.StatusCommand);
-                                if (modeMaunal.StatusCommand == StatusCommand.STATUS_SUCCESS)
+                                log.Debug("ModeManual > " + modeManual.SerialNumber + " > " + modeManual.StatusCommand);
+                                if (modeManual.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
-                                    var answerModeManual = new GetManualMeasurementResp((short)modeMaunal.CommandId, GetReceivedSerial(modeMaunal.SerialNumber), modeMaunal.SerialNumber, modeMaunal.OutputCorrected);
+                                    var answerModeManual = new GetManualMeasurementResp((short)modeManual.CommandId, GetReceiverSerial(modeManual.SerialNumber), modeManual.SerialNumber, modeManual.OutputCorrected);
                                     OnMessageToSend?.Invoke(this,
                                         Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetManualMeasurement, null, answerModeManual));
                                 }
                                 else
                                 {
-                                    var answerModeManual = new StateCommandLabguard((short)modeMaunal.CommandId, modeMaunal.StatusCommand);
+                                    var answerModeManual = new StateCommandLabguard((short)modeManual.CommandId, modeManual.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
                                         Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerModeManual));
                                 }
@@ -430,16 +430,16 @@ namespace SyraNix.LabguardAccessPoint
                                     // Sonde de la voie demandée, connue par l'EventVersion de l'émetteur
                                     byte? channel = channelCache.GetChannel(getCertificate2.SerialNumber, (short)getCertificate2.CommandId);
                                     probeByChannel.TryGetValue((getCertificate2.SerialNumber, channel ?? 0), out uint probeSerial);
-                                    var answerCertificate2 = new GetCertificate2Resp((short)getCertificate2.CommandId, GetReceivedSerial(getCertificate2.SerialNumber), getCertificate2.SerialNumber, probeSerial,
+                                    var answerCertificate2 = new GetCertificate2Resp((short)getCertificate2.CommandId, GetReceiverSerial(getCertificate2.SerialNumber), getCertificate2.SerialNumber, probeSerial,
                                         getCertificate2.OutputAdjustage, getCertificate2.OutputCalibration, getCertificate2.OutputCertificateValidity, getCertificate2.OutputCorrectionActivation.Activation);
                                     OnMessageToSend?.Invoke(this,
                                         Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetCertificate2, null, answerCertificate2));
                                 }
                                 else
                                 {
-                                    var answerModeManual = new StateCommandLabguard((short)getCertificate2.CommandId, getCertificate2.StatusCommand);
+                                    var answerGetCertificate2 = new StateCommandLabguard((short)getCertificate2.CommandId, getCertificate2.StatusCommand);
                                     OnMessageToSend?.Invoke(this,
-                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerModeManual));
+                                        Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_EndCommand, null, answerGetCertificate2));
                                 }
                             }
                             break;
@@ -461,7 +461,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("GetTransmitterConfig > " + getTransmitterConfig.SerialNumber + " > " + getTransmitterConfig.StatusCommand);
                                 if (getTransmitterConfig.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
-                                    var answerGetTransmitterConfig = new GetTransmitterConfigResp((short)getTransmitterConfig.CommandId, GetReceivedSerial(getTransmitterConfig.SerialNumber), getTransmitterConfig.SerialNumber, getTransmitterConfig.Configuration);
+                                    var answerGetTransmitterConfig = new GetTransmitterConfigResp((short)getTransmitterConfig.CommandId, GetReceiverSerial(getTransmitterConfig.SerialNumber), getTransmitterConfig.SerialNumber, getTransmitterConfig.Configuration);
                                     OnMessageToSend?.Invoke(this,
                                         Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetTransmitterConfig, null, answerGetTransmitterConfig));
                                 }
@@ -478,7 +478,7 @@ namespace SyraNix.LabguardAccessPoint
 								log.Debug("GetProbeConfiguration > " + getProbeConfiguration.SerialNumber + " > " + getProbeConfiguration.StatusCommand);
 								if (getProbeConfiguration.StatusCommand == StatusCommand.STATUS_SUCCESS)
 								{
-									var answerGetProbeConfiguration = new GetProbeConfigurationResp((short)getProbeConfiguration.CommandId, GetReceivedSerial(getProbeConfiguration.SerialNumber), getProbeConfiguration.SerialNumber, getProbeConfiguration.OutputFactoryParams.SerialNumber, getProbeConfiguration.OutputConfiguration);
+									var answerGetProbeConfiguration = new GetProbeConfigurationResp((short)getProbeConfiguration.CommandId, GetReceiverSerial(getProbeConfiguration.SerialNumber), getProbeConfiguration.SerialNumber, getProbeConfiguration.OutputFactoryParams.SerialNumber, getProbeConfiguration.OutputConfiguration);
 									OnMessageToSend?.Invoke(this,
 										Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetProbeConfiguration, null, answerGetProbeConfiguration));
 								}
@@ -495,7 +495,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("GetReceiverConfig > " + getReceiverConfig.SerialNumber + " > " + getReceiverConfig.StatusCommand);
                                 if (getReceiverConfig.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
-                                    var answerGetReceiverConfig = new GetReceiverConfigResp((short)getReceiverConfig.CommandId, GetReceivedSerial(getReceiverConfig.SerialNumber), getReceiverConfig.SerialNumber, getReceiverConfig.Configuration);
+                                    var answerGetReceiverConfig = new GetReceiverConfigResp((short)getReceiverConfig.CommandId, GetReceiverSerial(getReceiverConfig.SerialNumber), getReceiverConfig.SerialNumber, getReceiverConfig.Configuration);
                                     OnMessageToSend?.Invoke(this,
                                         Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_GetReceiverConfig, null, answerGetReceiverConfig));
                                 }
@@ -596,7 +596,7 @@ namespace SyraNix.LabguardAccessPoint
                                 log.Debug("SetProbeRelay > " + setProbeRelay.SerialNumber + " > " + setProbeRelay.StatusCommand);
                                 if (setProbeRelay.StatusCommand == StatusCommand.STATUS_SUCCESS)
                                 {
-                                    var answerSetProbeRelay = new SetProbeRelayResp(GetReceivedSerial(setProbeRelay.SerialNumber), setProbeRelay.SerialNumber, setProbeRelay);
+                                    var answerSetProbeRelay = new SetProbeRelayResp(GetReceiverSerial(setProbeRelay.SerialNumber), setProbeRelay.SerialNumber, setProbeRelay);
                                     OnMessageToSend?.Invoke(this,
                                         Message.ForDefaultVersion(EnumType.CommandResult, (byte)EnumSubTypeCommandResult.Labguard_SetProbeRelay, null, answerSetProbeRelay));
                                 }
@@ -635,7 +635,7 @@ namespace SyraNix.LabguardAccessPoint
                                     {
                                         log.Debug(string.Format("{0} - {1} ", measurement.Value.ToFloat().ToString(), measurement.Date));
                                     }
-                                    var payloadsMeasurements = MessageBuilderUtils.MeasurementsGrouper(getProbeMeasurements, GetReceivedSerial(getProbeMeasurements.SerialNumber), (byte)channel);
+                                    var payloadsMeasurements = MessageBuilderUtils.MeasurementsGrouper(getProbeMeasurements, GetReceiverSerial(getProbeMeasurements.SerialNumber), (byte)channel);
                                     //on envoi le Measure
                                     foreach (var byteMeasure in payloadsMeasurements)
                                     {
@@ -681,10 +681,10 @@ namespace SyraNix.LabguardAccessPoint
 		/// </summary>
 		/// <param name="serialNumber"></param>
 		/// <returns></returns>
-		private uint GetReceivedSerial(uint serialNumber)
+		private uint GetReceiverSerial(uint serialNumber)
         {
             uint value;
-            return transmitterByReceiver.TryGetValue(serialNumber, out value) ? value : 0;
+            return receiverByTransmitter.TryGetValue(serialNumber, out value) ? value : 0;
         }
     }
 }

@@ -9,29 +9,29 @@ namespace SyraNix.LabguardAccessPoint
 {
     public class MessageBuilderUtils
     {
-        public static List<LabguardEventTransmitterEvent> TransmitterEventsGrouper(EventTransmitterEvents eventTransmitterEvents, uint serialR)
+        public static List<LabguardEventTransmitterEvent> TransmitterEventsGrouper(EventTransmitterEvents eventTransmitterEvents, uint receiverSerial)
         {
             List<LabguardEventTransmitterEvent> labguardTransmitterEvent = new List<LabguardEventTransmitterEvent>();
 
-            int howmanytimes = eventTransmitterEvents.Events.Count / 50;
+            int fullChunkCount = eventTransmitterEvents.Events.Count / 50;
             int remainder = eventTransmitterEvents.Events.Count % 50;
             int k = 0;
-            int x = eventTransmitterEvents.Events.Count;
+            int remainingCount = eventTransmitterEvents.Events.Count;
 
-            if (howmanytimes != 0 && eventTransmitterEvents.Events.Count > 60)
+            if (fullChunkCount != 0 && eventTransmitterEvents.Events.Count > 60)
             {
                 List<BinLbgEvent> list = new List<BinLbgEvent>();
-                while (k < howmanytimes * 50)
+                while (k < fullChunkCount * 50)
                 {
-                    BinLbgEvent measure = new BinLbgEvent(eventTransmitterEvents.Events[k].EventType, eventTransmitterEvents.Events[k].Detail, eventTransmitterEvents.Events[k].Date);
-                    list.Add(measure);
+                    BinLbgEvent binEvent = new BinLbgEvent(eventTransmitterEvents.Events[k].EventType, eventTransmitterEvents.Events[k].Detail, eventTransmitterEvents.Events[k].Date);
+                    list.Add(binEvent);
 
                     k++;
                     if (k % 50 == 0 && k != 0)
                     {
                         List<BinLbgEvent> listTemp = new List<BinLbgEvent>(list);
-                        labguardTransmitterEvent.Add(new LabguardEventTransmitterEvent(serialR, eventTransmitterEvents.SerialNumber, listTemp));
-                        x = x - 50;
+                        labguardTransmitterEvent.Add(new LabguardEventTransmitterEvent(receiverSerial, eventTransmitterEvents.SerialNumber, listTemp));
+                        remainingCount = remainingCount - 50;
                         list.Clear();
                     }
                 }
@@ -43,39 +43,39 @@ namespace SyraNix.LabguardAccessPoint
 
                 for (; k < eventTransmitterEvents.Events.Count; k++)
                 {
-                    BinLbgEvent measure = new BinLbgEvent(eventTransmitterEvents.Events[k].EventType, eventTransmitterEvents.Events[k].Detail, eventTransmitterEvents.Events[k].Date);
-                    list1.Add(measure);
+                    BinLbgEvent binEvent = new BinLbgEvent(eventTransmitterEvents.Events[k].EventType, eventTransmitterEvents.Events[k].Detail, eventTransmitterEvents.Events[k].Date);
+                    list1.Add(binEvent);
                 }
 
-                labguardTransmitterEvent.Add(new LabguardEventTransmitterEvent(serialR, eventTransmitterEvents.SerialNumber, list1));
+                labguardTransmitterEvent.Add(new LabguardEventTransmitterEvent(receiverSerial, eventTransmitterEvents.SerialNumber, list1));
             }
 
             return labguardTransmitterEvent;
         }
 
-        public static List<LabguardEventProbeEvent> ProbeEventsGrouper(EventProbeEvents eventProbeEvents, uint serialR)
+        public static List<LabguardEventProbeEvent> ProbeEventsGrouper(EventProbeEvents eventProbeEvents, uint receiverSerial)
         {
             List<LabguardEventProbeEvent> labguardProbeEvent = new List<LabguardEventProbeEvent>();
 
-            int howmanytimes = eventProbeEvents.Events.Count / 50;
+            int fullChunkCount = eventProbeEvents.Events.Count / 50;
             int remainder = eventProbeEvents.Events.Count % 50;
             int k = 0;
-            int x = eventProbeEvents.Events.Count;
+            int remainingCount = eventProbeEvents.Events.Count;
 
-            if (howmanytimes != 0 && eventProbeEvents.Events.Count > 60)
+            if (fullChunkCount != 0 && eventProbeEvents.Events.Count > 60)
             {
                 List<BinLbgEvent> list = new List<BinLbgEvent>();
-                while (k < howmanytimes * 50)
+                while (k < fullChunkCount * 50)
                 {
-                    BinLbgEvent measure = new BinLbgEvent(eventProbeEvents.Events[k].EventType, eventProbeEvents.Events[k].Detail, eventProbeEvents.Events[k].Date);
-                    list.Add(measure);
+                    BinLbgEvent binEvent = new BinLbgEvent(eventProbeEvents.Events[k].EventType, eventProbeEvents.Events[k].Detail, eventProbeEvents.Events[k].Date);
+                    list.Add(binEvent);
 
                     k++;
                     if (k % 50 == 0 && k != 0)
                     {
                         List<BinLbgEvent> listTemp = new List<BinLbgEvent>(list);
-                        labguardProbeEvent.Add(new LabguardEventProbeEvent(serialR, eventProbeEvents.SerialNumber, eventProbeEvents.SerialNumberOfProbe, listTemp));
-                        x = x - 50;
+                        labguardProbeEvent.Add(new LabguardEventProbeEvent(receiverSerial, eventProbeEvents.SerialNumber, eventProbeEvents.SerialNumberOfProbe, listTemp));
+                        remainingCount = remainingCount - 50;
                         list.Clear();
                     }
                 }
@@ -87,28 +87,28 @@ namespace SyraNix.LabguardAccessPoint
 
                 for (; k < eventProbeEvents.Events.Count; k++)
                 {
-                    BinLbgEvent measure = new BinLbgEvent(eventProbeEvents.Events[k].EventType, eventProbeEvents.Events[k].Detail, eventProbeEvents.Events[k].Date);
-                    list1.Add(measure);
+                    BinLbgEvent binEvent = new BinLbgEvent(eventProbeEvents.Events[k].EventType, eventProbeEvents.Events[k].Detail, eventProbeEvents.Events[k].Date);
+                    list1.Add(binEvent);
                 }
 
-                labguardProbeEvent.Add(new LabguardEventProbeEvent(serialR, eventProbeEvents.SerialNumber, eventProbeEvents.SerialNumberOfProbe, list1));
+                labguardProbeEvent.Add(new LabguardEventProbeEvent(receiverSerial, eventProbeEvents.SerialNumber, eventProbeEvents.SerialNumberOfProbe, list1));
             }
 
             return labguardProbeEvent;
         }
 
-        public static List<GetProbeMeasurementResp> MeasurementsGrouper(GetProbeMeasurements getProbeMeasurements, uint serialR, byte channel)
+        public static List<GetProbeMeasurementResp> MeasurementsGrouper(GetProbeMeasurements getProbeMeasurements, uint receiverSerial, byte channel)
         {
             List<GetProbeMeasurementResp> labguardMeasures = new List<GetProbeMeasurementResp>();
-            int howmanytimes = getProbeMeasurements.Measurements.Count / 50;
+            int fullChunkCount = getProbeMeasurements.Measurements.Count / 50;
             int remainder = getProbeMeasurements.Measurements.Count % 50;
             int k = 0;
-            int x = getProbeMeasurements.Measurements.Count;
+            int remainingCount = getProbeMeasurements.Measurements.Count;
 
-            if (howmanytimes != 0 && getProbeMeasurements.Measurements.Count > 60)
+            if (fullChunkCount != 0 && getProbeMeasurements.Measurements.Count > 60)
             {
                 List<BinLbgMeasure> list = new List<BinLbgMeasure>();
-                while (k < howmanytimes * 50)
+                while (k < fullChunkCount * 50)
                 {
                     BinLbgMeasure measure = new BinLbgMeasure(getProbeMeasurements.Measurements[k].Date, new BinLbg3Float(getProbeMeasurements.Measurements[k].Value));
                     list.Add(measure);
@@ -117,9 +117,9 @@ namespace SyraNix.LabguardAccessPoint
                     if (k % 50 == 0 && k != 0)
                     {
                         List<BinLbgMeasure> listTemp = new List<BinLbgMeasure>(list);
-                        labguardMeasures.Add(new GetProbeMeasurementResp((short)getProbeMeasurements.CommandId, serialR,
+                        labguardMeasures.Add(new GetProbeMeasurementResp((short)getProbeMeasurements.CommandId, receiverSerial,
                             getProbeMeasurements.SerialNumber, channel, 50, listTemp));
-                        x = x - 50;
+                        remainingCount = remainingCount - 50;
                         list.Clear();
                     }
                 }
@@ -135,25 +135,25 @@ namespace SyraNix.LabguardAccessPoint
                     list1.Add(measure);
                 }
 
-                labguardMeasures.Add(new GetProbeMeasurementResp((short)getProbeMeasurements.CommandId, serialR,
-                    getProbeMeasurements.SerialNumber, channel, (byte)x, list1));
+                labguardMeasures.Add(new GetProbeMeasurementResp((short)getProbeMeasurements.CommandId, receiverSerial,
+                    getProbeMeasurements.SerialNumber, channel, (byte)remainingCount, list1));
             }
             return labguardMeasures;
         }
 
-        public static List<LabguardMeasure> MeasurementsGrouper(EventMeasurement eventMeasurement, uint serialR)
+        public static List<LabguardMeasure> MeasurementsGrouper(EventMeasurement eventMeasurement, uint receiverSerial)
         {
             List<LabguardMeasure> labguardMeasures = new List<LabguardMeasure>();
 
-            int howmanytimes = eventMeasurement.Measurements.Count / 50;
+            int fullChunkCount = eventMeasurement.Measurements.Count / 50;
             int remainder = eventMeasurement.Measurements.Count % 50;
             int k = 0;
-            int x = eventMeasurement.Measurements.Count;
+            int remainingCount = eventMeasurement.Measurements.Count;
 
-            if (howmanytimes != 0 && eventMeasurement.Measurements.Count > 60)
+            if (fullChunkCount != 0 && eventMeasurement.Measurements.Count > 60)
             {
                 List<BinLbgMeasure> list = new List<BinLbgMeasure>();
-                while (k < howmanytimes * 50)
+                while (k < fullChunkCount * 50)
                 {
                     BinLbgMeasure measure = new BinLbgMeasure(eventMeasurement.Measurements[k].Date, new BinLbg3Float(eventMeasurement.Measurements[k].Value));
                     list.Add(measure);
@@ -162,9 +162,9 @@ namespace SyraNix.LabguardAccessPoint
                     if (k % 50 == 0 && k != 0)
                     {
                         List<BinLbgMeasure> listTemp = new List<BinLbgMeasure>(list);
-                        labguardMeasures.Add(new LabguardMeasure(serialR,
+                        labguardMeasures.Add(new LabguardMeasure(receiverSerial,
                             eventMeasurement.SerialNumber, eventMeasurement.SerialNumberOfProbe, 50, listTemp));
-                        x = x - 50;
+                        remainingCount = remainingCount - 50;
                         list.Clear();
                     }
                 }
@@ -180,8 +180,8 @@ namespace SyraNix.LabguardAccessPoint
                     list1.Add(measure);
                 }
 
-                labguardMeasures.Add(new LabguardMeasure(serialR,
-                            eventMeasurement.SerialNumber, eventMeasurement.SerialNumberOfProbe, (byte)x, list1));
+                labguardMeasures.Add(new LabguardMeasure(receiverSerial,
+                            eventMeasurement.SerialNumber, eventMeasurement.SerialNumberOfProbe, (byte)remainingCount, list1));
             }
             return labguardMeasures;
         }

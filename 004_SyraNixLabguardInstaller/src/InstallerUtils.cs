@@ -580,7 +580,7 @@ namespace PeldeLin.Labguard.Installer
 
                 int nbCalls = measures.Count / NbMeasuremMaxPerQuery;
 
-                SyraNixResult<MeasuringPointDataResult> resultGlogal = new SyraNixResult<MeasuringPointDataResult>()
+                SyraNixResult<MeasuringPointDataResult> globalResult = new SyraNixResult<MeasuringPointDataResult>()
                 {
                     IsOk = true,
                     ResultObject = new MeasuringPointDataResult() { NbMeasuresAdded = 0, NbEventsAdded = 0 }
@@ -600,18 +600,18 @@ namespace PeldeLin.Labguard.Installer
                     {
                         if (result.ResultObject != null)
                         {
-                            resultGlogal.ResultObject.NbMeasuresAdded += result.ResultObject.NbMeasuresAdded;
-                            resultGlogal.ResultObject.NbEventsAdded += result.ResultObject.NbEventsAdded;
+                            globalResult.ResultObject.NbMeasuresAdded += result.ResultObject.NbMeasuresAdded;
+                            globalResult.ResultObject.NbEventsAdded += result.ResultObject.NbEventsAdded;
                         }
                     }
                     else
                     {
-                        resultGlogal.IsOk = false;
-                        resultGlogal.Messages = result.Messages;
+                        globalResult.IsOk = false;
+                        globalResult.Messages = result.Messages;
                         break;
                     }
                 }
-                return resultGlogal;
+                return globalResult;
             }
             else
                 return new SyraNixResult<MeasuringPointDataResult>()
@@ -1038,9 +1038,9 @@ namespace PeldeLin.Labguard.Installer
                 if (alertNumbers.Count == 0)
                 {
                     Regex regex = new Regex("[A-Z0-9._%+-]+@[A-Z0-9.-]+\\.[A-Z]{2,6}", RegexOptions.IgnoreCase);
-                    var success = regex.Match(user.media);
-                    if (success.Success)
-                        alertNumbers.Add(new AlertNumber(success.Value, EnumAlertNumberType.Email));
+                    var emailMatch = regex.Match(user.media);
+                    if (emailMatch.Success)
+                        alertNumbers.Add(new AlertNumber(emailMatch.Value, EnumAlertNumberType.Email));
                 }
 
             }

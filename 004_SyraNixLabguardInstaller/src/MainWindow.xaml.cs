@@ -1051,7 +1051,7 @@ namespace PeldeLin.Labguard.Installer
 
                     if(this.utils.Action == InstallerUtils.TypeAction.Upgrade)
                     {
-                        serviceUtils.RemoveAccessPoint(out string error);
+                        serviceUtils.RemoveAccessPoint(out string serviceExePath);
 
                         if (!serviceUtils.CopyBinButNotAppConfig())
                         {
@@ -1083,7 +1083,7 @@ namespace PeldeLin.Labguard.Installer
                     }
                     else if(this.utils.Action == InstallerUtils.TypeAction.Install)
                     {
-                        serviceUtils.RemoveAccessPoint(out string error);
+                        serviceUtils.RemoveAccessPoint(out string serviceExePath);
 
                         foreach (ServiceController serviceCtrl in serviceUtils.Services)
                         {
@@ -1205,10 +1205,10 @@ namespace PeldeLin.Labguard.Installer
 
                     if (this.utils.Action == InstallerUtils.TypeAction.Uninstall)
                     {
-                        bool success = serviceUtils.RemoveAccessPoint(out string error);
+                        bool success = serviceUtils.RemoveAccessPoint(out string serviceExePath);
                         if (success)
                         {
-                            success = serviceUtils.DeleteBinFolderOfExe(error);
+                            success = serviceUtils.DeleteBinFolderOfExe(serviceExePath);
                         }
 
                         this.AddInPanelAsync(string.Empty);

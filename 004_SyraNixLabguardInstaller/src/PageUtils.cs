@@ -101,7 +101,7 @@ namespace PeldeLin.Labguard.Installer
             };
         }
 
-        public static Button NewButton(RoutedEventHandler btnNext_Click, string label = null)
+        public static Button NewButton(RoutedEventHandler onClick, string label = null)
         {
             Button button = new Button
             {
@@ -117,7 +117,7 @@ namespace PeldeLin.Labguard.Installer
                 Padding = new Thickness(8, 8, 8, 8)
             };
 
-            button.Click += btnNext_Click;
+            button.Click += onClick;
 
             return button;
         }

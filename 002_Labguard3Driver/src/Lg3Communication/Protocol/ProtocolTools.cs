@@ -35,8 +35,8 @@ namespace Labguard3Driver.Lg3Communication.Protocol
         public static byte AddFrameHeader(byte[] frame, FrameType type, uint serialNumber, byte index)
         {
             frame[FrameTypePosition] = (byte)type;
-            var tser = BitConverter.GetBytes(serialNumber);
-            Buffer.BlockCopy(tser, 0, frame, SerialNumberPosition, tser.Length);
+            var serialNumberBytes = BitConverter.GetBytes(serialNumber);
+            Buffer.BlockCopy(serialNumberBytes, 0, frame, SerialNumberPosition, serialNumberBytes.Length);
             frame[FrameIndexPosition] = index;
             return 6;
         }

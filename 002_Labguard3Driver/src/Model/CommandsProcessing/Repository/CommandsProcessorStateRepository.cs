@@ -19,9 +19,9 @@ namespace Labguard3Driver.Model.CommandsProcessing.Repository
             }
         }
 
-        public CommandsProcessorStatetEntity Read(string state)
+        public CommandsProcessorStatetEntity Read(string endPoint)
         {
-            return endPoints.SingleOrDefault(e => e.EndPoint == state);
+            return endPoints.SingleOrDefault(e => e.EndPoint == endPoint);
         }
 
         public void Clear()

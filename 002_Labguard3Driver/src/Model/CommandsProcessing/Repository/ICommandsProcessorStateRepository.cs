@@ -5,7 +5,7 @@ namespace Labguard3Driver.Model.CommandsProcessing.Repository
     interface ICommandsProcessorStateRepository
     {
         void CreateOrUpdate(CommandsProcessorStatetEntity state);
-        CommandsProcessorStatetEntity Read(string state);
+        CommandsProcessorStatetEntity Read(string endPoint);
         void Clear();
     }
 }

@@ -93,8 +93,8 @@ namespace Labguard3Driver.Model.CommandsProcessing.Service.Processors
                 {
                     commandsBySerialNumbers.Add(new CommandsBySerialNumberEntity{SerialNumber = command.SerialNumber, Commands = new List<ICommand>()});
                 }
-                var serialNumber = commandsBySerialNumbers.FirstOrDefault(c => c.SerialNumber == command.SerialNumber);
-                serialNumber?.Commands.Add(command);
+                var commandsOfSerialNumber = commandsBySerialNumbers.FirstOrDefault(c => c.SerialNumber == command.SerialNumber);
+                commandsOfSerialNumber?.Commands.Add(command);
             });
             return commandsBySerialNumbers;
         }

@@ -297,12 +297,12 @@ namespace PeldeLin.Protocol.Dispatcher.Manager
                 if (message.Header.EnumType == EnumType.Message 
                     && message.Header.SubType == (byte)EnumSubTypeMessages.SITE_FULL) 
                 {
-                    ClientDispatcher[] _clientDispatcher;
-                    _clientDispatcher = serverClients
+                    ClientDispatcher[] matchingServerClients;
+                    matchingServerClients = serverClients
                                             .Where(c => c.IsSubscriptionMatch(message))
                                             .ToArray();
-                    if(_clientDispatcher.Length > 0)
-                        return _clientDispatcher[message.CustomerId % _clientDispatcher.Length];
+                    if(matchingServerClients.Length > 0)
+                        return matchingServerClients[message.CustomerId % matchingServerClients.Length];
                 }
                 else
                     if (message.Header.EnumType == EnumType.Command

@@ -33,13 +33,13 @@ namespace PeldeLin.Protocol.Dispatcher.Payloads
             ByteUtils.readByteR(bytes, ref index, ref ipbytes[3]);
             this.IpAddress = new IPAddress(ipbytes);
 
-            uint uint1 = 0;
-            ByteUtils.readUInt32R(bytes, ref index, ref uint1);
-            this.CreationDate = TimestampUtils.GetDateFromTimestamp(uint1);
+            uint creationTimestamp = 0;
+            ByteUtils.readUInt32R(bytes, ref index, ref creationTimestamp);
+            this.CreationDate = TimestampUtils.GetDateFromTimestamp(creationTimestamp);
 
-            uint uint2 = 0;
-            ByteUtils.readUInt32R(bytes, ref index, ref uint2);
-            this.LastMessageDate = TimestampUtils.GetDateFromTimestamp(uint2);
+            uint lastMessageTimestamp = 0;
+            ByteUtils.readUInt32R(bytes, ref index, ref lastMessageTimestamp);
+            this.LastMessageDate = TimestampUtils.GetDateFromTimestamp(lastMessageTimestamp);
         }
         public byte[] GetBytes()
         {
@@ -52,11 +52,11 @@ namespace PeldeLin.Protocol.Dispatcher.Payloads
             ByteUtils.writeByteR(bytes, ref i, ipbytes[2]);
             ByteUtils.writeByteR(bytes, ref i, ipbytes[3]);
 
-            uint uint1 = TimestampUtils.GetTimestampFromDate(this.CreationDate);
-            ByteUtils.writeUInt32R(bytes, ref i, uint1);
+            uint creationTimestamp = TimestampUtils.GetTimestampFromDate(this.CreationDate);
+            ByteUtils.writeUInt32R(bytes, ref i, creationTimestamp);
 
-            uint uint2 = TimestampUtils.GetTimestampFromDate(this.LastMessageDate);
-            ByteUtils.writeUInt32R(bytes, ref i, uint2);
+            uint lastMessageTimestamp = TimestampUtils.GetTimestampFromDate(this.LastMessageDate);
+            ByteUtils.writeUInt32R(bytes, ref i, lastMessageTimestamp);
 
 
             return bytes;

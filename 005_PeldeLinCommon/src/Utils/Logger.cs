@@ -220,18 +220,18 @@ namespace PeldeLin.Common.Utils
 						object value = property.GetValue(e, null);
 						if (value is System.Collections.IEnumerable)
 						{
-							foreach (object minObj in (System.Collections.IEnumerable)value)
+							foreach (object entityValidationResult in (System.Collections.IEnumerable)value)
 							{
-								PropertyInfo mProp = minObj.GetType().GetProperty("ValidationErrors");
-								if (mProp != null)
+								PropertyInfo validationErrorsProperty = entityValidationResult.GetType().GetProperty("ValidationErrors");
+								if (validationErrorsProperty != null)
 								{
-									System.Collections.IEnumerable mErrorsEnum = mProp.GetValue(minObj, null) as System.Collections.IEnumerable;
-									foreach (object minEnum in mErrorsEnum)
+									System.Collections.IEnumerable validationErrors = validationErrorsProperty.GetValue(entityValidationResult, null) as System.Collections.IEnumerable;
+									foreach (object validationError in validationErrors)
 									{
-										PropertyInfo mProp2 = minEnum.GetType().GetProperty("ErrorMessage");
-										if (mProp2 != null)
+										PropertyInfo errorMessageProperty = validationError.GetType().GetProperty("ErrorMessage");
+										if (errorMessageProperty != null)
 										{
-											object valueMsg = mProp2.GetValue(minEnum, null);
+											object valueMsg = errorMessageProperty.GetValue(validationError, null);
 											if (valueMsg != null)
 											{
 												Error("EntityValidationErrors : " + valueMsg.ToString());

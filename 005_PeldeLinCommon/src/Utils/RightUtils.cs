@@ -57,20 +57,20 @@ namespace PeldeLin.Common.Utils
 
             l = new RightLevel(1, currentRightIndexNum++, EnumRights.Monitoring_menu, null);
             rights.Add(l);
-            byte[] entries3 = l.GetKeys();
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Monitoring_inhibition, entries3);
+            byte[] monitoringKeys = l.GetKeys();
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Monitoring_inhibition, monitoringKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Monitoring_ack, entries3);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Monitoring_ack, monitoringKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Monitoring_snooze, entries3);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Monitoring_snooze, monitoringKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Monitoring_readConfig, entries3);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Monitoring_readConfig, monitoringKeys);
             rights.Add(l);
 
             l = new RightLevel(1, currentRightIndexNum++, EnumRights.System_menu, null);
             rights.Add(l);
-            byte[] entries11 = l.GetKeys();
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.System_alarmValidation, entries11);
+            byte[] systemKeys = l.GetKeys();
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.System_alarmValidation, systemKeys);
             rights.Add(l);
 
             l = new RightLevel(1, currentRightIndexNum++, EnumRights.Analysis_menu, null);
@@ -93,31 +93,31 @@ namespace PeldeLin.Common.Utils
 
             l = new RightLevel(1, currentRightIndexNum++, EnumRights.Maintenance_menu, null);
             rights.Add(l);
-            byte[] entries1 = l.GetKeys();
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_Export_CreateUpdate, entries1);
+            byte[] maintenanceKeys = l.GetKeys();
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_Export_CreateUpdate, maintenanceKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_Export_Delete, entries1);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_Export_Delete, maintenanceKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_Export_ManageMy, entries1);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_Export_ManageMy, maintenanceKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_MaintenanceMgmt, entries1);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_MaintenanceMgmt, maintenanceKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_InterventionReport, entries1);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_InterventionReport, maintenanceKeys);
             rights.Add(l);
 
 
             l = new RightLevel(1, currentRightIndexNum++, EnumRights.Metrology_menu, null);
             rights.Add(l);
-            byte[] entries2 = l.GetKeys();
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_CreateUpdate, entries2);
+            byte[] metrologyKeys = l.GetKeys();
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_CreateUpdate, metrologyKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_Manage_Preferences, entries2);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_Manage_Preferences, metrologyKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_Manage_Resources, entries2);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_Manage_Resources, metrologyKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_Check_Calibration, entries2);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_Check_Calibration, metrologyKeys);
             rights.Add(l);
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_Sign_Calibration, entries2);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Metrology_Sign_Calibration, metrologyKeys);
             rights.Add(l);
 
 
@@ -135,9 +135,9 @@ namespace PeldeLin.Common.Utils
 
             l = new RightLevel(1, currentRightIndexNum++, EnumRights.Config_menu, null);
             rights.Add(l);
-            byte[] entries;
-            entries = l.GetKeys();
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_User_Read, entries);
+            byte[] configKeys;
+            configKeys = l.GetKeys();
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_User_Read, configKeys);
             rights.Add(l);
             byte[] entries2users;
             entries2users = l.GetKeys();
@@ -146,7 +146,7 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_User_Delete, entries2users);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Profile_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Profile_Read, configKeys);
             rights.Add(l);
             byte[] entries2profiles;
             entries2profiles = l.GetKeys();
@@ -155,7 +155,7 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_Profile_Delete, entries2profiles);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Area_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Area_Read, configKeys);
             rights.Add(l);
             byte[] entries2areas;
             entries2areas = l.GetKeys();
@@ -164,10 +164,10 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_Area_Delete, entries2areas);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_LoginSecurity_Manage, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_LoginSecurity_Manage, configKeys);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_MonitoredUnit_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_MonitoredUnit_Read, configKeys);
             rights.Add(l);
             byte[] entries2mus;
             entries2mus = l.GetKeys();
@@ -178,7 +178,7 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_MonitoredUnit_Validate, entries2mus);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Model_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Model_Read, configKeys);
             rights.Add(l);
             byte[] entries2models;
             entries2models = l.GetKeys();
@@ -189,7 +189,7 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_Model_ManageMy, entries2models);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Batch_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Batch_Read, configKeys);
             rights.Add(l);
             byte[] entries2batches;
             entries2batches = l.GetKeys();
@@ -198,7 +198,7 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_Batch_Delete, entries2batches);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_EquipmentOfMonitoredUnit_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_EquipmentOfMonitoredUnit_Read, configKeys);
             rights.Add(l);
             byte[] entries2commons;
             entries2commons = l.GetKeys();
@@ -207,7 +207,7 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_EquipmentOfMonitoredUnit_Delete, entries2commons);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_EquipmentCommon_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_EquipmentCommon_Read, configKeys);
             rights.Add(l);
             byte[] entries2equipments;
             entries2equipments = l.GetKeys();
@@ -216,10 +216,10 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_EquipmentCommon_Delete, entries2equipments);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_AckReason_Manage, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_AckReason_Manage, configKeys);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_UserGroup_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_UserGroup_Read, configKeys);
             rights.Add(l);
             byte[] entries2usergroups;
             entries2usergroups = l.GetKeys();
@@ -230,7 +230,7 @@ namespace PeldeLin.Common.Utils
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_UserGroup_ManageMy, entries2usergroups);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Cascade_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Cascade_Read, configKeys);
             rights.Add(l);
             byte[] entries2cascades;
             entries2cascades = l.GetKeys();
@@ -242,7 +242,7 @@ namespace PeldeLin.Common.Utils
             rights.Add(l);
 
             // ChoixBatch
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_AlertChoice_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_AlertChoice_Read, configKeys);
             rights.Add(l);
             byte[] entries2ChoixBatch;
             entries2ChoixBatch = l.GetKeys();
@@ -250,30 +250,30 @@ namespace PeldeLin.Common.Utils
             rights.Add(l);
 
             // Préférences
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_CustomerPreferences_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_CustomerPreferences_Read, configKeys);
             rights.Add(l);
             byte[] entries2Pref;
             entries2Pref = l.GetKeys();
             l = new RightLevel(3, currentRightIndexNum++, EnumRights.Config_CustomerPreferences_Update, entries2Pref);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_UpdateUserAlerts, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_UpdateUserAlerts, configKeys);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_ManageSupervisor, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_ManageSupervisor, configKeys);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_ManageContract, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_ManageContract, configKeys);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Fdck_Read, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Fdck_Read, configKeys);
             rights.Add(l);
 
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Fdck_Manage, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Config_Fdck_Manage, configKeys);
             rights.Add(l);
 
             // advancedActions
-            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_Advcanced_Actions, entries);
+            l = new RightLevel(2, currentRightIndexNum++, EnumRights.Maintenance_Advcanced_Actions, configKeys);
             rights.Add(l);
 
             rights.Sort((l1, l2) => { return l1.Key.CompareTo(l2.Key); });

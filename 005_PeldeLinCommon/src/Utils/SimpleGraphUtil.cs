@@ -80,22 +80,22 @@ namespace PeldeLin.Common.Utils
             thresholds = _thresholds;
             unit = _unit;
             this.timeZoneId = timeZoneId;
-            int a = int.MaxValue;
-            int b = int.MinValue;
+            int minValue = int.MaxValue;
+            int maxValue = int.MinValue;
             alarmDate = _dateAlarm;
             alarmValue = _measureAlarm;
 
 
             foreach (MeasureDecimal measure in measures)
             {
-                if (measure.Value <= a)
+                if (measure.Value <= minValue)
                 {
-                    a = Convert.ToInt32(Math.Floor(measure.Value - 0.1m));
+                    minValue = Convert.ToInt32(Math.Floor(measure.Value - 0.1m));
                 }
 
-                if (measure.Value >= b)
+                if (measure.Value >= maxValue)
                 {
-                    b = Convert.ToInt32(Math.Ceiling(measure.Value + 0.1m));
+                    maxValue = Convert.ToInt32(Math.Ceiling(measure.Value + 0.1m));
                 }
             }
 
@@ -103,26 +103,26 @@ namespace PeldeLin.Common.Utils
             {
                 foreach (var threshold in thresholds)
                 {
-                    if (threshold.Value <= a)
+                    if (threshold.Value <= minValue)
                     {
-                        a = Convert.ToInt32(Math.Floor(threshold.Value - 0.1m));
+                        minValue = Convert.ToInt32(Math.Floor(threshold.Value - 0.1m));
                     }
 
-                    if (threshold.Value >= b)
+                    if (threshold.Value >= maxValue)
                     {
-                        b = Convert.ToInt32(Math.Ceiling(threshold.Value + 0.1m));
+                        maxValue = Convert.ToInt32(Math.Ceiling(threshold.Value + 0.1m));
                     }
                 }
             }
 
-            if (a > b)
+            if (minValue > maxValue)
             {
-                a = 0;
-                b = 1;
+                minValue = 0;
+                maxValue = 1;
             }
 
-            minY = a;
-            maxY = b;
+            minY = minValue;
+            maxY = maxValue;
 
             minTicks = utcStartDate.Ticks;
             maxTicks = (measures.Count == 0) ? utcEndDate.Ticks : measures[measures.Count - 1].Date.AddMinutes(1).Ticks;
@@ -133,12 +133,12 @@ namespace PeldeLin.Common.Utils
                     maxTicks = alarmDate.Value.AddMinutes(1).Ticks;
                 }
 
-                if (alarmValue <= a)
+                if (alarmValue <= minValue)
                 {
                     minY = Convert.ToInt32(Math.Floor(alarmValue - 0.1m));
                 }
 
-                if (alarmValue >= b)
+                if (alarmValue >= maxValue)
                 {
                     maxY = Convert.ToInt32(Math.Ceiling(alarmValue + 0.1m));
                 }
@@ -248,12 +248,12 @@ namespace PeldeLin.Common.Utils
             // Thresholds
             if (thresholds != null)
             {
-                foreach (IThreshold measure in thresholds)
+                foreach (IThreshold threshold in thresholds)
                 {
-                    y = FindYFromVal(measure.Value);
+                    y = FindYFromVal(threshold.Value);
 
                     string stroke = "#E43834";
-                    if (!measure.IsCritical)
+                    if (!threshold.IsCritical)
                     {
                         stroke = "#EF6C00";
                     }
@@ -268,11 +268,11 @@ namespace PeldeLin.Common.Utils
                     line.SetAttribute("fill", "none");
                     svg.AppendChild(line);
 
-                    string val = measure.Value.ToString("#0.###") + unit;
+                    string val = threshold.Value.ToString("#0.###") + unit;
 
                     XmlElement rect = xmlDoc.CreateElement("rect", svg.NamespaceURI);
                     rect.SetAttribute("x", axisYWidth.ToString());
-                    if (measure.IsHigh)
+                    if (threshold.IsHigh)
                     {
                         rect.SetAttribute("y", (hGraph - axisXHeight - y - 12).ToString());
                     }
@@ -288,7 +288,7 @@ namespace PeldeLin.Common.Utils
 
                     XmlElement text = xmlDoc.CreateElement("text", svg.NamespaceURI);
                     text.SetAttribute("x", (axisYWidth + 2).ToString());
-                    if (measure.IsHigh)
+                    if (threshold.IsHigh)
                     {
                         text.SetAttribute("y", (hGraph - axisXHeight - y - 1).ToString());
                     }

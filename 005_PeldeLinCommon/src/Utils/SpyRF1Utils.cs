@@ -1131,9 +1131,9 @@ namespace PeldeLin.Common.Utils
         {
             Int16 address = (channelNum == 1 ? SpyRF1Utils.SpyRF_Calibration_Responsable_1_Index : SpyRF1Utils.SpyRF_Calibration_Responsable_2_Index);
 
-            Byte[] data1 = new byte[12];
-            Array.Copy(data, address, data1, 0, 12);
-            return SpyRF1Utils.GetNameToString(data1);
+            Byte[] nameBytes = new byte[12];
+            Array.Copy(data, address, nameBytes, 0, 12);
+            return SpyRF1Utils.GetNameToString(nameBytes);
         }
 
 
@@ -1141,9 +1141,9 @@ namespace PeldeLin.Common.Utils
         {
             Int16 address = (channelNum == 1 ? SpyRF1Utils.SpyRF_Calibration_Document_1_Index : SpyRF1Utils.SpyRF_Calibration_Document_2_Index);
 
-            Byte[] data1 = new byte[12];
-            Array.Copy(data, address, data1, 0, 12);
-            return SpyRF1Utils.GetNameToString(data1);
+            Byte[] nameBytes = new byte[12];
+            Array.Copy(data, address, nameBytes, 0, 12);
+            return SpyRF1Utils.GetNameToString(nameBytes);
         }
 
         public static DateTime GetValueAsDate(Byte[] value)

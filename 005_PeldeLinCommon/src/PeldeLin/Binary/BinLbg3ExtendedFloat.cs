@@ -126,33 +126,33 @@ namespace PeldeLin.Binary
 
             Sign = _value < 0;
 
-            float tmp = Math.Abs(_value);
+            float absValue = Math.Abs(_value);
 
-            if (tmp >= 1000000)
+            if (absValue >= 1000000)
             {
                 Point = 0;
             }
-            else if (tmp >= 100000)
+            else if (absValue >= 100000)
             {
                 Point = 1;
             }
-            else if (tmp >= 10000)
+            else if (absValue >= 10000)
             {
                 Point = 2;
             }
-            else if (tmp >= 1000)
+            else if (absValue >= 1000)
             {
                 Point = 3;
             }
-            else if (tmp >= 100)
+            else if (absValue >= 100)
             {
                 Point = 4;
             }
-            else if (tmp >= 10)
+            else if (absValue >= 10)
             {
                 Point = 5;
             }
-            else if (tmp >= 1)
+            else if (absValue >= 1)
             {
                 Point = 6;
             }

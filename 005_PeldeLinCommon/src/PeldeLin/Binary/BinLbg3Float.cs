@@ -138,17 +138,17 @@ namespace PeldeLin.Binary
 
             this.sign = _value < 0;
 
-            float tmp = Math.Abs(_value);
+            float absValue = Math.Abs(_value);
 
-            if (tmp >= 10000)
+            if (absValue >= 10000)
             {
                 point = 0;
             }
-            else if (tmp >= 1000)
+            else if (absValue >= 1000)
             {
                 point = 1;
             }
-            else if (tmp >= 100)
+            else if (absValue >= 100)
             {
                 point =2;
             }

@@ -27,12 +27,12 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads {
             GeolocPrecision = new BinUInt16();
             ShortDeviceSerial = new BinLoRaShortDeviceSerial();
             SF = new BinByte();
-            int payload = data.Length - ObjeniousId.GetSize() - Timestamp.GetSize() - Latitude.GetSize() -
+            int payloadLength = data.Length - ObjeniousId.GetSize() - Timestamp.GetSize() - Latitude.GetSize() -
                 Longitude.GetSize() - GeolocPrecision.GetSize() - ShortDeviceSerial.GetSize() - SF.GetSize();
-            if (payload < 0) {
+            if (payloadLength < 0) {
                 throw new MessageException("Taille de message LoRa insuffisante : " + data.Length);
             }
-            Payload = new BinByteArray(payload);
+            Payload = new BinByteArray(payloadLength);
             Register(new IBinReadableWritable[] {
                 ObjeniousId, Timestamp, Latitude, Longitude, GeolocPrecision, ShortDeviceSerial, SF, Payload
             });

@@ -13,9 +13,9 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Messages.AccessPoint
             int nb = payload.Length / new BinDeviceSerialWithPrefix().GetSize();
             for(int i = 0; i < nb; i++)
             {
-                var da = new BinDeviceSerialWithPrefix();
-                this.Devices.Add(da);
-                this.Register(da);
+                var device = new BinDeviceSerialWithPrefix();
+                this.Devices.Add(device);
+                this.Register(device);
             }
             this.Read(payload);
         }

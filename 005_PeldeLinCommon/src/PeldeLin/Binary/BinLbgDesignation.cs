@@ -17,9 +17,9 @@ namespace PeldeLin.Binary
             CertificateNumberString = string.Empty;
         }
 
-        public BinLbgDesignation(string serial)
+        public BinLbgDesignation(string certificateNumber)
         {
-            CertificateNumberString = serial;
+            CertificateNumberString = certificateNumber;
         }
 
         public void FromBin(byte[] data, ref int offset)
@@ -48,16 +48,16 @@ namespace PeldeLin.Binary
 
         public void ToBin(byte[] data, ref int offset)
         {
-            byte[] serialBytes = cp1252.GetBytes(CertificateNumberString);
-            if (serialBytes.Length >= LENGTH)
+            byte[] certificateNumberBytes = cp1252.GetBytes(CertificateNumberString);
+            if (certificateNumberBytes.Length >= LENGTH)
             {
-                ByteUtils.memcpy(data, offset, serialBytes, 0, LENGTH);
+                ByteUtils.memcpy(data, offset, certificateNumberBytes, 0, LENGTH);
             }
             else
             {
-                ByteUtils.memcpy(data, offset, serialBytes, 0, serialBytes.Length);
-                byte[] bytes = new byte[LENGTH - serialBytes.Length];
-                ByteUtils.memcpy(data, offset + serialBytes.Length, bytes, 0, bytes.Length);
+                ByteUtils.memcpy(data, offset, certificateNumberBytes, 0, certificateNumberBytes.Length);
+                byte[] bytes = new byte[LENGTH - certificateNumberBytes.Length];
+                ByteUtils.memcpy(data, offset + certificateNumberBytes.Length, bytes, 0, bytes.Length);
             }
 
             offset += LENGTH;

@@ -17,9 +17,9 @@ namespace PeldeLin.Binary
             LabelString = string.Empty;
         }
 
-        public BinLbgLabel(string serial)
+        public BinLbgLabel(string label)
         {
-            LabelString = serial;
+            LabelString = label;
         }
 
         public void FromBin(byte[] data, ref int offset)
@@ -48,16 +48,16 @@ namespace PeldeLin.Binary
 
         public void ToBin(byte[] data, ref int offset)
         {
-            byte[] serialBytes = cp1252.GetBytes(LabelString);
-            if (serialBytes.Length >= LENGTH)
+            byte[] labelBytes = cp1252.GetBytes(LabelString);
+            if (labelBytes.Length >= LENGTH)
             {
-                ByteUtils.memcpy(data, offset, serialBytes, 0, LENGTH);
+                ByteUtils.memcpy(data, offset, labelBytes, 0, LENGTH);
             }
             else
             {
-                ByteUtils.memcpy(data, offset, serialBytes, 0, serialBytes.Length);
-                byte[] bytes = new byte[LENGTH - serialBytes.Length];
-                ByteUtils.memcpy(data, offset + serialBytes.Length, bytes, 0, bytes.Length);
+                ByteUtils.memcpy(data, offset, labelBytes, 0, labelBytes.Length);
+                byte[] bytes = new byte[LENGTH - labelBytes.Length];
+                ByteUtils.memcpy(data, offset + labelBytes.Length, bytes, 0, bytes.Length);
             }
 
             offset += LENGTH;

@@ -15,9 +15,9 @@ namespace PeldeLin.Binary
             NameString = string.Empty;
         }
 
-        public BinLbgTransmitterName(string serial)
+        public BinLbgTransmitterName(string name)
         {
-            NameString = serial;
+            NameString = name;
         }
 
         public void FromBin(byte[] data, ref int offset)
@@ -47,16 +47,16 @@ namespace PeldeLin.Binary
 
         public void ToBin(byte[] data, ref int offset)
         {
-            byte[] serialBytes = Encoding.ASCII.GetBytes(NameString);
-            if (serialBytes.Length >= LENGTH)
+            byte[] nameBytes = Encoding.ASCII.GetBytes(NameString);
+            if (nameBytes.Length >= LENGTH)
             {
-                ByteUtils.memcpy(data, offset, serialBytes, 0, LENGTH);
+                ByteUtils.memcpy(data, offset, nameBytes, 0, LENGTH);
             }
             else
             {
-                ByteUtils.memcpy(data, offset, serialBytes, 0, serialBytes.Length);
-                byte[] bytes = new byte[LENGTH - serialBytes.Length];
-                ByteUtils.memcpy(data, offset + serialBytes.Length, bytes, 0, bytes.Length);
+                ByteUtils.memcpy(data, offset, nameBytes, 0, nameBytes.Length);
+                byte[] bytes = new byte[LENGTH - nameBytes.Length];
+                ByteUtils.memcpy(data, offset + nameBytes.Length, bytes, 0, bytes.Length);
             }
 
             offset += LENGTH;

@@ -14,9 +14,9 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Maintenance
         public BinDateTime MaintenanceEndDate { get; set; }
 
 
-        public NewMaintenance(DateTime endSnooze)
+        public NewMaintenance(DateTime maintenanceEndDate)
         {
-            MaintenanceEndDate = new BinDateTime(endSnooze);
+            MaintenanceEndDate = new BinDateTime(maintenanceEndDate);
         }
 
         public NewMaintenance(byte[] data)

@@ -73,8 +73,8 @@ namespace PeldeLin.Common.DataArchive.Models
             }
             if (evt.User_Id != null)
             {
-                BinInt32 binCommandId = new BinInt32(evt.User_Id.Value);
-                binCommandId.ToBin(bytes, ref offset);
+                BinInt32 binUserId = new BinInt32(evt.User_Id.Value);
+                binUserId.ToBin(bytes, ref offset);
                 bytes[flagsPos] |= 4;
             }
             byte[] data = new byte[offset];
@@ -88,8 +88,8 @@ namespace PeldeLin.Common.DataArchive.Models
             int offset = 0;
             while (offset < data.Length)
             {
-                T measure = ReadOne<T>(data, ref offset);
-                ret.Add(measure);
+                T evt = ReadOne<T>(data, ref offset);
+                ret.Add(evt);
             }
             return ret;
         }

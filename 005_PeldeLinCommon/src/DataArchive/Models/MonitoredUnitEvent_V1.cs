@@ -28,10 +28,10 @@ namespace PeldeLin.Common.DataArchive.Models
 
             BinByte flagsBin = new BinByte();
             flagsBin.FromBin(data, ref offset);
-            bool hasAcusedTime = (flagsBin.Value & 1) == 1;
+            bool hasComment = (flagsBin.Value & 1) == 1;
             bool hasUserId = (flagsBin.Value & 2) == 2;
 
-            if (hasAcusedTime)
+            if (hasComment)
             {
                 ushort length = BinString65ko.ReadLength(data, ref offset);
                 offset += length;
@@ -60,14 +60,14 @@ namespace PeldeLin.Common.DataArchive.Models
             offset += 1;
             if (evt.Comments != null)
             {
-                BinString65ko binAcusedTime = new BinString65ko(evt.Comments);
-                binAcusedTime.ToBin(bytes, ref offset);
+                BinString65ko binComment = new BinString65ko(evt.Comments);
+                binComment.ToBin(bytes, ref offset);
                 bytes[flagsPos] |= 1;
             }
             if (evt.User_Id != null)
             {
-                BinInt32 binCommandId = new BinInt32(evt.User_Id.Value);
-                binCommandId.ToBin(bytes, ref offset);
+                BinInt32 binUserId = new BinInt32(evt.User_Id.Value);
+                binUserId.ToBin(bytes, ref offset);
                 bytes[flagsPos] |= 2;
             }
             byte[] data = new byte[offset];
@@ -81,8 +81,8 @@ namespace PeldeLin.Common.DataArchive.Models
             int offset = 0;
             while (offset < data.Length)
             {
-                T measure = ReadOne<T>(data, ref offset);
-                ret.Add(measure);
+                T evt = ReadOne<T>(data, ref offset);
+                ret.Add(evt);
             }
             return ret;
         }
@@ -101,9 +101,9 @@ namespace PeldeLin.Common.DataArchive.Models
             ret.EndDate = binEndDate.DateTime;
             BinByte flagsBin = new BinByte();
             flagsBin.FromBin(data, ref offset);
-            bool hasAcusedTime = (flagsBin.Value & 1) == 1;
+            bool hasComment = (flagsBin.Value & 1) == 1;
             bool hasUserId = (flagsBin.Value & 2) == 2;
-            if (hasAcusedTime)
+            if (hasComment)
             {
                 BinString65ko binComment = new BinString65ko();
                 binComment.FromBin(data, ref offset);

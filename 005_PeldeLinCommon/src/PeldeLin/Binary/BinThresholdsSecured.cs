@@ -156,44 +156,44 @@ namespace PeldeLin.Binary
             List<DateAndMeasures> dateMeasures = new List<DateAndMeasures>();
 
 
-            DateTime[] datereEvents = new DateTime[measuringPoints.Count];
+            DateTime[] nextDates = new DateTime[measuringPoints.Count];
 
             TimeSpan alignement = new TimeSpan(0, Convert.ToInt16(hourAlignement * 60), 0);
 
             for (int i = 0; i < measuringPoints.Count; i++)
             {
                 measuringPoints[i].InitMeasureAndDate();
-                datereEvents[i] = measuringPoints[i].ReadDate();
+                nextDates[i] = measuringPoints[i].ReadDate();
             }
 
             while (true) // Début de la boucle
             {
                 /* Calcul de la date la plus récente */
-                DateTime dtMin = datereEvents[0];
+                DateTime latestDate = nextDates[0];
 
-                for (int i = 1; i < datereEvents.Length; i++)
+                for (int i = 1; i < nextDates.Length; i++)
                 {
-                    dtMin = new DateTime(Math.Max(dtMin.Ticks, datereEvents[i].Ticks));
+                    latestDate = new DateTime(Math.Max(latestDate.Ticks, nextDates[i].Ticks));
                 }
 
                 DateAndMeasures dm = new DateAndMeasures();
-                dm.Date = dtMin;
+                dm.Date = latestDate;
                 dm.Measures = new List<AlignMeasure>();
 
                 /* Conditions d'arrêt */
-                if (dtMin == DateTime.MinValue)
+                if (latestDate == DateTime.MinValue)
                 {
                     break;
                 }
 
-                /* Calcul des alignements de points proche de dtMin */
-                for (int i = 0; i < datereEvents.Length; i++)
+                /* Calcul des alignements de points proche de latestDate */
+                for (int i = 0; i < nextDates.Length; i++)
                 {
-                    DateTime dtMstart = dtMin;
+                    DateTime dtMstart = latestDate;
                     DateTime dtMEnd = dtMstart.Add(alignement);
                     DateTime dtMbegin = dtMstart.Subtract(alignement);
 
-                    if (datereEvents[i] >= dtMbegin && datereEvents[i] <= dtMEnd)
+                    if (nextDates[i] >= dtMbegin && nextDates[i] <= dtMEnd)
                     {
                         AlignMeasure m = new AlignMeasure();
                         m.Index = i;
@@ -201,7 +201,7 @@ namespace PeldeLin.Binary
                         dm.Measures.Add(m);
 
                         // On prend la prochaine date
-                        datereEvents[i] = measuringPoints[i].ReadDate();
+                        nextDates[i] = measuringPoints[i].ReadDate();
                     }
                 }
                 dateMeasures.Add(dm);

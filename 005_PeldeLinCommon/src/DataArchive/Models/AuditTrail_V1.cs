@@ -28,8 +28,8 @@ namespace PeldeLin.Common.DataArchive.Models
             int offset = 0;
             while (offset < data.Length)
             {
-                T measure = ReadOne<T>(data, ref offset);
-                ret.Add(measure);
+                T auditTrail = ReadOne<T>(data, ref offset);
+                ret.Add(auditTrail);
             }
             return ret;
         }
@@ -153,9 +153,9 @@ namespace PeldeLin.Common.DataArchive.Models
             detailLength.FromBin(data, ref offset);
             offset += (ushort)detailLength;
 
-            BinUInt16 toStringStringLength = new BinUInt16();
-            toStringStringLength.FromBin(data, ref offset);
-            offset += (ushort)toStringStringLength;
+            BinUInt16 infoStringLength = new BinUInt16();
+            infoStringLength.FromBin(data, ref offset);
+            offset += (ushort)infoStringLength;
 
             byte[] eventBytes = new byte[offset - initial];
             Array.Copy(data, initial, eventBytes, 0, eventBytes.Length);
@@ -164,52 +164,52 @@ namespace PeldeLin.Common.DataArchive.Models
         }
         internal static byte[] GetBytes(IAuditTrail a)
         {
-            byte[] dateType = new byte[7];
+            byte[] headerBytes = new byte[7];
             int offset = 0;
             BinTimestamp binDate = new BinTimestamp(a.DateAction);
-            binDate.ToBin(dateType, ref offset);
+            binDate.ToBin(headerBytes, ref offset);
             BinInt16 binType = new BinInt16(a.Type);
-            binType.ToBin(dateType, ref offset);
+            binType.ToBin(headerBytes, ref offset);
             List<byte> flagsAndData = new List<byte>();
             if (a.UserId != null)
             {
                 flagsAndData.AddRange(GetInt32(a.UserId.Value));
-                dateType[offset] |= 1;
+                headerBytes[offset] |= 1;
             }
             if (a.MonitoredUnitId != null)
             {
                 flagsAndData.AddRange(GetInt32(a.MonitoredUnitId.Value));
-                dateType[offset] |= 2;
+                headerBytes[offset] |= 2;
             }
             if (a.MeasuringPointId != null)
             {
                 flagsAndData.AddRange(GetInt32(a.MeasuringPointId.Value));
-                dateType[offset] |= 4;
+                headerBytes[offset] |= 4;
             }
             if (a.DeviceId != null)
             {
                 flagsAndData.AddRange(GetInt32(a.DeviceId.Value));
-                dateType[offset] |= 8;
+                headerBytes[offset] |= 8;
             }
             if (a.AlarmThresholdId != null)
             {
                 flagsAndData.AddRange(GetInt32(a.AlarmThresholdId.Value));
-                dateType[offset] |= 16;
+                headerBytes[offset] |= 16;
             }
             if (a.AlarmTechnicalId != null)
             {
                 flagsAndData.AddRange(GetInt32(a.AlarmTechnicalId.Value));
-                dateType[offset] |= 32;
+                headerBytes[offset] |= 32;
             }
             if (a.CommandId != null)
             {
                 flagsAndData.AddRange(GetInt32(a.CommandId.Value));
-                dateType[offset] |= 64;
+                headerBytes[offset] |= 64;
             }
             if (a.UserActionId != null)
             {
                 flagsAndData.AddRange(GetInt32(a.UserActionId.Value));
-                dateType[offset] |= 128;
+                headerBytes[offset] |= 128;
             }
             BinString65ko binInfoString = new BinString65ko(a.Info);
             int stringInfoOffset = 0;
@@ -219,16 +219,16 @@ namespace PeldeLin.Common.DataArchive.Models
             int lengthOffset = 0;
             byte[] binDetailLengthBytes = new byte[2];
             binDetailLength.ToBin(binDetailLengthBytes, ref lengthOffset);
-            List<byte> usableBinders = new List<byte>();
-            usableBinders.AddRange(dateType);
-            usableBinders.AddRange(flagsAndData);
-            usableBinders.AddRange(binStringInfoBytes);
-            usableBinders.AddRange(binDetailLengthBytes);
+            List<byte> resultBytes = new List<byte>();
+            resultBytes.AddRange(headerBytes);
+            resultBytes.AddRange(flagsAndData);
+            resultBytes.AddRange(binStringInfoBytes);
+            resultBytes.AddRange(binDetailLengthBytes);
             if (a.Details != null && a.Details.Length > 0)
             {
-                usableBinders.AddRange(a.Details);
+                resultBytes.AddRange(a.Details);
             }
-            return usableBinders.ToArray();
+            return resultBytes.ToArray();
         }
 
         private static byte[] GetInt32(int value)

@@ -65,12 +65,12 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
         public static string GetMemoryMappingOfCommand(string type)
         {
             string str = string.Empty;
-            Parameter[] tmp = CommandLoader.GetInputParameters(type);
-            str += "Input: " + GetSize(tmp) + " bytes" + Environment.NewLine;
-            str += GetInputMemoryMapping(tmp);
-            tmp = CommandLoader.GetOutputParameters(type);
-            str += "Output: " + GetSize(tmp) + " bytes" + Environment.NewLine;
-            str += GetInputMemoryMapping(tmp);
+            Parameter[] parameters = CommandLoader.GetInputParameters(type);
+            str += "Input: " + GetSize(parameters) + " bytes" + Environment.NewLine;
+            str += GetInputMemoryMapping(parameters);
+            parameters = CommandLoader.GetOutputParameters(type);
+            str += "Output: " + GetSize(parameters) + " bytes" + Environment.NewLine;
+            str += GetInputMemoryMapping(parameters);
             return str;
         }
 
@@ -300,11 +300,11 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
                 }
             }
 
-            Parameter[] tmp = CommandLoader.GetStructureOfType(type);
+            Parameter[] structure = CommandLoader.GetStructureOfType(type);
             object result = ReflexionTools.CreateInstance(typeof(ICustomType).Namespace + "." + type);
-            if (tmp != null)
+            if (structure != null)
             {
-                SetObjectFromFrame(frame, result, tmp, address);
+                SetObjectFromFrame(frame, result, structure, address);
                 return result;
             }
 
@@ -478,10 +478,10 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
                 }
             }
 
-            Parameter[] tmp = CommandLoader.GetStructureOfType(type);
-            if (tmp != null)
+            Parameter[] structure = CommandLoader.GetStructureOfType(type);
+            if (structure != null)
             {
-                return GetFrame(data, tmp, frame, address);
+                return GetFrame(data, structure, frame, address);
             }
 
             return frame;
@@ -572,11 +572,11 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
                 }
             }
 
-            Parameter[] tmp = CommandLoader.GetStructureOfType(type);
-            if (tmp == null)
+            Parameter[] structure = CommandLoader.GetStructureOfType(type);
+            if (structure == null)
                 throw new Exception("Type " + type + " not found in xml");
 
-            return tmp.Sum(GetSize);
+            return structure.Sum(GetSize);
         }
     }
 }

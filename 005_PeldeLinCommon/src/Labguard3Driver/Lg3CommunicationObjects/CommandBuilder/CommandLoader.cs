@@ -116,9 +116,9 @@ namespace Labguard3Driver.Lg3CommunicationObjects.CommandBuilder
             XmlNodeList nodes = GetNodeList(XmlTools.LoadXmlStringFromResourceFile(DefaultResourceFile), NodeCommands);
             Dictionary<string, Command> output = new Dictionary<string, Command>();
 
-            foreach (XmlNode tmp in nodes)
+            foreach (XmlNode node in nodes)
             {
-                Command newItem = (Command)XmlConverter.ConvertFromXml(tmp.OuterXml, typeof(Command));
+                Command newItem = (Command)XmlConverter.ConvertFromXml(node.OuterXml, typeof(Command));
                 output.Add(newItem.Type, newItem);
             }
 

@@ -16,7 +16,6 @@ namespace SyraNix.LabguardAccessPoint
             int fullChunkCount = eventTransmitterEvents.Events.Count / 50;
             int remainder = eventTransmitterEvents.Events.Count % 50;
             int k = 0;
-            int remainingCount = eventTransmitterEvents.Events.Count;
 
             if (fullChunkCount != 0 && eventTransmitterEvents.Events.Count > 60)
             {
@@ -31,7 +30,6 @@ namespace SyraNix.LabguardAccessPoint
                     {
                         List<BinLbgEvent> listTemp = new List<BinLbgEvent>(list);
                         labguardTransmitterEvent.Add(new LabguardEventTransmitterEvent(receiverSerial, eventTransmitterEvents.SerialNumber, listTemp));
-                        remainingCount = remainingCount - 50;
                         list.Clear();
                     }
                 }
@@ -60,7 +58,6 @@ namespace SyraNix.LabguardAccessPoint
             int fullChunkCount = eventProbeEvents.Events.Count / 50;
             int remainder = eventProbeEvents.Events.Count % 50;
             int k = 0;
-            int remainingCount = eventProbeEvents.Events.Count;
 
             if (fullChunkCount != 0 && eventProbeEvents.Events.Count > 60)
             {
@@ -75,7 +72,6 @@ namespace SyraNix.LabguardAccessPoint
                     {
                         List<BinLbgEvent> listTemp = new List<BinLbgEvent>(list);
                         labguardProbeEvent.Add(new LabguardEventProbeEvent(receiverSerial, eventProbeEvents.SerialNumber, eventProbeEvents.SerialNumberOfProbe, listTemp));
-                        remainingCount = remainingCount - 50;
                         list.Clear();
                     }
                 }

@@ -95,6 +95,17 @@ namespace Labguard.Tests.Driver
             var answers = Next(link.Answers);
             Assert.Equal(new uint[] { 77, 78 }, answers.Cast<ICommandId>().Select(a => a.CommandId));
             Assert.All(answers.Cast<CommandCommon>(), a => Assert.Equal(StatusCommand.STATUS_SUCCESS, a.StatusCommand));
+
+            // Test3 et Test4 : l'argument d'entrée part seul, la sortie revient avec ses données
+            var data = Enumerable.Repeat((byte)5, 500).ToArray();
+            foreach (ICommand test in new ICommand[] { new Test3 { SerialNumber = 200, OutputData = data }, new Test4 { SerialNumber = 200, OutputData = data } })
+            {
+                driver.SendRequest(test);
+                Assert.Equal(test.Type, Assert.Single(Decode(Next(link.Sent), true).Commands).Type);
+                Receive(Communication.BuildAnswerFrame(new List<ICommand> { test }, 200, ref index));
+                var answer = Assert.Single(Next(link.Answers));
+                Assert.Equal(data, (answer as Test3)?.OutputData ?? ((Test4)answer).OutputData);
+            }
         }
 
         // Un appareil inconnu reçoit GetVersion (numéro de série 0) et y répond

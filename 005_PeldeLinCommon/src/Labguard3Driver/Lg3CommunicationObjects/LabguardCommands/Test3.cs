@@ -6,7 +6,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
 {
     public class Test3 : CommandCommon, ICommand
     {
-        public override byte[] GetBytesFromInput()
+        public override byte[] GetBytesFromOutput()
         {
             // Build output frame
             byte[] frame = new byte[OutputSize + DataCount];
@@ -19,7 +19,7 @@ namespace Labguard3Driver.Lg3CommunicationObjects.LabguardCommands
             return frame;
         }
 
-        public override byte[] GetBytesFromOutput()
+        public override byte[] GetBytesFromInput()
         {
             byte[] frame = new byte[InputSize];
             frame[0] = InputArgument;

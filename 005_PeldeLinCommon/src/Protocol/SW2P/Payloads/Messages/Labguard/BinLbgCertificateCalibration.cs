@@ -34,9 +34,9 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard
             Number = new BinLbgDesignation();
             SerialNumber = new BinLbgLabel();
 
-            Read(payload);
-
             RegisterAll();
+
+            Read(payload);
         }
 
         public BinLbgCertificateCalibration(CertificateCalibration certificateCalibration)

@@ -31,9 +31,9 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard
             Error = new BinLbg3Float();
             Uncertainty = new BinLbg3Float();
 
-            Read(payload);
-
             RegisterAll();
+
+            Read(payload);
         }
 
         public BinLbgCalibrationMeasurement(Labguard3Driver.Lg3CommunicationObjects.CustomTypes.CalibrationMeasurement calibrationMeasurement)
@@ -77,9 +77,9 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Messages.Labguard
             Error = new BinLbg3Float();
             Uncertainty = new BinLbg3Float();
 
-            Read(payload);
-
             RegisterAll();
+
+            Read(payload);
         }
 
         public BinLbgAdjustementMeasurement(AdjustmentMeasurement adjustmentMeasurement)

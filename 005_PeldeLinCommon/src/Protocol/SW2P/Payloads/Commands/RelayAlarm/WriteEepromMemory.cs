@@ -20,9 +20,10 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.RelayAlarm
             Address = new BinUInt32(0);
             NbBytes = new BinUInt16(0);
 
-            Bytes = new BinByteArray(bytes.Length - (2 + CommandType.GetSize() + Address.GetSize() + NbBytes.GetSize()));
+            Bytes = new BinByteArray(bytes.Length - (2 + CommandType.GetSize() + ModemSerial.GetSize() + RelayAlarmSerial.GetSize() + Address.GetSize() + NbBytes.GetSize()));
 
             Register(Address, NbBytes, Bytes);
+            Read(bytes);
         }
 
         /// <summary>

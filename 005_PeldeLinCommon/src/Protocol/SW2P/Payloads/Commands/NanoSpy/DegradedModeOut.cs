@@ -15,7 +15,7 @@ namespace PeldeLin.Common.Protocol.SW2P.Payloads.Commands.NanoSpy
         }
 
         public DegradedModeOut(short commandId, string modem, string relay, string serial) :
-            base(commandId, EnumNanoSpyCommand.READ_MEASURES_FROM_TO, modem, relay, serial)
+            base(commandId, EnumNanoSpyCommand.DEGRADED_MODE_OUT, modem, relay, serial)
         {
             Free = new BinByte((byte)0x00);
             Register(Free);

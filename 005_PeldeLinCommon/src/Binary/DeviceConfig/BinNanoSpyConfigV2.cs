@@ -161,11 +161,15 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                 {
                     this.ThresholdHighV1 = binMeasuringPointConfig.ThresholdHigh;
                     this.ThresholdLowV1 = binMeasuringPointConfig.ThresholdLow;
+                    this.ThresholdHighTempoMinutesV1 = binMeasuringPointConfig.ThresholdHighTempoMinutes;
+                    this.ThresholdLowTempoMinutesV1 = binMeasuringPointConfig.ThresholdLowTempoMinutes;
                 }
                 else if (channel == 2)
                 {
                     this.ThresholdHighV2 = binMeasuringPointConfig.ThresholdHigh;
                     this.ThresholdLowV2 = binMeasuringPointConfig.ThresholdLow;
+                    this.ThresholdHighTempoMinutesV2 = binMeasuringPointConfig.ThresholdHighTempoMinutes;
+                    this.ThresholdLowTempoMinutesV2 = binMeasuringPointConfig.ThresholdLowTempoMinutes;
                 }
 
             this.AlarmMode = binMeasuringPointConfig.AlarmMode;

@@ -38,12 +38,12 @@ namespace PeldeLin.Common.Binary.DeviceConfig
 
         public BinLabguardReceiverConfig(BinLabguardReceiverConfig receiverConfig)
         {
-            AlarmLedMask = receiverConfig.AlarmLedMask;
-            AlarmRelayMask = receiverConfig.AlarmRelayMask;
-            Configuration = receiverConfig.Configuration;
-            Mode = receiverConfig.Mode;
-            Name = receiverConfig.Name;
-            NoAnswerAttempt = receiverConfig.NoAnswerAttempt;
+            AlarmLedMask = new BinEnumByte<ReceiverAlarmFlags>(receiverConfig.AlarmLedMask.Value);
+            AlarmRelayMask = new BinEnumByte<ReceiverAlarmFlags>(receiverConfig.AlarmRelayMask.Value);
+            Configuration = new BinEnumByte<ReceiverConfigurationFlags>(receiverConfig.Configuration.Value);
+            Mode = new BinEnumByte<ReceiverMode>(receiverConfig.Mode.Value);
+            Name = new BinLbgLabel(receiverConfig.Name.LabelString);
+            NoAnswerAttempt = new BinByte(receiverConfig.NoAnswerAttempt.Value);
             RegisterAll();
         }
 

@@ -54,25 +54,25 @@ namespace PeldeLin.Common.Binary.DeviceConfig
 
         public BinLabguardTransmitterConfig(BinLabguardTransmitterConfig binConfig)
         {
-            Mode = binConfig.Mode;
-            AlarmLedHeadupEnable = binConfig.AlarmLedHeadupEnable;
-            AlarmRelayMask = binConfig.AlarmRelayMask;
-            AlarmReloadInterval = binConfig.AlarmReloadInterval;
-            AutoPairingThreshold = binConfig.AutoPairingThreshold;
-            AutoPairingTimeout = binConfig.AutoPairingTimeout;
-            ModePrevious = binConfig.ModePrevious;
-            Name = binConfig.Name;
-            PermanentLedBacklight = binConfig.PermanentLedBacklight;
-            PowerAlarmEnable = binConfig.PowerAlarmEnable;
-            PowerSwitchEnable = binConfig.PowerSwitchEnable;
-            RadioAlwaysKeepAlive = binConfig.RadioAlwaysKeepAlive;
-            SpontaneousAttempt = binConfig.SpontaneousAttempt;
-            SpontaneousNoAnswerAttempt = binConfig.SpontaneousNoAnswerAttempt;
-            SpontaneousSendEventsOnUsb = binConfig.SpontaneousSendEventsOnUsb;
-            SpontaneousTransmissionAlarmMask = binConfig.SpontaneousTransmissionAlarmMask;
-            SpontaneousTransmissionPeriod = binConfig.SpontaneousTransmissionPeriod;
-            StandbyEnable = binConfig.StandbyEnable;
-            WakeupDelay = binConfig.WakeupDelay;
+            Mode = new BinEnumByte<TransmitterMode>(binConfig.Mode.Value);
+            AlarmLedHeadupEnable = new BinEnumByte<SpontaneousAlarmsFlag>(binConfig.AlarmLedHeadupEnable.Value);
+            AlarmRelayMask = new BinEnumByte<SpontaneousAlarmsFlag>(binConfig.AlarmRelayMask.Value);
+            AlarmReloadInterval = new BinByte(binConfig.AlarmReloadInterval.Value);
+            AutoPairingThreshold = new BinByte(binConfig.AutoPairingThreshold.Value);
+            AutoPairingTimeout = new BinByte(binConfig.AutoPairingTimeout.Value);
+            ModePrevious = new BinEnumByte<TransmitterMode>(binConfig.ModePrevious.Value);
+            Name = new BinLbgTransmitterName(binConfig.Name.NameString);
+            PermanentLedBacklight = new BinBoolean(binConfig.PermanentLedBacklight.Value);
+            PowerAlarmEnable = new BinBoolean(binConfig.PowerAlarmEnable.Value);
+            PowerSwitchEnable = new BinBoolean(binConfig.PowerSwitchEnable.Value);
+            RadioAlwaysKeepAlive = new BinBoolean(binConfig.RadioAlwaysKeepAlive.Value);
+            SpontaneousAttempt = new BinByte(binConfig.SpontaneousAttempt.Value);
+            SpontaneousNoAnswerAttempt = new BinByte(binConfig.SpontaneousNoAnswerAttempt.Value);
+            SpontaneousSendEventsOnUsb = new BinBoolean(binConfig.SpontaneousSendEventsOnUsb.Value);
+            SpontaneousTransmissionAlarmMask = new BinEnumByte<SpontaneousAlarmsFlag>(binConfig.SpontaneousTransmissionAlarmMask.Value);
+            SpontaneousTransmissionPeriod = new BinUInt16(binConfig.SpontaneousTransmissionPeriod.Value);
+            StandbyEnable = new BinBoolean(binConfig.StandbyEnable.Value);
+            WakeupDelay = new BinByte(binConfig.WakeupDelay.Value);
 
             RegisterAll();
         }

@@ -547,7 +547,8 @@ namespace PeldeLin.Labguard.Installer
                     var txtLines = File.ReadAllLines(hbaPath);
                     for (int i = 0; i < txtLines.Length; i++)
                     {
-                        if (!txtLines[i].StartsWith("#"))
+                        // Trust pour les seules connexions locales (127.0.0.1 et ::1), celles de l'installeur
+                        if (!txtLines[i].StartsWith("#") && (txtLines[i].Contains("127.0.0.1/32") || txtLines[i].Contains("::1/128")))
                             txtLines[i] = txtLines[i].Replace("md5", "trust");
                     }
                     File.WriteAllLines(hbaPath, txtLines);

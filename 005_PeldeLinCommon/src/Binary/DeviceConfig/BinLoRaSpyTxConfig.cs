@@ -7,13 +7,13 @@ namespace PeldeLin.Common.Binary.DeviceConfig
     public class BinLoRaSpyTxConfig : LoRaSpySetConfigTx, IBinLoRaSpyConfig
     {
         public BinLoRaSpyTxConfig(EnumLoRaSpyNetworkType networkType)
-                  : base(new TimeByte(5, TimeByte.EnumTimeByteUnit.MINUTE),
-                  new TimeByte(15, TimeByte.EnumTimeByteUnit.MINUTE),
+                  : base(new TimeByte(5, TimeByte.EnumTimeByteUnit.Minutes),
+                  new TimeByte(15, TimeByte.EnumTimeByteUnit.Minutes),
                   2,
                   EnumLoRaSpyConfig.CYCLIC_TX_CYCLIC_VALUE_REQ_VALUE_TX,
                   networkType,
-                  EnumLoRaSpyAlarmMode.NONE,
-                  EnumLoRaSpyAlarmMode.NONE,
+                  EnumLoRaSpyAlarmMode.NoAlarmManagement,
+                  EnumLoRaSpyAlarmMode.NoAlarmManagement,
                   EnumLoRaSpyIntegrationLevel.VALUE,
                   0,//temp up seuil
                   0,//temp low seuil
@@ -22,7 +22,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                   10,
                   new TimeByte(0),
                   new TimeByte(0),
-                  EnumLoRaSpyUnit.CELSIUS,
+                  EnumLoRaSpyUnit.Celsius,
                   false,
                   true)
         {

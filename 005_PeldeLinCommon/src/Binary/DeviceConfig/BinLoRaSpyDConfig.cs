@@ -12,13 +12,13 @@ namespace PeldeLin.Common.Binary.DeviceConfig
 
         public BinLoRaSpyDConfig(EnumLoRaSpyNetworkType networkType) : 
             base(
-                new TimeByte(5, TimeByte.EnumTimeByteUnit.Minute, false),
-                new TimeByte(15, TimeByte.EnumTimeByteUnit.Minute, false),
+                new TimeByte(5, TimeByte.EnumTimeByteUnit.Minutes, false),
+                new TimeByte(15, TimeByte.EnumTimeByteUnit.Minutes, false),
                 2, 
 			    EnumLoRaSpyConfig.Sending | EnumLoRaSpyConfig.AlarmPeriodic | EnumLoRaSpyConfig.AlarmHighActive | EnumLoRaSpyConfig.AlarmLowActive,
                 networkType,
-                EnumLoRaSpyAlarmMode.No, 
-                EnumLoRaSpyAlarmMode.No,
+                EnumLoRaSpyAlarmMode.NoAlarmManagement, 
+                EnumLoRaSpyAlarmMode.NoAlarmManagement,
                 -20000, 
                 30000, 
                 0, 

@@ -10,16 +10,16 @@ namespace PeldeLin.Common.Binary.DeviceConfig
     {
         public BinLoRaSpyTempConfig(EnumLoRaSpyNetworkType networkType) : 
             base(
-                new TimeByte(2, TimeByte.EnumTimeByteUnit.Hour, false), 
-                new TimeByte(2, TimeByte.EnumTimeByteUnit.Hour, false), 
-                new TimeByte(6, TimeByte.EnumTimeByteUnit.Hour, false), 3, 
+                new TimeByte(2, TimeByte.EnumTimeByteUnit.Hours, false), 
+                new TimeByte(2, TimeByte.EnumTimeByteUnit.Hours, false), 
+                new TimeByte(6, TimeByte.EnumTimeByteUnit.Hours, false), 3, 
                 EnumLoRaSpyConfig.Sending | 
                 EnumLoRaSpyConfig.AlarmPeriodic | 
                 EnumLoRaSpyConfig.AlarmHighActive | 
                 EnumLoRaSpyConfig.AlarmLowActive, 
                 networkType, 
-                EnumLoRaSpyAlarmMode.No, 
-                EnumLoRaSpyAlarmMode.No, 0, 0, 
+                EnumLoRaSpyAlarmMode.NoAlarmManagement, 
+                EnumLoRaSpyAlarmMode.NoAlarmManagement, 0, 0, 
                 new TimeByte(0), 
                 new TimeByte(0), 
                 false, 0) { }

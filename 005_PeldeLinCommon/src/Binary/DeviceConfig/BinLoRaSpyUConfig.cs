@@ -14,8 +14,8 @@ namespace PeldeLin.Common.Binary.DeviceConfig
 
         public BinLoRaSpyUConfig(EnumLoRaSpyNetworkType networkType)
             : base(
-                new TimeByte(5, TimeByte.EnumTimeByteUnit.Minute, false),
-                new TimeByte(15, TimeByte.EnumTimeByteUnit.Minute, false),
+                new TimeByte(5, TimeByte.EnumTimeByteUnit.Minutes, false),
+                new TimeByte(15, TimeByte.EnumTimeByteUnit.Minutes, false),
                 EnumLoRaSpyProbeType.None,
                 2,
                 EnumLoRaSpyConfig.Sending |
@@ -23,7 +23,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                 EnumLoRaSpyConfig.AlarmHighActive |
                 EnumLoRaSpyConfig.AlarmLowActive,
                 networkType,
-                EnumLoRaSpyAlarmMode.No,
+                EnumLoRaSpyAlarmMode.NoAlarmManagement,
                 false, true, 0, 0, 0) { }
 
         public void SetDefaultByProbeType(EnumLoRaSpyProbeType loRaProbeType)
@@ -42,8 +42,8 @@ namespace PeldeLin.Common.Binary.DeviceConfig
                     ScaleLowValue = 0;
                     ThresholdHighInt16 = 30000;
                     ThresholdLowInt16 = -20000;
-                    TempoThresholdHigh = new TimeByte(1, TimeByte.EnumTimeByteUnit.Hour, false);
-                    TempoThresholdLow = new TimeByte(1, TimeByte.EnumTimeByteUnit.Hour, false);
+                    TempoThresholdHigh = new TimeByte(1, TimeByte.EnumTimeByteUnit.Hours, false);
+                    TempoThresholdLow = new TimeByte(1, TimeByte.EnumTimeByteUnit.Hours, false);
                     Unit = EnumLoRaSpyUnit.Celsius;
                     break;
 
@@ -204,7 +204,7 @@ namespace PeldeLin.Common.Binary.DeviceConfig
         {
             ReinitSpecificFields();
             AlarmMode.Set(alarmMode, EnumLoRaSpyAlarmMode.NoAlarmManagement);
-            TempoThresholdToR = new TimeByte(tempoSecondes, TimeByte.EnumTimeByteUnit.Second, false);
+            TempoThresholdToR = new TimeByte(tempoSecondes, TimeByte.EnumTimeByteUnit.Seconds, false);
             HasThresholdHighToR = isThresholdHigh;
             TempoSecBeforeChange = tempoSecBeforeChange;
         }

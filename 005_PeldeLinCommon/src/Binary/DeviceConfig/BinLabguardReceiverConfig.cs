@@ -38,12 +38,8 @@ namespace PeldeLin.Common.Binary.DeviceConfig
 
         public BinLabguardReceiverConfig(BinLabguardReceiverConfig receiverConfig)
         {
-            AlarmLedMask = new BinEnumByte<ReceiverAlarmFlags>(receiverConfig.AlarmLedMask.Value);
-            AlarmRelayMask = new BinEnumByte<ReceiverAlarmFlags>(receiverConfig.AlarmRelayMask.Value);
-            Configuration = new BinEnumByte<ReceiverConfigurationFlags>(receiverConfig.Configuration.Value);
-            Mode = new BinEnumByte<ReceiverMode>(receiverConfig.Mode.Value);
-            Name = new BinLbgLabel(receiverConfig.Name.LabelString);
-            NoAnswerAttempt = new BinByte(receiverConfig.NoAnswerAttempt.Value);
+            Init(receiverConfig.AlarmLedMask.Value, receiverConfig.AlarmRelayMask.Value, receiverConfig.Configuration.Value,
+                 receiverConfig.Mode.Value, receiverConfig.Name.LabelString, receiverConfig.NoAnswerAttempt.Value);
             RegisterAll();
         }
 

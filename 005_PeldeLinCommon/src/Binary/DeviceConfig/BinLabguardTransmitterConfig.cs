@@ -54,25 +54,25 @@ namespace PeldeLin.Common.Binary.DeviceConfig
 
         public BinLabguardTransmitterConfig(BinLabguardTransmitterConfig binConfig)
         {
-            Mode = new BinEnumByte<TransmitterMode>(binConfig.Mode.Value);
-            AlarmLedHeadupEnable = new BinEnumByte<SpontaneousAlarmsFlag>(binConfig.AlarmLedHeadupEnable.Value);
-            AlarmRelayMask = new BinEnumByte<SpontaneousAlarmsFlag>(binConfig.AlarmRelayMask.Value);
-            AlarmReloadInterval = new BinByte(binConfig.AlarmReloadInterval.Value);
-            AutoPairingThreshold = new BinByte(binConfig.AutoPairingThreshold.Value);
-            AutoPairingTimeout = new BinByte(binConfig.AutoPairingTimeout.Value);
-            ModePrevious = new BinEnumByte<TransmitterMode>(binConfig.ModePrevious.Value);
-            Name = new BinLbgTransmitterName(binConfig.Name.NameString);
-            PermanentLedBacklight = new BinBoolean(binConfig.PermanentLedBacklight.Value);
-            PowerAlarmEnable = new BinBoolean(binConfig.PowerAlarmEnable.Value);
-            PowerSwitchEnable = new BinBoolean(binConfig.PowerSwitchEnable.Value);
-            RadioAlwaysKeepAlive = new BinBoolean(binConfig.RadioAlwaysKeepAlive.Value);
-            SpontaneousAttempt = new BinByte(binConfig.SpontaneousAttempt.Value);
-            SpontaneousNoAnswerAttempt = new BinByte(binConfig.SpontaneousNoAnswerAttempt.Value);
-            SpontaneousSendEventsOnUsb = new BinBoolean(binConfig.SpontaneousSendEventsOnUsb.Value);
-            SpontaneousTransmissionAlarmMask = new BinEnumByte<SpontaneousAlarmsFlag>(binConfig.SpontaneousTransmissionAlarmMask.Value);
-            SpontaneousTransmissionPeriod = new BinUInt16(binConfig.SpontaneousTransmissionPeriod.Value);
-            StandbyEnable = new BinBoolean(binConfig.StandbyEnable.Value);
-            WakeupDelay = new BinByte(binConfig.WakeupDelay.Value);
+            Init(binConfig.Mode.Value,
+                 binConfig.AlarmLedHeadupEnable.Value,
+                 binConfig.AlarmRelayMask.Value,
+                 binConfig.AlarmReloadInterval.Value,
+                 binConfig.AutoPairingThreshold.Value,
+                 binConfig.AutoPairingTimeout.Value,
+                 binConfig.ModePrevious.Value,
+                 binConfig.Name.NameString,
+                 binConfig.PermanentLedBacklight.Value,
+                 binConfig.PowerAlarmEnable.Value,
+                 binConfig.PowerSwitchEnable.Value,
+                 binConfig.RadioAlwaysKeepAlive.Value,
+                 binConfig.SpontaneousAttempt.Value,
+                 binConfig.SpontaneousNoAnswerAttempt.Value,
+                 binConfig.SpontaneousSendEventsOnUsb.Value,
+                 binConfig.SpontaneousTransmissionAlarmMask.Value,
+                 binConfig.SpontaneousTransmissionPeriod.Value,
+                 binConfig.StandbyEnable.Value,
+                 binConfig.WakeupDelay.Value);
 
             RegisterAll();
         }
